@@ -1,0 +1,18 @@
+/*
+ * Pairs a store branch and its brand with their local ids and names, and with the ids each one
+ * carries in the outside system.
+ */
+namespace ZalleVel.DTOs
+{
+    public class SucursalValtanex
+    {
+        public int IdSucursal { get; set; }
+        public string NombreSucursal { get; set; }
+        public string AbreviadoSucursal { get; set; }
+        public int IdValtanexSucursal { get; set; }
+        public int IdMarca { get; set; }
+        public string NombreMarca { get; set; }
+        public int IdValtanexMarca { get; set; }
+        public int FO { get; set; }
+    }
+}

@@ -1,0 +1,62 @@
+using System;
+using System.Windows.Forms;
+using ZalleVel.Utils;
+
+namespace ZalleVel.Forms
+{
+    public partial class FrmMenuHerramientas : Form
+    {
+        public FrmMenuHerramientas()
+        {
+            InitializeComponent();
+            MetodosGenerales.InicializarParametros(false);
+            lblVersion.Text = "Ver. " + Application.ProductVersion;
+        }
+
+        private void btnActivarClienteEstrella_Click(object sender, EventArgs e)
+        {
+            FrmActivacionLealtad ind = new FrmActivacionLealtad();
+            Hide();
+            ind.ShowDialog();
+            Show();
+        }
+
+        private void btnConsultarClienteEstrella_Click(object sender, EventArgs e)
+        {
+            FrmConsultaLealtad ind = new FrmConsultaLealtad();
+            Hide();
+            ind.ShowDialog();
+            Show();
+        }
+
+        private void btnConsultarEmpleado_Click(object sender, EventArgs e)
+        {
+        }
+
+        private void btnConsultarCertificado_Click(object sender, EventArgs e)
+        {
+            FrmConsultaCertificadoRegalo ind = new FrmConsultaCertificadoRegalo();
+            Hide();
+            ind.ShowDialog();
+            Show();
+        }
+
+        private void btnOmitir_Click(object sender, EventArgs e)
+        {
+            Application.Exit();
+        }
+
+        private void btnUnirCertificados_Click(object sender, EventArgs e)
+        {
+            FrmUnirCertificadosRegalo ind = new FrmUnirCertificadosRegalo();
+            Hide();
+            ind.ShowDialog();
+            Show();
+        }
+
+        private void FrmMenuHerramientas_Load(object sender, EventArgs e)
+        {
+
+        }
+    }
+}

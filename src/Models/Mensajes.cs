@@ -1,0 +1,7 @@
+namespace ZalleVel.Models
+{
+    public class Mensajes
+    {
+        public string Mensaje { get; set; }
+    }
+}

@@ -1,0 +1,8 @@
+namespace ZalleVel.Models
+{
+    public class RemCajasMGR
+    {
+        public int CajaFront { get; set; }
+        public string CajaManager { get; set; }
+    }
+}

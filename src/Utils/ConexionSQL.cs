@@ -1,0 +1,6 @@
+namespace ZalleVel.Utils
+{
+    public class ConexionSQL
+    {
+    }
+}
