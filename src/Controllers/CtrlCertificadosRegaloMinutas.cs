@@ -361,6 +361,27 @@ namespace ZalleVel.Controllers
         }
 
         /// <summary>
+        /// Anular Certificado Minuta por identificador de minuta
+        /// </summary>
+        /// <param name="pIdMinuta">Id de la minuta</param>
+        /// <param name="pIdCertificadoRegalo">Id del certificado de regalo</param>
+        /// <returns>Código de Respuesta</returns>
+        public async Task<int> AnularAsync(long pIdMinuta, int pIdCertificadoRegalo)
+        {
+            int respuesta = 0;
+            await Task.Run(() =>
+            {
+                respuesta = (int)sqlDatabase.ExecuteScalar
+                (
+                    "SP_ANULARCERTIFICADOREGALOMINUTA",
+                    pIdMinuta,
+                    pIdCertificadoRegalo
+                );
+            });
+            return respuesta;
+        }
+
+        /// <summary>
         /// Obtiene una lista de TiquetLin
         /// </summary>
         /// <param name="pFO, pSerie, pNumero, pN">Datos del tiquet anulado</param>

@@ -99,7 +99,7 @@ namespace ZalleVel.Controllers
             Empleados empleado = null;
             try
             {
-            var restClient = new RestClient("http://203.0.113.18:9091/api/");
+            var restClient = new RestClient(ParametrosGenerales.UriAPIEmpleados);
             var restRequest = new RestRequest("Empleado/Get/" + pTipoFiltro + "/" + pValorFiltro, Method.GET);
             restRequest.AddHeader("Content-Type", "application/json");
             var restResponse = await restClient.ExecuteAsync(restRequest);

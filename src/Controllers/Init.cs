@@ -79,6 +79,7 @@ namespace ZalleVel.Controllers
             Utils.ParametrosGenerales.RutaXMLEmpaques = Directory.GetCurrentDirectory() + "/" + Config.PathEmpaques;
             Utils.ParametrosGenerales.RutaXMLLealtad = Directory.GetCurrentDirectory() + "/" + Config.PathLealtad;
             Utils.ParametrosGenerales.RutaXMLArqueo = Directory.GetCurrentDirectory() + "/" + Config.PathArqueo;
+            Utils.ParametrosGenerales.RutaXMLPlugin14 = Directory.GetCurrentDirectory() + "/" + Config.PathPlugin14;
             Utils.ParametrosGenerales.IPCentral = Config.HostManager;
             Utils.ParametrosGenerales.PathExe = Directory.GetCurrentDirectory() + "/" + Config.PathExe;
             Utils.ParametrosGenerales.RutaXMLConfig = Directory.GetCurrentDirectory() + "/" + Config.PathConfig;

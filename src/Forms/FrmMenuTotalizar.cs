@@ -193,7 +193,7 @@ namespace ZalleVel.Forms
             {
                 LeerXMLArqueo();
                 List<Fajas> Fajas = new List<Fajas>();
-                Fajas = await ctrlFajas.VerificarAsync(Caja);
+                Fajas = await ctrlFajas.ObtenerAsync(Caja);
                 if (Fajas[0].Cantidad > 0)
                 {
                     MetodosGenerales.MensajeInformacion("Tiene " + Fajas[0].Cantidad.ToString() +

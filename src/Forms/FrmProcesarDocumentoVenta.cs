@@ -60,7 +60,7 @@ namespace ZalleVel.Forms
                 }
 
                 List<Validaciones> lstValidaciones = new List<Validaciones>();
-                if (!ctrlDocumentoVenta.ValidarFactVenta(DocumentoVenta, out lstValidaciones))
+                if (!ctrlDocumentoVenta.ValidarFactVenta(DocumentoVenta, ref lstValidaciones))
                 {
                     if (lstValidaciones.Count > 0)
                     {

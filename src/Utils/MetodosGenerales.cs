@@ -71,6 +71,18 @@ namespace ZalleVel.Utils
             ParametrosGenerales.AplicaCuponesPromocion = Convert.ToBoolean(Parametros.Where(x => x.Clave == "APL_CUP_PROM").FirstOrDefault()?.Valor);
             ParametrosGenerales.CorreoPedidosPendientes = Parametros.Where(x => x.Clave == "COR_PED_PEND").FirstOrDefault()?.Valor;
             ParametrosGenerales.UriAPILealtad = Parametros.Where(x => x.Clave == "FS_API_URL").FirstOrDefault()?.Valor;
+            ParametrosGenerales.UriApiOKY = Parametros.Where(x => x.Clave == "OKY_API_URL").FirstOrDefault()?.Valor;
+            ParametrosGenerales.ApiKeyOKY = Parametros.Where(x => x.Clave == "OKY_API_KEY").FirstOrDefault()?.Valor;
+            ParametrosGenerales.UsuarioOKY = Parametros.Where(x => x.Clave == "OKY_USUARIO").FirstOrDefault()?.Valor;
+            ParametrosGenerales.SucursalOKY = Parametros.Where(x => x.Clave == "OKY_SUCURSAL").FirstOrDefault()?.Valor;
+            ParametrosGenerales.AplicaCuponesOKY = Convert.ToBoolean(Parametros.Where(x => x.Clave == "APL_CUP_OKY").FirstOrDefault()?.Valor);
+            ParametrosGenerales.StrCnxValtanexCentral = Parametros.Where(x => x.Clave == "CNX_CENTRAL").FirstOrDefault()?.Valor ?? ParametrosGenerales.StrCnxValtanexCentral;
+            ParametrosGenerales.StrCnxPrimavera = Parametros.Where(x => x.Clave == "CNX_PRIMAVERA").FirstOrDefault()?.Valor ?? ParametrosGenerales.StrCnxPrimavera;
+            ParametrosGenerales.UriCotizador = Parametros.Where(x => x.Clave == "COT_API_URL").FirstOrDefault()?.Valor ?? ParametrosGenerales.UriCotizador;
+            ParametrosGenerales.ApiKeyCotizador = Parametros.Where(x => x.Clave == "COT_API_KEY").FirstOrDefault()?.Valor ?? ParametrosGenerales.ApiKeyCotizador;
+            ParametrosGenerales.UriAPIEmpleados = Parametros.Where(x => x.Clave == "EMP_API_URL").FirstOrDefault()?.Valor ?? ParametrosGenerales.UriAPIEmpleados;
+            MailProvider.Server = Parametros.Where(x => x.Clave == "SMTP_SERVIDOR").FirstOrDefault()?.Valor ?? MailProvider.Server;
+            MailProvider.SMTPPort = Convert.ToInt32(Parametros.Where(x => x.Clave == "SMTP_PUERTO").FirstOrDefault()?.Valor ?? MailProvider.SMTPPort.ToString());
         }
 
         /// <summary>

@@ -18,7 +18,7 @@ namespace ZalleVel.Utils
     /// </summary>
     public static class ParametrosGenerales
     {
-        private static string ipPromerica = Config.IpPromerica;
+        private static string ipPromerica = ConfigTEF.IpPromerica;
         /// <summary>
         /// Both ids start at 0 and change only through their setters, so code that reads them
         /// before setup gets 0 rather than an error.
@@ -85,8 +85,8 @@ namespace ZalleVel.Utils
         private static string version = null;
         private static string claveSalir = @"salir";
         private static int tiempoBusquedaTEF = 5000;
-        private static string rutaSalidaTEF = Config.PathTEF;
-        private static string archivoSalidaTEF = Config.FileName;
+        private static string rutaSalidaTEF = ConfigTEF.PathTEF;
+        private static string archivoSalidaTEF = ConfigTEF.FileName;
         private static string ipCentral = Config.HostManager;
         private static string pathExe = Config.PathExe;
         /// <summary>
@@ -125,6 +125,14 @@ namespace ZalleVel.Utils
         private static string uriCotizador = "http://203.0.113.10:9696/api";
 
         private static string uriAPILealtad = "http://localhost:8080/clienteestrella/<api-token>/";
+
+        private static string uriAPIEmpleados = "http://203.0.113.18:9091/api/";
+
+        private static string uriApiOKY = null;
+        private static string apiKeyOKY = null;
+        private static string usuarioOKY = null;
+        private static string sucursalOKY = null;
+        private static bool aplicaCuponesOKY = false;
 
         /// <summary>
         /// None of the pass-through properties validates its input, so a null or out-of-range value
@@ -448,6 +456,42 @@ namespace ZalleVel.Utils
         {
             get { return uriAPILealtad; }
             set { uriAPILealtad = value; }
+        }
+
+        public static string UriAPIEmpleados
+        {
+            get { return uriAPIEmpleados; }
+            set { uriAPIEmpleados = value; }
+        }
+
+        public static string UriApiOKY
+        {
+            get { return uriApiOKY; }
+            set { uriApiOKY = value; }
+        }
+
+        public static string ApiKeyOKY
+        {
+            get { return apiKeyOKY; }
+            set { apiKeyOKY = value; }
+        }
+
+        public static string UsuarioOKY
+        {
+            get { return usuarioOKY; }
+            set { usuarioOKY = value; }
+        }
+
+        public static string SucursalOKY
+        {
+            get { return sucursalOKY; }
+            set { sucursalOKY = value; }
+        }
+
+        public static bool AplicaCuponesOKY
+        {
+            get { return aplicaCuponesOKY; }
+            set { aplicaCuponesOKY = value; }
         }
     }
 }

@@ -1,0 +1,29 @@
+#!/usr/bin/env bash
+# Crea las bases de datos del complemento en un cluster privado de PostgreSQL (127.0.0.1:55432,
+# autenticacion trust en loopback): la del POS (icgfrontrest) y la central (valtanex).
+# Si el cluster no existe lo crea; si no esta corriendo lo inicia. Las bases se crean de nuevo.
+set -euo pipefail
+cd "$(dirname "$0")"
+PUERTO=55432
+DATOS=${ZALLEVEL_PGDATA:-/tmp/zallevel-pg}
+BIN=$(ls -d /usr/lib/postgresql/*/bin | sort -V | tail -n 1)
+
+if [ ! -s "$DATOS/PG_VERSION" ]; then
+  mkdir -p "$DATOS"
+  chown postgres:postgres "$DATOS"
+  runuser -u postgres -- "$BIN/initdb" -D "$DATOS" -A trust -U postgres -E UTF8 >/dev/null
+fi
+if ! runuser -u postgres -- "$BIN/pg_ctl" -D "$DATOS" status >/dev/null 2>&1; then
+  runuser -u postgres -- "$BIN/pg_ctl" -D "$DATOS" -l "$DATOS/servidor.log" -w \
+    -o "-p $PUERTO -k /tmp -c listen_addresses=127.0.0.1" start >/dev/null
+fi
+
+sql() { PGOPTIONS="-c client_min_messages=warning" psql -h 127.0.0.1 -p "$PUERTO" -U postgres -v ON_ERROR_STOP=1 -q "$@"; }
+for rol in sa pgdba; do
+  sql -c "DO \$\$ BEGIN CREATE ROLE $rol SUPERUSER LOGIN; EXCEPTION WHEN duplicate_object THEN NULL; END \$\$;"
+done
+for base in icgfrontrest valtanex; do
+  sql -c "DROP DATABASE IF EXISTS $base WITH (FORCE);" -c "CREATE DATABASE $base;"
+done
+sql -d icgfrontrest -f pos.sql
+echo "Bases de datos creadas en 127.0.0.1:$PUERTO"

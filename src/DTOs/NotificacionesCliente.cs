@@ -1,0 +1,6 @@
+namespace ZalleVel.DTOs
+{
+    public class NotificacionesCliente
+    {
+    }
+}

@@ -1,0 +1,6 @@
+namespace ZalleVel.Models
+{
+    public class CobrosPagos
+    {
+    }
+}

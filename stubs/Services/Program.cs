@@ -1,0 +1,76 @@
+/*
+ * Stand-in de los servicios externos que usa el complemento, solo en 127.0.0.1: cada servicio es un
+ * grupo de rutas HTTP que trabaja sobre un estado en memoria sembrado desde datos.json.
+ * Uso: dotnet run --project stubs/Services [-- http://127.0.0.1:58080/]
+ */
+using System.Net;
+using System.Text;
+using System.Text.Json.Nodes;
+
+var prefijo = args.Length > 0 ? args[0] : "http://127.0.0.1:58080/";
+var estado = JsonNode.Parse(File.ReadAllText(Path.Combine(AppContext.BaseDirectory, "datos.json"))).AsObject();
+var rutas = new List<Ruta>();
+
+var listener = new HttpListener();
+listener.Prefixes.Add(prefijo);
+listener.Start();
+Console.WriteLine("Servicios escuchando en " + prefijo);
+
+while (true)
+{
+    var contexto = await listener.GetContextAsync();
+    _ = Task.Run(() => Atender(contexto));
+}
+
+void Atender(HttpListenerContext pContexto)
+{
+    var respuesta = pContexto.Response;
+    try
+    {
+        var segmentos = pContexto.Request.Url.AbsolutePath.Trim('/').Split('/');
+        var ruta = rutas.FirstOrDefault(r => r.Metodo == pContexto.Request.HttpMethod && r.Coincide(segmentos));
+        if (ruta == null)
+        {
+            respuesta.StatusCode = 404;
+            return;
+        }
+        var cuerpo = new StreamReader(pContexto.Request.InputStream).ReadToEnd();
+        JsonNode resultado;
+        lock (estado)
+        {
+            resultado = ruta.Accion(new Peticion(ruta.Valores(segmentos), pContexto.Request, cuerpo));
+        }
+        var bytes = Encoding.UTF8.GetBytes(resultado?.ToJsonString() ?? "");
+        respuesta.ContentType = "application/json";
+        respuesta.OutputStream.Write(bytes);
+    }
+    catch (Exception ex)
+    {
+        respuesta.StatusCode = 500;
+        respuesta.OutputStream.Write(Encoding.UTF8.GetBytes(ex.Message));
+    }
+    finally
+    {
+        respuesta.Close();
+    }
+}
+
+/// <summary>Valores de la ruta ({nombre}), la peticion y su cuerpo.</summary>
+record Peticion(Dictionary<string, string> Ruta, HttpListenerRequest Request, string Cuerpo)
+{
+    public string Query(string pNombre) => Request.QueryString[pNombre];
+    public JsonNode Json => JsonNode.Parse(Cuerpo);
+}
+
+/// <summary>Metodo y patron con segmentos {nombre}, p. ej. "empleados/api/Empleado/Get/{tipo}/{valor}".</summary>
+record Ruta(string Metodo, string Patron, Func<Peticion, JsonNode> Accion)
+{
+    string[] Partes => Patron.Split('/');
+
+    public bool Coincide(string[] pSegmentos) =>
+        Partes.Length == pSegmentos.Length &&
+        Partes.Zip(pSegmentos).All(x => x.First.StartsWith("{") || string.Equals(x.First, x.Second, StringComparison.OrdinalIgnoreCase));
+
+    public Dictionary<string, string> Valores(string[] pSegmentos) =>
+        Partes.Zip(pSegmentos).Where(x => x.First.StartsWith("{")).ToDictionary(x => x.First.Trim('{', '}'), x => Uri.UnescapeDataString(x.Second));
+}
