@@ -64,3 +64,248 @@ INSERT INTO PARAMETROS (NOMBRE, CLAVE, TIPO, VALOR) VALUES
     ('URL API empleados', 'EMP_API_URL', 'TEXTO', 'http://127.0.0.1:58080/empleados/api/'),
     ('Servidor SMTP', 'SMTP_SERVIDOR', 'TEXTO', '127.0.0.1'),
     ('Puerto SMTP', 'SMTP_PUERTO', 'NUMERO', '58025');
+
+-- Documentos emitidos por el POS (tiquets, facturas y creditos fiscales), sus totales por tipo de
+-- tasa y sus pagos. Z = 0 mientras el documento no ha entrado en un corte Z.
+CREATE TABLE VENDEDORES (
+    CODVENDEDOR integer PRIMARY KEY,
+    NOMBRE      varchar(100)
+);
+
+CREATE TABLE TIQUETSCAB (
+    FO                 integer NOT NULL,
+    SERIE              varchar(10) NOT NULL,
+    NUMERO             integer NOT NULL,
+    N                  varchar(1) NOT NULL,
+    TIPODOCUMENTO      varchar(20) NOT NULL,
+    NUMFACTURA         integer,
+    SALA               integer,
+    MESA               integer,
+    FECHA              timestamp NOT NULL DEFAULT now(),
+    CODVENDEDOR        integer,
+    CAJA               integer NOT NULL,
+    TOTALNETO          double precision NOT NULL DEFAULT 0,
+    Z                  integer NOT NULL DEFAULT 0,
+    IDTARJETA          integer,
+    CODALMACEN         varchar(10),
+    FECHAREAL          timestamp,
+    IDSUCURSALVALTANEX integer,
+    PRIMARY KEY (FO, SERIE, NUMERO, N)
+);
+
+CREATE TABLE TIPOSTASA (
+    CODTIPOTASA integer PRIMARY KEY,
+    NOMBRE      varchar(20) NOT NULL
+);
+
+CREATE TABLE TIQUETSTOT (
+    FO          integer NOT NULL,
+    SERIE       varchar(10) NOT NULL,
+    NUMERO      integer NOT NULL,
+    N           varchar(1) NOT NULL,
+    CODTIPOTASA integer NOT NULL REFERENCES TIPOSTASA,
+    TOTAL       double precision NOT NULL,
+    PRIMARY KEY (FO, SERIE, NUMERO, N, CODTIPOTASA)
+);
+
+CREATE TABLE TIQUETSPAG (
+    FO           integer NOT NULL,
+    SERIE        varchar(10) NOT NULL,
+    NUMERO       integer NOT NULL,
+    N            varchar(1) NOT NULL,
+    CODFORMAPAGO integer NOT NULL,
+    IMPORTE      double precision NOT NULL
+);
+
+-- Datos fiscales de la sucursal y resolucion de numeracion de cada caja.
+CREATE TABLE SUCURSALARQUEO (
+    CODIGO integer PRIMARY KEY, NOMBRE varchar(150), NOMBRECOMERCIAL varchar(150), NIT varchar(20),
+    TELEFONO1 varchar(20), TELEFONO2 varchar(20), NRC varchar(20), DIRECCION varchar(250), CP varchar(10),
+    DEPARTAMENTO varchar(50), MUNICIPIO varchar(50), EMAIL varchar(100), NOMBRESUCURSAL varchar(100),
+    GIRO varchar(150), WEB varchar(100)
+);
+
+CREATE TABLE RESOLUCIONESFISCALES (
+    FO integer NOT NULL, CAJA integer NOT NULL, CAJAMANAGER varchar(20), SERIE varchar(10),
+    NUMSERIE varchar(30), RESOLUCION varchar(50), FECHAAUTORIZACION timestamp,
+    NUMEROINICIAL integer, NUMEROFINAL integer,
+    PRIMARY KEY (FO, CAJA)
+);
+
+-- Cortes X y Z guardados, con sus totales y rangos (mismas columnas que el modelo Arqueos).
+CREATE TABLE ARQUEOS (
+    IDARQUEO serial PRIMARY KEY,
+    ARQUEO varchar(1), CAJA integer, NUMERO double precision, FO integer, CORREUNICO integer,
+    CAJAMANAGER varchar(20), CODVENDEDOR integer, NOMBREVENDEDOR varchar(100), FECHA timestamp, HORA varchar(8),
+    NOMBRECOMERCIAL varchar(150), NOMBRE varchar(150), NIT varchar(20), TELEFONO varchar(20), NRC varchar(20),
+    DIRECCION varchar(250), GIRO varchar(150), NOMBRESUCURSAL varchar(100), RESOLUCION varchar(50),
+    NUMSERIE varchar(30), FECHARESOLUCION timestamp, NUMEROINICIAL integer, NUMEROFINAL integer,
+    TKINICIAL integer, TKFINAL integer, FCINICIAL integer, FCFINAL integer, CCFINICIAL integer, CCFFINAL integer,
+    TKGRAVADO double precision, TKEXENTO double precision, TKNOSUJETO double precision,
+    XTKGRAVADO double precision, XTKEXENTO double precision, XTKNOSUJETO double precision,
+    FCGRAVADO double precision, FCEXENTO double precision, FCNOSUJETO double precision,
+    XFCGRAVADO double precision, XFCEXENTO double precision, XFCNOSUJETO double precision,
+    CCFGRAVADO double precision, CCFEXENTO double precision, CCFNOSUJETO double precision,
+    XCCFGRAVADO double precision, XCCFEXENTO double precision, XCCFNOSUJETO double precision,
+    TKTRANSACCIONES integer, XTKTRANSACCIONES integer, FCTRANSACCIONES integer,
+    XFCTRANSACCIONES integer, CCFTRANSACCIONES integer, XCCFTRANSACCIONES integer,
+    IMPRESO boolean, MIGRADO boolean
+);
+
+-- Diferencias entre lo vendido y lo cobrado en un corte.
+CREATE TABLE DESCUADRES (
+    IDDESCUADRE serial PRIMARY KEY, ARQUEO varchar(1), CAJA integer, Z integer, CODVENDEDOR integer,
+    TOTALVENTAS double precision, TOTALPAGOS double precision, FECHA timestamp NOT NULL DEFAULT now()
+);
+
+-- Documentos de un corte: los de la Z indicada, o los que aun no tienen Z (corte X, Z = 0).
+CREATE FUNCTION DOCUMENTOSCORTE(pFO integer, pCaja integer, pZ integer)
+RETURNS SETOF TIQUETSCAB
+LANGUAGE sql AS $$
+    SELECT * FROM TIQUETSCAB c WHERE (pFO IS NULL OR c.FO = pFO) AND c.CAJA = pCaja AND c.Z = pZ;
+$$;
+
+CREATE FUNCTION SP_OBTENERARQUEO(pTipoArqueo text, pCaja integer, pZ integer, pCodVendedor integer)
+RETURNS TABLE (Arqueo text, Caja integer, Numero double precision, FO integer, CorreUnico integer,
+               CodVendedor integer, NombreVendedor varchar, Fecha timestamp, Hora text)
+LANGUAGE sql AS $$
+    SELECT pTipoArqueo, pCaja, pZ::double precision,
+           (SELECT VALOR::integer FROM REM_CONFIG WHERE IDCONFIG = 31),
+           (SELECT coalesce(max(a.CORREUNICO), 0) + 1 FROM ARQUEOS a)::integer,
+           pCodVendedor,
+           (SELECT v.NOMBRE FROM VENDEDORES v WHERE v.CODVENDEDOR = pCodVendedor),
+           coalesce((SELECT max(c.FECHA)::date FROM DOCUMENTOSCORTE(NULL, pCaja, pZ) c WHERE pTipoArqueo = 'Z'),
+                    date_trunc('second', localtimestamp)),
+           to_char(localtimestamp, 'HH24:MI:SS')
+    WHERE pTipoArqueo IN ('X', 'Z');
+$$;
+
+CREATE FUNCTION SP_INSERTARARQUEO(pFO integer, pDatos text)
+RETURNS integer
+LANGUAGE plpgsql AS $$
+DECLARE
+    r ARQUEOS;
+BEGIN
+    SELECT * INTO r FROM json_populate_record(NULL::ARQUEOS,
+        (SELECT json_object_agg(lower(key), value) FROM json_each(pDatos::json)));
+    r.IDARQUEO := nextval(pg_get_serial_sequence('arqueos', 'idarqueo'));
+    r.FO := pFO;
+    INSERT INTO ARQUEOS VALUES (r.*);
+    RETURN 1;
+END
+$$;
+
+CREATE FUNCTION SP_OBTENERARQUEOSMENSUALES(pCaja integer, pFO integer, pMes integer, pAnio integer)
+RETURNS SETOF ARQUEOS
+LANGUAGE sql AS $$
+    SELECT * FROM ARQUEOS a
+    WHERE a.CAJA = pCaja AND a.FO = pFO AND extract(month FROM a.FECHA) = pMes AND extract(year FROM a.FECHA) = pAnio
+    ORDER BY a.FECHA, a.IDARQUEO;
+$$;
+
+CREATE FUNCTION SP_VERIFICARFACTURAELECTRONICA()
+RETURNS boolean
+LANGUAGE sql AS $$
+    SELECT coalesce((SELECT lower(VALOR) = 'true' FROM PARAMETROS WHERE CLAVE = 'APL_FACT_ELEC'), false);
+$$;
+
+CREATE FUNCTION SP_NOTIFICARDESCUADRE(pTipoArqueo text, pCaja integer, pZ integer, pCodVendedor integer)
+RETURNS integer
+LANGUAGE plpgsql AS $$
+DECLARE
+    vZ integer := CASE WHEN pTipoArqueo = 'Z' THEN pZ ELSE 0 END;
+    vVentas double precision;
+    vPagos double precision;
+BEGIN
+    IF coalesce(pTipoArqueo, '') NOT IN ('X', 'Z') THEN
+        RETURN 0;
+    END IF;
+    SELECT coalesce(sum(c.TOTALNETO), 0) INTO vVentas FROM DOCUMENTOSCORTE(NULL, pCaja, vZ) c;
+    SELECT coalesce(sum(p.IMPORTE), 0) INTO vPagos
+    FROM DOCUMENTOSCORTE(NULL, pCaja, vZ) c JOIN TIQUETSPAG p USING (FO, SERIE, NUMERO, N);
+    IF round(vVentas::numeric, 2) = round(vPagos::numeric, 2) THEN
+        RETURN 0;
+    END IF;
+    INSERT INTO DESCUADRES (ARQUEO, CAJA, Z, CODVENDEDOR, TOTALVENTAS, TOTALPAGOS)
+    VALUES (pTipoArqueo, pCaja, pZ, pCodVendedor, vVentas, vPagos);
+    RETURN 1;
+END
+$$;
+
+-- Totales por grupo de documento (TICKET, FACTURA, CREDITO FISCAL), orden (1 venta, 2 devolucion)
+-- y tipo de tasa. Cada documento cuenta una vez como transaccion, en su primera tasa.
+CREATE FUNCTION SP_OBTENERARQUEOSDETALLE(pFO integer, pCaja integer, pZ integer)
+RETURNS TABLE (Grupo integer, NombreGrupo text, OrdenDoc integer, TipoDoc text, CodTipoTasa integer,
+               NombreTasa varchar, Total double precision, Transacciones integer)
+LANGUAGE sql AS $$
+    SELECT CASE c.TIPODOCUMENTO WHEN 'TIQUET' THEN 1 WHEN 'FACTURA' THEN 2 ELSE 3 END,
+           CASE c.TIPODOCUMENTO WHEN 'TIQUET' THEN 'TICKET' ELSE c.TIPODOCUMENTO END,
+           CASE WHEN c.TOTALNETO < 0 THEN 2 ELSE 1 END,
+           CASE WHEN c.TOTALNETO < 0 THEN 'DEVOLUCION' ELSE 'VENTA' END,
+           t.CODTIPOTASA, t.NOMBRE, sum(t.TOTAL),
+           (count(*) FILTER (WHERE t.PRIMERA))::integer
+    FROM DOCUMENTOSCORTE(pFO, pCaja, pZ) c
+    JOIN (SELECT tt.*, x.NOMBRE,
+                 row_number() OVER (PARTITION BY tt.FO, tt.SERIE, tt.NUMERO, tt.N ORDER BY tt.CODTIPOTASA) = 1 AS PRIMERA
+          FROM TIQUETSTOT tt JOIN TIPOSTASA x USING (CODTIPOTASA)) t USING (FO, SERIE, NUMERO, N)
+    GROUP BY 1, 2, 3, 4, 5, 6
+    ORDER BY 1, 3, 5;
+$$;
+
+-- Primer y ultimo numero de documento por tipo (TIQUET, FACTURA, CREDITO FISCAL).
+CREATE FUNCTION SP_OBTENERARQUEOSRANGO(pFO integer, pCaja integer, pZ integer)
+RETURNS TABLE (Tipo varchar, Inicial integer, Final integer)
+LANGUAGE sql AS $$
+    SELECT c.TIPODOCUMENTO, min(c.NUMFACTURA), max(c.NUMFACTURA)
+    FROM DOCUMENTOSCORTE(pFO, pCaja, pZ) c
+    GROUP BY c.TIPODOCUMENTO;
+$$;
+
+CREATE FUNCTION SP_OBTENERSUCURSALARQUEO()
+RETURNS SETOF SUCURSALARQUEO
+LANGUAGE sql AS $$
+    SELECT * FROM SUCURSALARQUEO;
+$$;
+
+CREATE FUNCTION SP_OBTENERRESOLUCIONFISCAL(pFO integer, pCaja integer)
+RETURNS TABLE (Caja varchar, Serie varchar, NumSerie varchar, Resolucion varchar, FechaAutorizacion timestamp,
+               NumeroInicial integer, NumeroFinal integer)
+LANGUAGE sql AS $$
+    SELECT r.CAJAMANAGER, r.SERIE, r.NUMSERIE, r.RESOLUCION, r.FECHAAUTORIZACION, r.NUMEROINICIAL, r.NUMEROFINAL
+    FROM RESOLUCIONESFISCALES r WHERE r.FO = pFO AND r.CAJA = pCaja;
+$$;
+
+INSERT INTO PARAMETROS (NOMBRE, CLAVE, TIPO, VALOR) VALUES
+    ('Aplica factura electronica', 'APL_FACT_ELEC', 'BOOL', 'False');
+
+INSERT INTO VENDEDORES VALUES (3, 'Ana Lopez');
+INSERT INTO TIPOSTASA VALUES (1, 'GRAVADO'), (2, 'EXENTO'), (3, 'NO SUJETO');
+
+INSERT INTO SUCURSALARQUEO VALUES (7, 'Restaurantes del Valle, S.A. de C.V.', 'Zalle Vel', '0614-010190-101-1',
+    '2222-0000', '2222-0001', '123456-7', 'Av. Central 100, San Salvador', '1101', 'San Salvador', 'San Salvador',
+    'centro@sucursal.example', 'Sucursal Centro', 'Restaurantes', 'www.sucursal.example');
+INSERT INTO RESOLUCIONESFISCALES VALUES (7, 1, 'CAJA-01', 'T1', 'T1-2026', '15-RES-CAJ-001-2026', '2026-01-05', 1, 50000);
+
+-- Caja 1: documentos del corte Z 15 y documentos abiertos (corte X).
+INSERT INTO TIQUETSCAB (FO, SERIE, NUMERO, N, TIPODOCUMENTO, NUMFACTURA, SALA, MESA, FECHA, CODVENDEDOR, CAJA, TOTALNETO, Z) VALUES
+    (7, 'T1', 101, 'B', 'TIQUET', 101, 1, 2, '2026-12-17 12:10', 3, 1, 11.30, 15),
+    (7, 'T1', 102, 'B', 'TIQUET', 102, 1, 3, '2026-12-17 13:25', 3, 1, 25.00, 15),
+    (7, 'T1', 103, 'B', 'TIQUET', 103, 1, 3, '2026-12-17 13:40', 3, 1, -4.00, 15),
+    (7, 'F1', 55, 'B', 'FACTURA', 55, 1, 4, '2026-12-17 14:05', 3, 1, 40.00, 15),
+    (7, 'F1', 56, 'B', 'FACTURA', 56, 1, 6, '2026-12-17 15:30', 3, 1, 12.00, 15),
+    (7, 'C1', 8, 'B', 'CREDITO FISCAL', 8, 1, 7, '2026-12-17 16:45', 3, 1, 113.00, 15),
+    (7, 'T1', 104, 'B', 'TIQUET', 104, 1, 2, '2026-12-18 11:15', 3, 1, 7.50, 0),
+    (7, 'F1', 57, 'B', 'FACTURA', 57, 1, 5, '2026-12-18 11:50', 3, 1, 9.00, 0);
+INSERT INTO TIQUETSTOT VALUES
+    (7, 'T1', 101, 'B', 1, 11.30),
+    (7, 'T1', 102, 'B', 1, 20.00), (7, 'T1', 102, 'B', 2, 5.00),
+    (7, 'T1', 103, 'B', 1, -4.00),
+    (7, 'F1', 55, 'B', 1, 40.00),
+    (7, 'F1', 56, 'B', 3, 12.00),
+    (7, 'C1', 8, 'B', 1, 113.00),
+    (7, 'T1', 104, 'B', 1, 7.50),
+    (7, 'F1', 57, 'B', 2, 9.00);
+INSERT INTO TIQUETSPAG VALUES
+    (7, 'T1', 101, 'B', 1, 11.30), (7, 'T1', 102, 'B', 1, 25.00), (7, 'T1', 103, 'B', 1, -4.00),
+    (7, 'F1', 55, 'B', 2, 40.00), (7, 'F1', 56, 'B', 1, 10.00), (7, 'C1', 8, 'B', 2, 113.00),
+    (7, 'T1', 104, 'B', 1, 7.50), (7, 'F1', 57, 'B', 1, 9.00);

@@ -1,6 +1,10 @@
 using System;
+using System.Collections.Generic;
+using System.IO;
 using System.Windows.Forms;
 using ZalleVel.Controllers;
+using ZalleVel.Forms;
+using ZalleVel.Models;
 using ZalleVel.Utils;
 
 namespace ZalleVel
@@ -52,6 +56,13 @@ namespace ZalleVel
 
             switch (operacion)
             {
+                case SObjectTypes.oCorte:
+                    return new FrmCorteCaja();
+                case SObjectTypes.oCorteImpresion:
+                    var arqueo = MetodosGenerales.XMLToEntity<DocumentoVenta>(File.ReadAllText(ParametrosGenerales.RutaXMLArqueo), "doc");
+                    var lstArqueos = new List<Arqueos>();
+                    new CtrlArqueos().Obtener(arqueo.TipoArqueo, arqueo.Caja, arqueo.Z, arqueo.CodVendedor, ref lstArqueos);
+                    return new FrmCorteCaja { Reimpresion = true, lstArqueos = lstArqueos };
                 default:
                     return null;
             }

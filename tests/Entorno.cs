@@ -30,6 +30,11 @@ namespace ZalleVel.Tests
                 Directory.CreateDirectory(Path.GetDirectoryName(copia));
                 File.Copy(archivo, copia);
             }
+            // El reporte va junto al ejecutable, que en las pruebas es el host de pruebas.
+            foreach (var reporte in Directory.GetFiles(AppDomain.CurrentDomain.BaseDirectory, "*.repx"))
+            {
+                File.Copy(reporte, Path.Combine(Application.StartupPath, Path.GetFileName(reporte)), true);
+            }
             Environment.CurrentDirectory = destino;
             Init.Instance().InitializeComponent();
             return destino;
@@ -38,6 +43,28 @@ namespace ZalleVel.Tests
         public static void Iniciar()
         {
             Assert.NotNull(Carpeta);
+        }
+
+        /// <summary>Escribe un archivo XML de la carpeta glplugins, como lo deja el POS.</summary>
+        public static void EscribirXML(string pNombre, string pContenido)
+        {
+            File.WriteAllText(Path.Combine(Carpeta, "glplugins", pNombre), "<?xml version=\"1.0\" encoding=\"UTF-8\"?>\n<doc>" + pContenido + "</doc>");
+        }
+
+        /// <summary>Procesa los eventos de la interfaz hasta que se cumpla la condición (30 s como máximo).</summary>
+        public static void Esperar(Func<bool> pCondicion)
+        {
+            var limite = DateTime.Now.AddSeconds(30);
+            while (!pCondicion())
+            {
+                Assert.True(DateTime.Now < limite, "Tiempo de espera agotado");
+                Application.DoEvents();
+            }
+        }
+
+        public static string LeerXML(string pNombre)
+        {
+            return File.ReadAllText(Path.Combine(Carpeta, "glplugins", pNombre));
         }
 
         /// <summary>Ejecuta un texto SQL en una base del cluster de pruebas y devuelve la primera columna.</summary>
@@ -70,14 +97,22 @@ namespace ZalleVel.Tests
         {
             timer.Tick += (s, e) =>
             {
-                foreach (var frm in Application.OpenForms.Cast<Form>().Where(f => f.GetType().Name == "MessageBoxForm").ToList())
+                foreach (var frm in Application.OpenForms.Cast<Form>().ToList())
                 {
-                    var texto = frm.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance)?.GetValue(frm);
-                    Mensajes.Add(texto as string);
-                    frm.DialogResult = pRespuesta;
+                    if (frm.GetType().Name == "MessageBoxForm")
+                    {
+                        Mensajes.Add(frm.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(frm) as string);
+                        frm.BeginInvoke((Action)(() => frm.DialogResult = pRespuesta));
+                    }
+                    else if (frm is DevExpress.XtraReports.UI.PrintPreviewRibbonFormEx vista)
+                    {
+                        Mensajes.Add(vista.txtContenido.Text);
+                        vista.BeginInvoke((Action)vista.Close);
+                    }
                 }
             };
             timer.Start();
+
         }
 
         public void Dispose()

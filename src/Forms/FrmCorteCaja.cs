@@ -66,6 +66,7 @@ namespace ZalleVel.Forms
             }
             catch (Exception ex)
             {
+                this.DocumentoVenta = new DocumentoVenta();
                 this.DocumentoVenta.Msg = ex.Message;
                 this.DocumentoVenta.EjecucionExterna.Correcta = 0;
                 this.DocumentoVenta.EjecucionExterna.AccionSiIncorrecta = 1;

@@ -10,6 +10,18 @@ using System.Text.Json.Nodes;
 var prefijo = args.Length > 0 ? args[0] : "http://127.0.0.1:58080/";
 var estado = JsonNode.Parse(File.ReadAllText(Path.Combine(AppContext.BaseDirectory, "datos.json"))).AsObject();
 var rutas = new List<Ruta>();
+var correos = args.Length > 1 ? args[1] : Path.Combine(Path.GetTempPath(), "zallevel-correos");
+
+// Cotizador: pedidos de venta pendientes de entrega de una sucursal hasta una fecha.
+var cotizador = estado["cotizador"];
+rutas.Add(new Ruta("GET", "cotizador/api/PedidoService/PendienteEntregar/{fo}/{fecha}", p =>
+    new JsonArray(cotizador["pedidosVenta"].AsArray()
+        .Where(x => x["FO"].GetValue<int>() == int.Parse(p.Ruta["fo"]) && !x["Entregado"].GetValue<bool>()
+                    && x["Pendiente"].GetValue<decimal>() > 0
+                    && DateTime.Parse(x["FechaEntrega"].GetValue<string>()).Date <= DateTime.Parse(p.Ruta["fecha"]))
+        .Select(x => x.DeepClone()).ToArray())));
+
+_ = Task.Run(() => Smtp.Escuchar(58025, correos));
 
 var listener = new HttpListener();
 listener.Prefixes.Add(prefijo);
@@ -32,6 +44,11 @@ void Atender(HttpListenerContext pContexto)
         if (ruta == null)
         {
             respuesta.StatusCode = 404;
+            return;
+        }
+        if (ruta.Patron.StartsWith("cotizador/") && pContexto.Request.Headers["x-api-key"] != cotizador["apiKey"].GetValue<string>())
+        {
+            respuesta.StatusCode = 401;
             return;
         }
         var cuerpo = new StreamReader(pContexto.Request.InputStream).ReadToEnd();
