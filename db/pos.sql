@@ -3,6 +3,22 @@
 CREATE SCHEMA IF NOT EXISTS dbo;
 SET search_path = dbo, public;
 
+-- Funciones y conversiones de SQL Server que usan los textos T-SQL del proyecto.
+UPDATE pg_cast SET castcontext = 'a'
+WHERE castsource = 'integer'::regtype AND casttarget = 'boolean'::regtype;  -- BIT acepta 0 y 1
+
+CREATE FUNCTION GETDATE() RETURNS timestamp LANGUAGE sql AS $$ SELECT localtimestamp::timestamp(3) $$;
+CREATE FUNCTION DATEADD(pParte text, pNumero integer, pFecha timestamp) RETURNS timestamp
+LANGUAGE sql AS $$ SELECT pFecha + pNumero * ('1 ' || pParte)::interval $$;
+CREATE FUNCTION CONVERT(pTipo text, pHora time, pEstilo integer) RETURNS text
+LANGUAGE sql AS $$ SELECT to_char(pHora, 'HH24:MI:SS') WHERE pEstilo = 108 $$;
+CREATE FUNCTION CONVERT(pTipo text, pFecha timestamp, pEstilo integer) RETURNS text
+LANGUAGE sql AS $$ SELECT to_char(pFecha, 'HH24:MI:SS') WHERE pEstilo = 108 $$;
+CREATE FUNCTION ISNULL(pValor anyelement, pReemplazo anyelement) RETURNS anyelement
+LANGUAGE sql AS $$ SELECT coalesce(pValor, pReemplazo) $$;
+CREATE FUNCTION IIF(pCondicion boolean, pSi anyelement, pNo anyelement) RETURNS anyelement
+LANGUAGE sql AS $$ SELECT CASE WHEN pCondicion THEN pSi ELSE pNo END $$;
+
 CREATE TABLE PARAMETROS (
     IDPARAMETRO   serial PRIMARY KEY,
     NOMBRE        varchar(100),
@@ -309,3 +325,79 @@ INSERT INTO TIQUETSPAG VALUES
     (7, 'T1', 101, 'B', 1, 11.30), (7, 'T1', 102, 'B', 1, 25.00), (7, 'T1', 103, 'B', 1, -4.00),
     (7, 'F1', 55, 'B', 2, 40.00), (7, 'F1', 56, 'B', 1, 10.00), (7, 'C1', 8, 'B', 2, 113.00),
     (7, 'T1', 104, 'B', 1, 7.50), (7, 'F1', 57, 'B', 1, 9.00);
+
+-- Sucursales, proveedores y documentos de compra del POS (ICGFRONTREST.dbo).
+CREATE TABLE SUCURSALES (
+    IDSUCURSAL integer PRIMARY KEY, IDMARCA integer, NOMBRE varchar(100), ABREVIADO varchar(10),
+    CODALMACEN varchar(10), FO smallint, IDVALTANEX integer, PRUEBA boolean DEFAULT false, ACTIVO boolean DEFAULT true
+);
+
+CREATE TABLE PROVEEDORES (
+    CODPROVEEDOR integer PRIMARY KEY, NOMPROVEEDOR varchar(100)
+);
+
+CREATE TABLE PROVEEDORESCONFIGURACION (
+    IDMARCA integer NOT NULL, IDSUCURSAL integer NOT NULL, DIASMINIMO integer, DIASMAXIMO integer,
+    MONTOMINIMO double precision, MONTOMAXIMO double precision, HORARIOMINIMO time, HORARIOMAXIMO time,
+    PRIMARY KEY (IDMARCA, IDSUCURSAL)
+);
+
+CREATE TABLE VALIDACIONESDOCUMENTO (
+    IDVALIDACION serial PRIMARY KEY, TIPODOC varchar(20), FO integer, SERIE varchar(10), NUMERO integer, N varchar(1),
+    CODVENDEDOR integer, CODPROVEEDOR integer, RESULTADO boolean, MENSAJE varchar(300), FECHACREACION timestamp
+);
+
+CREATE TABLE FORMATOS (
+    CODFORMATO integer PRIMARY KEY, DOSIS1 double precision, REFERENCIA varchar(20)
+);
+
+CREATE TABLE PEDCOMPRACAB (
+    NUMSERIE varchar(10) NOT NULL, NUMPEDIDO integer NOT NULL, N varchar(1) NOT NULL, CODPROVEEDOR integer,
+    SERIEALBARAN varchar(10), NUMEROALBARAN integer, NALBARAN varchar(1), FECHAPEDIDO timestamp, FECHAENTREGA timestamp,
+    HORA timestamp, SUPEDIDO varchar(20),
+    PRIMARY KEY (NUMSERIE, NUMPEDIDO, N)
+);
+
+CREATE TABLE PEDCOMPRALIN (
+    NUMSERIE varchar(10) NOT NULL, NUMPEDIDO integer NOT NULL, N varchar(1) NOT NULL, NUMLINEA integer NOT NULL,
+    CODARTICULO integer, REFERENCIA varchar(20), DESCRIPCION varchar(100), UNID1 double precision, UNID4 double precision,
+    UNIDADESTOTAL double precision, PRECIO double precision, TOTALLINEA double precision, CODFORMATO integer,
+    PRIMARY KEY (NUMSERIE, NUMPEDIDO, N, NUMLINEA)
+);
+
+CREATE TABLE ALBCOMPRACAB (
+    NUMSERIE varchar(10) NOT NULL, NUMALBARAN integer NOT NULL, N varchar(1) NOT NULL, CODPROVEEDOR integer,
+    FECHAALBARAN timestamp, FECHAENTRADA timestamp, SUALBARAN varchar(20),
+    PRIMARY KEY (NUMSERIE, NUMALBARAN, N)
+);
+
+CREATE TABLE ALBCOMPRALIN (
+    NUMSERIE varchar(10) NOT NULL, NUMALBARAN integer NOT NULL, N varchar(1) NOT NULL, NUMLIN integer NOT NULL,
+    CODARTICULO integer, REFERENCIA varchar(20), DESCRIPCION varchar(100), UNID1 double precision, UNID4 double precision,
+    UNIDADESTOTAL double precision, PRECIO double precision, TOTAL double precision, CODFORMATO integer,
+    PRIMARY KEY (NUMSERIE, NUMALBARAN, N, NUMLIN)
+);
+
+INSERT INTO SUCURSALES VALUES (31, 2, 'Sucursal Centro', 'CEN', '07', 7, 131, false, true);
+INSERT INTO PROVEEDORES VALUES (9994, 'PLANTA DULCE'), (9995, 'PLANTA ALMACEN'), (9996, 'PLANTA PASTELES'),
+    (9997, 'PLANTA PAN'), (9998, 'PLANTA ALIMENTOS'), (120, 'DISTRIBUIDORA LACTEA');
+-- La marca pide con 1 dia de anticipacion, de 06:00 a 23:59; la sucursal 31 tiene su propio horario.
+INSERT INTO PROVEEDORESCONFIGURACION VALUES (2, 0, 1, 7, 0, 100000, '06:00', '23:59:59'),
+    (2, 31, 1, 7, 0, 100000, '06:00', '20:00');
+INSERT INTO FORMATOS VALUES (1, 12, 'DOC'), (2, 6, 'MED');
+
+-- Pedido PC01/501 a la planta de pan, con entrega en 2 dias, hecho a las 10:15.
+INSERT INTO PEDCOMPRACAB VALUES ('PC01', 501, 'B', 9997, NULL, NULL, NULL, '2026-12-18', '2026-12-20', '2026-12-18 10:15', NULL);
+INSERT INTO PEDCOMPRALIN VALUES
+    ('PC01', 501, 'B', 1, 2001, 'PAN-FR', 'PAN FRANCES', 10, 12, 120, 0.10, 12.00, 1),
+    ('PC01', 501, 'B', 2, 2002, 'PAN-DL', 'PAN DULCE', 4, 6, 24, 0.25, 6.00, 2);
+
+-- Pedido PC01/500 ya recibido con el albaran AC01/300 (despacho 7001 del Cotizador).
+INSERT INTO PEDCOMPRACAB VALUES ('PC01', 500, 'B', 9997, 'AC01', 300, 'B', '2026-12-15', '2026-12-17', '2026-12-15 09:00', '7001');
+INSERT INTO PEDCOMPRALIN VALUES
+    ('PC01', 500, 'B', 1, 2001, 'PAN-FR', 'PAN FRANCES', 10, 12, 120, 0.10, 12.00, 1),
+    ('PC01', 500, 'B', 2, 2002, 'PAN-DL', 'PAN DULCE', 4, 6, 24, 0.25, 6.00, 2);
+INSERT INTO ALBCOMPRACAB VALUES ('AC01', 300, 'B', 9997, '2026-12-17', '2026-12-17 08:30', '7001');
+INSERT INTO ALBCOMPRALIN VALUES
+    ('AC01', 300, 'B', 1, 2001, 'PAN-FR', 'PAN FRANCES', 10, 12, 120, 0.10, 12.00, 1),
+    ('AC01', 300, 'B', 2, 2002, 'PAN-DL', 'PAN DULCE', 3, 6, 18, 0.25, 4.50, 2);

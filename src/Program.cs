@@ -56,6 +56,8 @@ namespace ZalleVel
 
             switch (operacion)
             {
+                case SObjectTypes.oGuardarDocumento:
+                    return new FrmGuardarDocumento();
                 case SObjectTypes.oCorte:
                     return new FrmCorteCaja();
                 case SObjectTypes.oCorteImpresion:

@@ -92,6 +92,23 @@ namespace ZalleVel.Tests
     {
         public readonly List<string> Mensajes = new List<string>();
         private readonly Timer timer = new Timer { Interval = 100 };
+        private readonly Dictionary<string, Func<Form, bool>> respuestas = new Dictionary<string, Func<Form, bool>>();
+        private readonly HashSet<Form> atendidos = new HashSet<Form>();
+
+        /// <summary>
+        /// Actua sobre el formulario indicado cuando aparece; la accion devuelve true cuando termino.
+        /// </summary>
+        public void Responder(string pFormulario, Func<Form, bool> pAccion)
+        {
+            respuestas[pFormulario] = pAccion;
+        }
+
+        /// <summary>Pulsa el botón fuera del evento del temporizador, como un clic del usuario.</summary>
+        public static void Clic(Form pFormulario, string pBoton)
+        {
+            var boton = (Button)pFormulario.Controls.Find(pBoton, true).Single();
+            pFormulario.BeginInvoke((Action)boton.PerformClick);
+        }
 
         public Dialogos(DialogResult pRespuesta = DialogResult.OK)
         {
@@ -108,6 +125,10 @@ namespace ZalleVel.Tests
                     {
                         Mensajes.Add(vista.txtContenido.Text);
                         vista.BeginInvoke((Action)vista.Close);
+                    }
+                    else if (frm.Visible && respuestas.ContainsKey(frm.Name) && !atendidos.Contains(frm) && respuestas[frm.Name](frm))
+                    {
+                        atendidos.Add(frm);
                     }
                 }
             };

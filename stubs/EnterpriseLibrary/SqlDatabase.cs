@@ -71,17 +71,21 @@ namespace Microsoft.Practices.EnterpriseLibrary.Data
             return comando;
         }
 
-        private NpgsqlCommand Abrir(DbCommand pCommand)
+        /// <summary>
+        /// Abre una conexion para el comando; un texto de GetSqlStringCommand se traduce de T-SQL.
+        /// </summary>
+        private NpgsqlCommand Abrir(DbCommand pCommand, bool pTexto = true)
         {
             var comando = (NpgsqlCommand)pCommand;
             comando.Connection = new NpgsqlConnection(connectionString);
             comando.Connection.Open();
+            if (pTexto) TSql.Preparar(comando);
             return comando;
         }
 
         public IDataReader ExecuteReader(string storedProcedureName, params object[] parameterValues)
         {
-            return ExecuteReader(CrearComando(storedProcedureName, parameterValues));
+            return Abrir(CrearComando(storedProcedureName, parameterValues), false).ExecuteReader(CommandBehavior.CloseConnection);
         }
 
         public IDataReader ExecuteReader(DbCommand command)
@@ -110,7 +114,11 @@ namespace Microsoft.Practices.EnterpriseLibrary.Data
 
         public object ExecuteScalar(string storedProcedureName, params object[] parameterValues)
         {
-            return ExecuteScalar(CrearComando(storedProcedureName, parameterValues));
+            using (var comando = Abrir(CrearComando(storedProcedureName, parameterValues), false))
+            using (comando.Connection)
+            {
+                return comando.ExecuteScalar();
+            }
         }
 
         public object ExecuteScalar(DbCommand command)

@@ -21,6 +21,50 @@ rutas.Add(new Ruta("GET", "cotizador/api/PedidoService/PendienteEntregar/{fo}/{f
                     && DateTime.Parse(x["FechaEntrega"].GetValue<string>()).Date <= DateTime.Parse(p.Ruta["fecha"]))
         .Select(x => x.DeepClone()).ToArray())));
 
+// Cotizador: pedidos de compra a las plantas y sus despachos.
+rutas.Add(new Ruta("POST", "cotizador/api/PedidoService/Upsert/{id}", p =>
+{
+    var pedido = p.Json.AsObject();
+    if (pedido["detalles"] == null || pedido["detalles"].AsArray().Count == 0)
+    {
+        throw new ArgumentException("El pedido no tiene detalles");
+    }
+    var id = int.Parse(p.Ruta["id"]);
+    var lista = cotizador["pedidosCompra"].AsArray();
+    var anterior = lista.FirstOrDefault(x => x["numeroPedido"].GetValue<int>() == id);
+    if (anterior != null) lista.Remove(anterior);
+    var numero = id > 0 ? id : cotizador["siguientePedido"].GetValue<int>();
+    cotizador["siguientePedido"] = Math.Max(numero + 1, cotizador["siguientePedido"].GetValue<int>());
+    pedido["numeroPedido"] = numero;
+    lista.Add(pedido);
+    return new JsonObject { ["numeroPedido"] = numero };
+}));
+var despachos = cotizador["despachos"].AsArray();
+rutas.Add(new Ruta("GET", "cotizador/api/PedidoService/DespachoRecepcion/{sucursal}/{proveedor}", p =>
+    new JsonArray(despachos.Where(d => d["IdSucursal"].GetValue<int>() == int.Parse(p.Ruta["sucursal"])
+                                       && d["CodProveedor"].GetValue<int>() == int.Parse(p.Ruta["proveedor"])
+                                       && cotizador["pedidosCompra"].AsArray().Any(x => x["numeroPedido"].GetValue<int>() == d["IdPedido"].GetValue<int>()
+                                          && x["serie"].GetValue<string>() == p.Query("numSerie") && x["NumeroNeg"].GetValue<int>().ToString() == p.Query("numPedido")))
+        .Select(x => x.DeepClone()).ToArray())));
+rutas.Add(new Ruta("GET", "cotizador/api/PedidoService/DespachoRecepcionDetalle/{id}", p =>
+    despachos.Single(d => d["Id"].GetValue<int>() == int.Parse(p.Ruta["id"]))["Detalle"].DeepClone()));
+rutas.Add(new Ruta("POST", "cotizador/api/PedidoService/DespachoRecepcionActualizar/{id}", p =>
+{
+    var cambios = p.Json;
+    var despacho = despachos.Single(d => d["Id"].GetValue<int>() == int.Parse(p.Ruta["id"]));
+    foreach (var campo in new[] { "Recibido", "IdUsuarioRecibido", "FechaRecibido", "EstadoDespacho" })
+    {
+        despacho[campo] = cambios[campo]?.DeepClone();
+    }
+    foreach (var linea in cambios["Detalle"].AsArray())
+    {
+        var original = despacho["Detalle"].AsArray().Single(x => x["Id"].GetValue<int>() == linea["Id"].GetValue<int>());
+        original["CantidadRecibido"] = linea["CantidadRecibido"].DeepClone();
+        original["Observaciones"] = linea["Observaciones"]?.DeepClone();
+    }
+    return despacho.DeepClone();
+}));
+
 _ = Task.Run(() => Smtp.Escuchar(58025, correos));
 
 var listener = new HttpListener();
@@ -52,6 +96,7 @@ void Atender(HttpListenerContext pContexto)
             return;
         }
         var cuerpo = new StreamReader(pContexto.Request.InputStream).ReadToEnd();
+        Console.WriteLine(pContexto.Request.HttpMethod + " " + pContexto.Request.Url.PathAndQuery + " " + cuerpo);
         JsonNode resultado;
         lock (estado)
         {
@@ -60,6 +105,11 @@ void Atender(HttpListenerContext pContexto)
         var bytes = Encoding.UTF8.GetBytes(resultado?.ToJsonString() ?? "");
         respuesta.ContentType = "application/json";
         respuesta.OutputStream.Write(bytes);
+    }
+    catch (ArgumentException ex)
+    {
+        respuesta.StatusCode = 400;
+        respuesta.OutputStream.Write(Encoding.UTF8.GetBytes(ex.Message));
     }
     catch (Exception ex)
     {
