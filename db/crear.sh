@@ -1,6 +1,6 @@
 #!/usr/bin/env bash
 # Crea las bases de datos del complemento en un cluster privado de PostgreSQL (127.0.0.1:55432,
-# autenticacion trust en loopback): la del POS (icgfrontrest) y la central (valtanex).
+# autenticacion trust en loopback): la del POS (icgfrontrest), la central (valtanex) y la del hotel (db_obvirix).
 # Si el cluster no existe lo crea; si no esta corriendo lo inicia. Las bases se crean de nuevo.
 set -euo pipefail
 cd "$(dirname "$0")"
@@ -19,11 +19,13 @@ if ! runuser -u postgres -- "$BIN/pg_ctl" -D "$DATOS" status >/dev/null 2>&1; th
 fi
 
 sql() { PGOPTIONS="-c client_min_messages=warning" psql -h 127.0.0.1 -p "$PUERTO" -U postgres -v ON_ERROR_STOP=1 -q "$@"; }
-for rol in sa pgdba; do
+for rol in sa pgdba ralvibex; do
   sql -c "DO \$\$ BEGIN CREATE ROLE $rol SUPERUSER LOGIN; EXCEPTION WHEN duplicate_object THEN NULL; END \$\$;"
 done
-for base in icgfrontrest valtanex; do
+for base in icgfrontrest valtanex db_obvirix; do
   sql -c "DROP DATABASE IF EXISTS $base WITH (FORCE);" -c "CREATE DATABASE $base;"
 done
 sql -d icgfrontrest -f pos.sql
+sql -d valtanex -f valtanex.sql
+sql -d db_obvirix -f primavera.sql
 echo "Bases de datos creadas en 127.0.0.1:$PUERTO"

@@ -106,6 +106,7 @@ CREATE TABLE TIQUETSCAB (
     CODALMACEN         varchar(10),
     FECHAREAL          timestamp,
     IDSUCURSALVALTANEX integer,
+    PROCESADO          boolean NOT NULL DEFAULT false,
     PRIMARY KEY (FO, SERIE, NUMERO, N)
 );
 
@@ -401,3 +402,294 @@ INSERT INTO ALBCOMPRACAB VALUES ('AC01', 300, 'B', 9997, '2026-12-17', '2026-12-
 INSERT INTO ALBCOMPRALIN VALUES
     ('AC01', 300, 'B', 1, 2001, 'PAN-FR', 'PAN FRANCES', 10, 12, 120, 0.10, 12.00, 1),
     ('AC01', 300, 'B', 2, 2002, 'PAN-DL', 'PAN DULCE', 3, 6, 18, 0.25, 4.50, 2);
+
+-- Lineas de los documentos; TIPO es el tipo de motivo de una linea gratis (I invitacion, C consumo).
+CREATE TABLE TIQUETSLIN (
+    FO integer NOT NULL, SERIE varchar(10) NOT NULL, NUMERO integer NOT NULL, N varchar(1) NOT NULL,
+    NUMLINEA integer NOT NULL, CODARTICULO integer, DESCRIPCION varchar(100), UNIDADES double precision,
+    PRECIO double precision, PRECIOIVA double precision, PRECIODEFECTO double precision, TIPO varchar(1),
+    TIPODELIVERY integer DEFAULT 0,
+    PRIMARY KEY (FO, SERIE, NUMERO, N, NUMLINEA)
+);
+
+-- Beneficios asociados a la minuta (cuenta abierta) que quedan en el documento al guardarlo.
+CREATE TABLE CERTIFICADOSREGALOMINUTAS (
+    IDMINUTA bigint, IDCERTIFICADOREGALO integer NOT NULL, FO integer, SERIE varchar(10), NUMERO integer, N varchar(1),
+    IDTIPOTRANSACCION integer NOT NULL, FECHA timestamp NOT NULL DEFAULT localtimestamp, MONTO numeric(12,2) NOT NULL,
+    PROCESADO boolean NOT NULL DEFAULT false, FECHAPROCESADO timestamp, ANULADO boolean NOT NULL DEFAULT false,
+    FECHAANULADO timestamp, SALDO numeric(12,2)
+);
+
+CREATE TABLE MEMBRESIASMINUTAS (
+    IDMINUTA bigint, IDCLIENTE integer, DOCUMENTO varchar(20), MEMBRESIA varchar(30), FO integer, SERIE varchar(10),
+    NUMERO integer, N varchar(1), FECHA timestamp NOT NULL DEFAULT localtimestamp, TOKENCANJE varchar(20),
+    SALDOPUNTOS numeric(12,2), SALDODINERO numeric(12,2), MONTOPUNTOS numeric(12,2), MONTODINERO numeric(12,2),
+    PROCESADO boolean NOT NULL DEFAULT false, FECHAPROCESADO timestamp, ANULADO boolean NOT NULL DEFAULT false,
+    FECHAANULADO timestamp, IDPROMOCION integer
+);
+
+CREATE TABLE MEMBRESIASTRANSACCIONES (
+    IDTRANSACCION serial PRIMARY KEY, IDCLIENTE integer, MEMBRESIA varchar(30), IDTIPOTRANSACCION integer, IDSUCURSAL integer,
+    FO integer, SERIE varchar(10), NUMERO integer, N varchar(1), TIPODOCUMENTO varchar(20), FECHACAJA timestamp,
+    MONTO numeric(12,2), TOTAL numeric(12,2), PROCESADO boolean NOT NULL DEFAULT false, FECHA timestamp NOT NULL DEFAULT localtimestamp,
+    CODVENDEDOR integer, VENDEDOR varchar(100), CAJA integer, IDPROMOCION integer, ANULADO boolean NOT NULL DEFAULT false
+);
+
+CREATE TABLE EMPLEADOSMINUTAS (
+    IDMINUTA bigint, IDEMPLEADO integer, DOCUMENTO varchar(20), PIN varchar(10), FO integer, SERIE varchar(10),
+    NUMERO integer, N varchar(1), FECHA timestamp NOT NULL DEFAULT localtimestamp, TOKEN varchar(10),
+    SALDOCREDITO numeric(12,2), SALDOCUPON numeric(12,2), SALDOMENSUAL numeric(12,2), MONTOCREDITO numeric(12,2),
+    MONTOCUPON numeric(12,2), MONTOMENSUAL numeric(12,2), APLICACUPONCUMPLEANERO boolean NOT NULL DEFAULT false,
+    PROCESADO boolean NOT NULL DEFAULT false, FECHAPROCESADO timestamp, ANULADO boolean NOT NULL DEFAULT false, FECHAANULADO timestamp
+);
+
+CREATE TABLE EMPLEADOSTRANSACCIONES (
+    IDTRANSACCION serial PRIMARY KEY, IDEMPLEADO integer, IDTIPOTRANSACCION integer, IDSUCURSAL integer, FO integer,
+    SERIE varchar(10), NUMERO integer, N varchar(1), TIPODOCUMENTO varchar(20), FECHACAJA timestamp,
+    MONTOCREDITO numeric(12,2), MONTOCUPON numeric(12,2), TOTAL numeric(12,2), PROCESADO boolean NOT NULL DEFAULT false,
+    FECHA timestamp NOT NULL DEFAULT localtimestamp, CAJA integer, ANULADO boolean NOT NULL DEFAULT false
+);
+
+-- Motivos de las lineas gratis (TIPO I invitacion, C consumo) y las invitaciones registradas.
+CREATE TABLE MOTIVOS (
+    IDMOTIVO integer PRIMARY KEY, NOMBRE varchar(50), DESCRIPCION varchar(150), U_CONCEPTO varchar(20),
+    FECHACREACION timestamp NOT NULL DEFAULT localtimestamp, ACTIVO boolean NOT NULL DEFAULT true, TIPO varchar(1) NOT NULL
+);
+
+CREATE TABLE INVITACIONES (
+    FO integer, SERIE varchar(10), NUMERO integer, N varchar(1), NUMLINEA integer, IDMOTIVO integer,
+    OBSERVACION varchar(250), FECHA timestamp NOT NULL DEFAULT localtimestamp, MIGRADO boolean NOT NULL DEFAULT false
+);
+
+-- Abonos registrados del distribuidor.
+CREATE TABLE ABONOS (
+    FO integer, SERIE varchar(10), NUMERO integer, N varchar(1), IMPORTE double precision,
+    FECHA timestamp NOT NULL DEFAULT localtimestamp
+);
+
+CREATE FUNCTION SP_ABONARDOCUMENTOVENTA(pFO integer, pSerie text, pNumero integer, pN text)
+RETURNS integer
+LANGUAGE plpgsql AS $$
+DECLARE
+    vFilas integer;
+BEGIN
+    INSERT INTO ABONOS (FO, SERIE, NUMERO, N, IMPORTE)
+    SELECT c.FO, c.SERIE, c.NUMERO, c.N, c.TOTALNETO FROM TIQUETSCAB c
+    WHERE c.FO = pFO AND c.SERIE = pSerie AND c.NUMERO = pNumero AND c.N = pN;
+    GET DIAGNOSTICS vFilas = ROW_COUNT;
+    RETURN vFilas;
+END
+$$;
+
+-- Una factura es valida si existe y sus pagos cuadran con su total.
+CREATE FUNCTION SP_VALIDARFACTVENTA(pFO integer, pSerie text, pNumero integer, pN text)
+RETURNS TABLE (Resultado boolean, Mensaje text, Codigo integer)
+LANGUAGE sql AS $$
+    SELECT CASE WHEN c.FO IS NULL THEN false
+                WHEN round(c.TOTALNETO::numeric, 2) <> round(coalesce(p.TOTAL, 0)::numeric, 2) THEN false ELSE true END,
+           CASE WHEN c.FO IS NULL THEN '- DOCUMENTO NO ENCONTRADO'
+                WHEN round(c.TOTALNETO::numeric, 2) <> round(coalesce(p.TOTAL, 0)::numeric, 2)
+                THEN '- LOS PAGOS (' || to_char(coalesce(p.TOTAL, 0), 'FM999990.00') || ') NO CUADRAN CON EL TOTAL DEL DOCUMENTO ('
+                     || to_char(c.TOTALNETO, 'FM999990.00') || ')'
+                ELSE '- FACTURA VALIDA' END,
+           CASE WHEN c.FO IS NULL THEN 1 WHEN round(c.TOTALNETO::numeric, 2) <> round(coalesce(p.TOTAL, 0)::numeric, 2) THEN 2 ELSE 0 END
+    FROM (SELECT 1) x
+    LEFT JOIN TIQUETSCAB c ON c.FO = pFO AND c.SERIE = pSerie AND c.NUMERO = pNumero AND c.N = pN
+    LEFT JOIN (SELECT sum(IMPORTE) AS TOTAL FROM TIQUETSPAG
+               WHERE FO = pFO AND SERIE = pSerie AND NUMERO = pNumero AND N = pN) p ON true;
+$$;
+
+CREATE FUNCTION SP_OBTENERCERTIFICADOREGALOMINUTATIQUET(pFO integer, pSerie text, pNumero integer, pN text)
+RETURNS SETOF CERTIFICADOSREGALOMINUTAS
+LANGUAGE sql AS $$
+    SELECT * FROM CERTIFICADOSREGALOMINUTAS
+    WHERE FO = pFO AND SERIE = pSerie AND NUMERO = pNumero AND N = pN AND NOT PROCESADO AND NOT ANULADO;
+$$;
+
+CREATE FUNCTION SP_PROCESARCERTIFICADOREGALOMINUTA(pFO integer, pSerie text, pNumero integer, pN text,
+                                                   pIdCertificadoRegalo integer, pIdTipoTransaccion integer)
+RETURNS integer
+LANGUAGE plpgsql AS $$
+DECLARE
+    vFilas integer;
+BEGIN
+    UPDATE CERTIFICADOSREGALOMINUTAS SET PROCESADO = true, FECHAPROCESADO = localtimestamp
+    WHERE FO = pFO AND SERIE = pSerie AND NUMERO = pNumero AND N = pN
+      AND IDCERTIFICADOREGALO = pIdCertificadoRegalo AND IDTIPOTRANSACCION = pIdTipoTransaccion AND NOT ANULADO;
+    GET DIAGNOSTICS vFilas = ROW_COUNT;
+    RETURN vFilas;
+END
+$$;
+
+CREATE FUNCTION SP_OBTENERMEMBRESIAMINUTATIQUET(pFO integer, pSerie text, pNumero integer, pN text)
+RETURNS TABLE (IdMinuta bigint, IdCliente integer, Documento varchar, Membresia varchar, FO integer, Serie varchar,
+               Numero integer, N varchar, Fecha timestamp, TokenCanje varchar, SaldoPuntos numeric, SaldoDinero numeric,
+               MontoPuntos numeric, MontoDinero numeric, Procesado boolean, FechaProcesado timestamp, Anulado boolean,
+               FechaAnulado timestamp)
+LANGUAGE sql AS $$
+    SELECT m.IDMINUTA, m.IDCLIENTE, m.DOCUMENTO, m.MEMBRESIA, m.FO, m.SERIE, m.NUMERO, m.N, m.FECHA, m.TOKENCANJE,
+           m.SALDOPUNTOS, m.SALDODINERO, m.MONTOPUNTOS, m.MONTODINERO, m.PROCESADO, m.FECHAPROCESADO, m.ANULADO, m.FECHAANULADO
+    FROM MEMBRESIASMINUTAS m
+    WHERE m.FO = pFO AND m.SERIE = pSerie AND m.NUMERO = pNumero AND m.N = pN AND NOT m.PROCESADO AND NOT m.ANULADO;
+$$;
+
+-- Deja la membresia procesada con los puntos finales y registra su acumulacion.
+CREATE FUNCTION SP_PROCESARMEMBRESIAMINUTA(pFO integer, pSerie text, pNumero integer, pN text, pIdCliente integer,
+                                           pMembresia text, pIdPromocion integer, pMontoPuntos numeric)
+RETURNS integer
+LANGUAGE plpgsql AS $$
+DECLARE
+    vFilas integer;
+BEGIN
+    UPDATE MEMBRESIASMINUTAS SET PROCESADO = true, FECHAPROCESADO = localtimestamp, IDPROMOCION = pIdPromocion,
+           MONTOPUNTOS = pMontoPuntos
+    WHERE FO = pFO AND SERIE = pSerie AND NUMERO = pNumero AND N = pN AND IDCLIENTE = pIdCliente AND MEMBRESIA = pMembresia;
+    GET DIAGNOSTICS vFilas = ROW_COUNT;
+    INSERT INTO MEMBRESIASTRANSACCIONES (IDCLIENTE, MEMBRESIA, IDTIPOTRANSACCION, IDSUCURSAL, FO, SERIE, NUMERO, N,
+                                         TIPODOCUMENTO, FECHACAJA, MONTO, TOTAL, CODVENDEDOR, VENDEDOR, CAJA, IDPROMOCION)
+    SELECT pIdCliente, pMembresia, 1, s.IDSUCURSAL, c.FO, c.SERIE, c.NUMERO, c.N, c.TIPODOCUMENTO, c.FECHA, pMontoPuntos,
+           c.TOTALNETO, c.CODVENDEDOR, v.NOMBRE, c.CAJA, pIdPromocion
+    FROM TIQUETSCAB c
+    LEFT JOIN SUCURSALES s ON s.FO = c.FO
+    LEFT JOIN VENDEDORES v ON v.CODVENDEDOR = c.CODVENDEDOR
+    WHERE c.FO = pFO AND c.SERIE = pSerie AND c.NUMERO = pNumero AND c.N = pN AND vFilas > 0;
+    RETURN vFilas;
+END
+$$;
+
+CREATE FUNCTION SP_OBTENEREMPLEADOMINUTATIQUET(pFO integer, pSerie text, pNumero integer, pN text)
+RETURNS SETOF EMPLEADOSMINUTAS
+LANGUAGE sql AS $$
+    SELECT * FROM EMPLEADOSMINUTAS
+    WHERE FO = pFO AND SERIE = pSerie AND NUMERO = pNumero AND N = pN AND NOT PROCESADO AND NOT ANULADO;
+$$;
+
+-- Deja el beneficio del empleado procesado y registra el consumo de credito y cupon del documento.
+CREATE FUNCTION SP_PROCESAREMPLEADOMINUTA(pFO integer, pSerie text, pNumero integer, pN text, pIdEmpleado integer, pPin text)
+RETURNS integer
+LANGUAGE plpgsql AS $$
+DECLARE
+    vFilas integer;
+BEGIN
+    INSERT INTO EMPLEADOSTRANSACCIONES (IDEMPLEADO, IDTIPOTRANSACCION, IDSUCURSAL, FO, SERIE, NUMERO, N, TIPODOCUMENTO,
+                                        FECHACAJA, MONTOCREDITO, MONTOCUPON, TOTAL, CAJA)
+    SELECT e.IDEMPLEADO, 1, s.IDSUCURSAL, c.FO, c.SERIE, c.NUMERO, c.N, c.TIPODOCUMENTO, c.FECHA, e.MONTOCREDITO,
+           e.MONTOCUPON, c.TOTALNETO, c.CAJA
+    FROM EMPLEADOSMINUTAS e
+    JOIN TIQUETSCAB c ON c.FO = e.FO AND c.SERIE = e.SERIE AND c.NUMERO = e.NUMERO AND c.N = e.N
+    LEFT JOIN SUCURSALES s ON s.FO = c.FO
+    WHERE e.FO = pFO AND e.SERIE = pSerie AND e.NUMERO = pNumero AND e.N = pN AND e.IDEMPLEADO = pIdEmpleado
+      AND e.PIN = pPin AND NOT e.PROCESADO;
+    UPDATE EMPLEADOSMINUTAS SET PROCESADO = true, FECHAPROCESADO = localtimestamp
+    WHERE FO = pFO AND SERIE = pSerie AND NUMERO = pNumero AND N = pN AND IDEMPLEADO = pIdEmpleado AND PIN = pPin;
+    GET DIAGNOSTICS vFilas = ROW_COUNT;
+    RETURN vFilas;
+END
+$$;
+
+CREATE FUNCTION SP_PROCESARFACTVENTA(pFO integer, pSerie text, pNumero integer, pN text)
+RETURNS integer
+LANGUAGE plpgsql AS $$
+DECLARE
+    vFilas integer;
+BEGIN
+    UPDATE TIQUETSCAB SET PROCESADO = true, FECHAREAL = localtimestamp
+    WHERE FO = pFO AND SERIE = pSerie AND NUMERO = pNumero AND N = pN;
+    GET DIAGNOSTICS vFilas = ROW_COUNT;
+    RETURN vFilas;
+END
+$$;
+
+-- Lineas que venden o recargan certificados de regalo (articulo del parametro ART_CERT_REG).
+CREATE FUNCTION SP_OBTENERCERTIFICADOSREGALOTIQUETLIN(pFO integer, pSerie text, pNumero integer, pN text)
+RETURNS TABLE (FO integer, Serie varchar, Numero integer, N varchar, NumLinea integer, CodArticulo integer,
+               Descripcion varchar, Unidades double precision, Precio double precision, PrecioIVA double precision,
+               PrecioDefecto double precision, Tipo varchar, TipoDelivery integer)
+LANGUAGE sql AS $$
+    SELECT l.FO, l.SERIE, l.NUMERO, l.N, l.NUMLINEA, l.CODARTICULO, l.DESCRIPCION, l.UNIDADES, l.PRECIO, l.PRECIOIVA,
+           l.PRECIODEFECTO, l.TIPO, l.TIPODELIVERY
+    FROM TIQUETSLIN l
+    WHERE l.FO = pFO AND l.SERIE = pSerie AND l.NUMERO = pNumero AND l.N = pN
+      AND l.CODARTICULO::text = (SELECT VALOR FROM PARAMETROS WHERE CLAVE = 'ART_CERT_REG')
+    ORDER BY l.NUMLINEA;
+$$;
+
+-- Lineas gratis del documento, con el motivo ya registrado si lo hay (0 si no).
+CREATE FUNCTION SP_OBTENERTIQUETSLINGRATIS(pFO integer, pSerie text, pNumero integer, pN text)
+RETURNS TABLE (FO integer, Serie varchar, Numero integer, N varchar, NumLinea integer, CodArticulo integer,
+               Descripcion varchar, Unidades double precision, Precio double precision, PrecioIVA double precision,
+               PrecioDefecto double precision, Tipo varchar, TipoDelivery integer, IdMotivo integer, Motivo varchar,
+               Observacion varchar)
+LANGUAGE sql AS $$
+    SELECT l.FO, l.SERIE, l.NUMERO, l.N, l.NUMLINEA, l.CODARTICULO, l.DESCRIPCION, l.UNIDADES, l.PRECIO, l.PRECIOIVA,
+           l.PRECIODEFECTO, l.TIPO, l.TIPODELIVERY, coalesce(i.IDMOTIVO, 0), m.NOMBRE, i.OBSERVACION
+    FROM TIQUETSLIN l
+    LEFT JOIN INVITACIONES i ON i.FO = l.FO AND i.SERIE = l.SERIE AND i.NUMERO = l.NUMERO AND i.N = l.N AND i.NUMLINEA = l.NUMLINEA
+    LEFT JOIN MOTIVOS m ON m.IDMOTIVO = i.IDMOTIVO
+    WHERE l.FO = pFO AND l.SERIE = pSerie AND l.NUMERO = pNumero AND l.N = pN AND l.PRECIO = 0
+    ORDER BY l.NUMLINEA;
+$$;
+
+CREATE FUNCTION SP_INSERTARINVITACIONES(pFO integer, pSerie text, pNumero integer, pN text, pNumLinea integer,
+                                        pIdMotivo integer, pObservacion text)
+RETURNS integer
+LANGUAGE sql AS $$
+    INSERT INTO INVITACIONES (FO, SERIE, NUMERO, N, NUMLINEA, IDMOTIVO, OBSERVACION)
+    VALUES (pFO, pSerie, pNumero, pN, pNumLinea, pIdMotivo, pObservacion)
+    RETURNING 1;
+$$;
+
+CREATE FUNCTION SP_OBTENERMOTIVOSINVITACION(pIdMotivo integer)
+RETURNS TABLE (IdMotivo integer, Nombre varchar, Descripcion varchar, U_Concepto varchar, FechaCreacion timestamp, Activo boolean)
+LANGUAGE sql AS $$
+    SELECT m.IDMOTIVO, m.NOMBRE, m.DESCRIPCION, m.U_CONCEPTO, m.FECHACREACION, m.ACTIVO FROM MOTIVOS m
+    WHERE m.TIPO = 'I' AND m.ACTIVO AND (pIdMotivo = 0 OR m.IDMOTIVO = pIdMotivo) ORDER BY m.IDMOTIVO;
+$$;
+
+CREATE FUNCTION SP_OBTENERMOTIVOSCONSUMO(pIdMotivo integer)
+RETURNS TABLE (IdMotivo integer, Nombre varchar, Descripcion varchar, U_Concepto varchar, FechaCreacion timestamp, Activo boolean)
+LANGUAGE sql AS $$
+    SELECT m.IDMOTIVO, m.NOMBRE, m.DESCRIPCION, m.U_CONCEPTO, m.FECHACREACION, m.ACTIVO FROM MOTIVOS m
+    WHERE m.TIPO = 'C' AND m.ACTIVO AND (pIdMotivo = 0 OR m.IDMOTIVO = pIdMotivo) ORDER BY m.IDMOTIVO;
+$$;
+
+-- Recarga de un certificado vendido en el documento.
+CREATE FUNCTION SP_INSERTARCERTIFICADOREGALOTIQUET(pFO integer, pSerie text, pNumero integer, pN text,
+                                                   pIdCertificadoRegalo integer, pIdTipoTransaccion integer, pMonto numeric)
+RETURNS integer
+LANGUAGE sql AS $$
+    INSERT INTO CERTIFICADOSREGALOMINUTAS (IDCERTIFICADOREGALO, FO, SERIE, NUMERO, N, IDTIPOTRANSACCION, MONTO,
+                                           PROCESADO, FECHAPROCESADO)
+    VALUES (pIdCertificadoRegalo, pFO, pSerie, pNumero, pN, pIdTipoTransaccion, pMonto, true, localtimestamp)
+    RETURNING 1;
+$$;
+
+INSERT INTO PARAMETROS (NOMBRE, CLAVE, TIPO, VALOR) VALUES
+    ('Articulo certificado de regalo', 'ART_CERT_REG', 'NUMERO', '9001');
+
+INSERT INTO MOTIVOS (IDMOTIVO, NOMBRE, DESCRIPCION, U_CONCEPTO, TIPO) VALUES
+    (10, 'CORTESIA GERENCIA', 'Cortesia autorizada por gerencia', 'INV-GER', 'I'),
+    (11, 'CUMPLEANOS', 'Postre de cumpleanos', 'INV-CUM', 'I'),
+    (25, 'CARGO A HABITACION', 'Consumo cargado a la habitacion del huesped', 'INV-HAB', 'I'),
+    (30, 'CONSUMO EMPLEADO', 'Consumo de personal', 'CON-EMP', 'C'),
+    (31, 'PRUEBA DE COCINA', 'Prueba de calidad', 'CON-COC', 'C');
+
+-- Factura F001/1001 de la caja 1: certificado 5001 usado, membresia con puntos, empleado con credito,
+-- un certificado vendido (articulo 9001) y dos lineas gratis.
+INSERT INTO TIQUETSCAB (FO, SERIE, NUMERO, N, TIPODOCUMENTO, NUMFACTURA, SALA, MESA, FECHA, CODVENDEDOR, CAJA, TOTALNETO, Z) VALUES
+    (7, 'F001', 1001, 'B', 'FACTURA', 58, 1, 5, '2026-12-18 12:30', 3, 1, 60.00, 0),
+    (7, 'F001', 1002, 'B', 'FACTURA', 59, 1, 6, '2026-12-18 12:45', 3, 1, 30.00, 0),
+    (8, 'A001', 77, 'B', 'ABONO', 77, 0, 0, '2026-12-18 09:00', 3, 1, 150.00, 0);
+INSERT INTO TIQUETSTOT VALUES (7, 'F001', 1001, 'B', 1, 60.00), (7, 'F001', 1002, 'B', 1, 30.00);
+INSERT INTO TIQUETSPAG VALUES (7, 'F001', 1001, 'B', 1, 35.00), (7, 'F001', 1001, 'B', 12, 25.00), (7, 'F001', 1002, 'B', 1, 20.00);
+INSERT INTO TIQUETSLIN (FO, SERIE, NUMERO, N, NUMLINEA, CODARTICULO, DESCRIPCION, UNIDADES, PRECIO, PRECIOIVA, PRECIODEFECTO, TIPO) VALUES
+    (7, 'F001', 1001, 'B', 1, 3001, 'PLATO DEL DIA', 2, 10.00, 11.30, 11.30, NULL),
+    (7, 'F001', 1001, 'B', 2, 9001, 'CERTIFICADO DE REGALO', 1, 25.00, 25.00, 25.00, NULL),
+    (7, 'F001', 1001, 'B', 3, 3050, 'POSTRE DE LA CASA', 1, 0, 0, 3.50, 'I'),
+    (7, 'F001', 1001, 'B', 4, 3060, 'CAFE AMERICANO', 2, 0, 0, 1.75, 'I');
+INSERT INTO CERTIFICADOSREGALOMINUTAS (IDMINUTA, IDCERTIFICADOREGALO, FO, SERIE, NUMERO, N, IDTIPOTRANSACCION, MONTO, SALDO) VALUES
+    (501, 5001, 7, 'F001', 1001, 'B', 2, 25.00, 75.00);
+INSERT INTO MEMBRESIASMINUTAS (IDMINUTA, IDCLIENTE, DOCUMENTO, MEMBRESIA, FO, SERIE, NUMERO, N, FECHA, SALDOPUNTOS, SALDODINERO, MONTOPUNTOS, MONTODINERO) VALUES
+    (501, 801, '01234567-8', 'CE-000801', 7, 'F001', 1001, 'B', '2026-12-18 12:30', 120.00, 12.00, 60.00, 0);
+INSERT INTO EMPLEADOSMINUTAS (IDMINUTA, IDEMPLEADO, DOCUMENTO, PIN, FO, SERIE, NUMERO, N, TOKEN, SALDOCREDITO, SALDOCUPON, SALDOMENSUAL, MONTOCREDITO, MONTOCUPON, MONTOMENSUAL) VALUES
+    (501, 4401, '04567890-1', '8842', 7, 'F001', 1001, 'B', '9999', 150.00, 20.00, 0, 15.00, 5.00, 0);

@@ -56,6 +56,9 @@ namespace ZalleVel
 
             switch (operacion)
             {
+                case SObjectTypes.oGuardarDocumentoVenta:
+                case SObjectTypes.oProcesar:
+                    return new FrmProcesarDocumentoVenta();
                 case SObjectTypes.oGuardarDocumento:
                     return new FrmGuardarDocumento();
                 case SObjectTypes.oCorte:

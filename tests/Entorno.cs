@@ -103,6 +103,23 @@ namespace ZalleVel.Tests
             respuestas[pFormulario] = pAccion;
         }
 
+        public static T Control<T>(Form pFormulario, string pNombre) where T : Control
+        {
+            return (T)pFormulario.Controls.Find(pNombre, true).Single();
+        }
+
+        /// <summary>Doble clic del usuario sobre una fila de la rejilla, fuera del evento del temporizador.</summary>
+        public static void DobleClic(Form pFormulario, string pRejilla, int pFila)
+        {
+            var rejilla = Control<DataGridView>(pFormulario, pRejilla);
+            pFormulario.BeginInvoke((Action)(() =>
+            {
+                rejilla.CurrentCell = rejilla.Rows[pFila].Cells[0];
+                typeof(DataGridView).GetMethod("OnCellDoubleClick", BindingFlags.NonPublic | BindingFlags.Instance)
+                    .Invoke(rejilla, new object[] { new DataGridViewCellEventArgs(0, pFila) });
+            }));
+        }
+
         /// <summary>Pulsa el botón fuera del evento del temporizador, como un clic del usuario.</summary>
         public static void Clic(Form pFormulario, string pBoton)
         {

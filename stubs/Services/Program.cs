@@ -3,6 +3,7 @@
  * grupo de rutas HTTP que trabaja sobre un estado en memoria sembrado desde datos.json.
  * Uso: dotnet run --project stubs/Services [-- http://127.0.0.1:58080/]
  */
+using System.Globalization;
 using System.Net;
 using System.Text;
 using System.Text.Json.Nodes;
@@ -63,6 +64,20 @@ rutas.Add(new Ruta("POST", "cotizador/api/PedidoService/DespachoRecepcionActuali
         original["Observaciones"] = linea["Observaciones"]?.DeepClone();
     }
     return despacho.DeepClone();
+}));
+
+// Lealtad (Cliente Estrella): promociones activas de una sucursal para una venta.
+var lealtad = estado["lealtad"];
+rutas.Add(new Ruta("GET", "clienteestrella/api/promocion", p =>
+{
+    var fecha = DateTime.Parse(p.Query("fecha_venta"), CultureInfo.InvariantCulture);
+    var monto = decimal.Parse(p.Query("monto_venta"), NumberStyles.Number, CultureInfo.InvariantCulture);
+    return new JsonArray(lealtad["promociones"].AsArray()
+        .Where(x => x["esta_activo"].GetValue<int>() == 1 && x["fo"].AsArray().Any(f => f.GetValue<int>() == int.Parse(p.Query("fo")))
+                    && DateTime.Parse(x["fecha_inicio"].GetValue<string>()) <= fecha && fecha <= DateTime.Parse(x["fecha_final"].GetValue<string>())
+                    && TimeSpan.Parse(x["hora_inicio"].GetValue<string>()) <= fecha.TimeOfDay && fecha.TimeOfDay <= TimeSpan.Parse(x["hora_final"].GetValue<string>())
+                    && x["monto_minimo"].GetValue<decimal>() <= monto)
+        .Select(x => x.DeepClone()).ToArray());
 }));
 
 _ = Task.Run(() => Smtp.Escuchar(58025, correos));
