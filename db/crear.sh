@@ -28,4 +28,21 @@ done
 sql -d icgfrontrest -f pos.sql
 sql -d valtanex -f valtanex.sql
 sql -d db_obvirix -f primavera.sql
-echo "Bases de datos creadas en 127.0.0.1:$PUERTO"
+
+# MariaDB privado en 127.0.0.1:53306 para la base web de Cliente Estrella (DSN web_server_gl).
+MYDATOS=${ZALLEVEL_MYDATA:-/tmp/zallevel-mariadb}
+if [ ! -d "$MYDATOS/mysql" ]; then
+  mkdir -p "$MYDATOS"
+  chown mysql:mysql "$MYDATOS"
+  mariadb-install-db --user=mysql --datadir="$MYDATOS" >/dev/null
+fi
+if ! mariadb-admin --socket="$MYDATOS/mysqld.sock" -uroot ping >/dev/null 2>&1; then
+  mariadbd --user=mysql --datadir="$MYDATOS" --port=53306 --bind-address=127.0.0.1 --socket="$MYDATOS/mysqld.sock" \
+    --pid-file="$MYDATOS/mysqld.pid" --log-error="$MYDATOS/error.log" >/dev/null 2>&1 &
+  for i in $(seq 1 100); do mariadb-admin --socket="$MYDATOS/mysqld.sock" -uroot ping >/dev/null 2>&1 && break; sleep 0.2; done
+fi
+mariadb --socket="$MYDATOS/mysqld.sock" -uroot -e "DROP DATABASE IF EXISTS web_server_gl; CREATE DATABASE web_server_gl CHARACTER SET utf8mb4;
+  DROP USER IF EXISTS ''@'localhost'; DROP USER IF EXISTS ''@'$(hostname)';
+  CREATE USER IF NOT EXISTS 'web'@'%' IDENTIFIED BY ''; GRANT ALL ON web_server_gl.* TO 'web'@'%';"
+mariadb --socket="$MYDATOS/mysqld.sock" -uroot --default-character-set=utf8mb4 web_server_gl < web.sql
+echo "Bases de datos creadas en 127.0.0.1:$PUERTO (PostgreSQL) y 127.0.0.1:53306 (MariaDB)"

@@ -59,6 +59,10 @@ namespace ZalleVel
                 case SObjectTypes.oGuardarDocumentoVenta:
                 case SObjectTypes.oProcesar:
                     return new FrmProcesarDocumentoVenta();
+                case SObjectTypes.oActivarMembresia:
+                    return new FrmActivacionLealtad();
+                case SObjectTypes.oHerramientas:
+                    return new FrmMenuHerramientas();
                 case SObjectTypes.oGuardarDocumento:
                     return new FrmGuardarDocumento();
                 case SObjectTypes.oCorte:

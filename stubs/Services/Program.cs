@@ -6,6 +6,8 @@
 using System.Globalization;
 using System.Net;
 using System.Text;
+using System.Text.Encodings.Web;
+using System.Text.Json;
 using System.Text.Json.Nodes;
 
 var prefijo = args.Length > 0 ? args[0] : "http://127.0.0.1:58080/";
@@ -80,6 +82,31 @@ rutas.Add(new Ruta("GET", "clienteestrella/api/promocion", p =>
         .Select(x => x.DeepClone()).ToArray());
 }));
 
+// Lealtad: busqueda de membresias por membresia, dui, celular o email, y su actualizacion.
+var membresias = lealtad["membresias"].AsArray();
+rutas.Add(new Ruta("GET", "clienteestrella/api/membresia", p =>
+    new JsonArray(membresias.Where(x => string.Equals(x[p.Query("tipo")]?.GetValue<string>(), p.Query("busqueda"), StringComparison.OrdinalIgnoreCase))
+        .Select(x => x.DeepClone()).ToArray())));
+rutas.Add(new Ruta("PUT", "clienteestrella/api/membresia", p =>
+{
+    var datos = System.Web.HttpUtility.ParseQueryString(p.Cuerpo);
+    var membresia = membresias.FirstOrDefault(x => x["id_cliente"].GetValue<int>().ToString() == datos["id_cliente"]
+                                                   || x["membresia"].GetValue<string>() == datos["membresia"])
+                    ?? throw new ArgumentException("Membresía no encontrada");
+    if (datos["celular"] != null)
+    {
+        membresia["celular"] = datos["celular"];
+        membresia["email"] = datos["email"];
+    }
+    if (datos["puntos_iniciales"] != null)
+    {
+        membresia["activo_cajero"] = 1;
+        membresia["saldo_puntos"] = membresia["saldo_puntos"].GetValue<decimal>() + decimal.Parse(datos["puntos_iniciales"], CultureInfo.InvariantCulture);
+    }
+    membresia["fecha_actualizacion"] = DateTime.Now.ToString("s");
+    return membresia.DeepClone();
+}));
+
 _ = Task.Run(() => Smtp.Escuchar(58025, correos));
 
 var listener = new HttpListener();
@@ -117,7 +144,7 @@ void Atender(HttpListenerContext pContexto)
         {
             resultado = ruta.Accion(new Peticion(ruta.Valores(segmentos), pContexto.Request, cuerpo));
         }
-        var bytes = Encoding.UTF8.GetBytes(resultado?.ToJsonString() ?? "");
+        var bytes = Encoding.UTF8.GetBytes(resultado?.ToJsonString(new JsonSerializerOptions { Encoder = JavaScriptEncoder.UnsafeRelaxedJsonEscaping }) ?? "");
         respuesta.ContentType = "application/json";
         respuesta.OutputStream.Write(bytes);
     }
