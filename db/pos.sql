@@ -693,3 +693,130 @@ INSERT INTO MEMBRESIASMINUTAS (IDMINUTA, IDCLIENTE, DOCUMENTO, MEMBRESIA, FO, SE
     (501, 801, '01234567-8', 'CE-000801', 7, 'F001', 1001, 'B', '2026-12-18 12:30', 120.00, 12.00, 60.00, 0);
 INSERT INTO EMPLEADOSMINUTAS (IDMINUTA, IDEMPLEADO, DOCUMENTO, PIN, FO, SERIE, NUMERO, N, TOKEN, SALDOCREDITO, SALDOCUPON, SALDOMENSUAL, MONTOCREDITO, MONTOCUPON, MONTOMENSUAL) VALUES
     (501, 4401, '04567890-1', '8842', 7, 'F001', 1001, 'B', '9999', 150.00, 20.00, 0, 15.00, 5.00, 0);
+
+-- Minutas (cuentas abiertas) por sala, mesa y cliente del POS.
+CREATE TABLE MINUTASCAB (
+    IDMINUTA bigint PRIMARY KEY, SALA integer NOT NULL, MESA integer NOT NULL, CODCLIENTE integer NOT NULL,
+    SERIE varchar(10), NUMERO integer, N varchar(1), TOTALNETO double precision DEFAULT 0, PORCCARGO double precision DEFAULT 0,
+    IDMOTIVODTO integer DEFAULT 0, PROPINADEF double precision DEFAULT 0, FECHAINI timestamp NOT NULL DEFAULT localtimestamp
+);
+
+CREATE TABLE MARCAS (IDMARCA integer PRIMARY KEY, NOMBRE varchar(50), IDVALTANEX integer);
+
+-- Empleados con beneficios (copia local) y codigos de verificacion enviados.
+CREATE TABLE EMPLEADOS (
+    IDEMPLEADO integer PRIMARY KEY, PIN varchar(10), IDTARJETA integer, BANDA varchar(100), NOMBRES varchar(100),
+    APELLIDOS varchar(100), DUI varchar(20), NIT varchar(20), DOMICILIO varchar(200), TELEFONO varchar(20), CELULAR varchar(20),
+    EMAIL varchar(100), IMAGEN bytea, LIMITECREDITO numeric(12,2) DEFAULT 0, MONTOCREDITO numeric(12,2) DEFAULT 0,
+    LIMITECUPON numeric(12,2) DEFAULT 0, MONTOCUPON numeric(12,2) DEFAULT 0, ACTIVO boolean DEFAULT true,
+    FIRMAPENDIENTE boolean DEFAULT false, NOTIFICACIONTEL varchar(20), PINSEGURIDAD varchar(10)
+);
+
+CREATE TABLE EMPLEADOSTOKENS (
+    IDEMPLEADOTOKEN serial PRIMARY KEY, IDEMPLEADO integer, CELULAR varchar(20), CODIGOVERIFICACION varchar(10), IDMINUTA bigint,
+    FECHAINI timestamp, FO integer, SERIE varchar(10), NUMERO integer, N varchar(1), CODVENDEDOR integer,
+    FECHACREACION timestamp NOT NULL DEFAULT localtimestamp, PROCESADO boolean NOT NULL DEFAULT false, FECHAPROCESADO timestamp
+);
+
+CREATE FUNCTION SP_OBTENERMINUTACAB(pSala integer, pMesa integer, pCodCliente integer)
+RETURNS TABLE (Sala integer, Mesa integer, CodCliente integer, Serie varchar, Numero integer, N varchar, IdMinuta bigint,
+               TotalNeto double precision, PorcCargo double precision, IdMotivoDto integer, PropinaDef double precision, FechaIni timestamp)
+LANGUAGE sql AS $$
+    SELECT m.SALA, m.MESA, m.CODCLIENTE, m.SERIE, m.NUMERO, m.N, m.IDMINUTA, m.TOTALNETO, m.PORCCARGO, m.IDMOTIVODTO,
+           m.PROPINADEF, m.FECHAINI
+    FROM MINUTASCAB m WHERE m.SALA = pSala AND m.MESA = pMesa AND m.CODCLIENTE = pCodCliente;
+$$;
+
+CREATE FUNCTION SP_OBTENERSUCURSALVALTANEX(pFO integer)
+RETURNS TABLE (IdSucursal integer, NombreSucursal varchar, AbreviadoSucursal varchar, IdValtanexSucursal integer,
+               IdMarca integer, NombreMarca varchar, IdValtanexMarca integer, FO integer)
+LANGUAGE sql AS $$
+    SELECT s.IDSUCURSAL, s.NOMBRE, s.ABREVIADO, s.IDVALTANEX, m.IDMARCA, m.NOMBRE, m.IDVALTANEX, s.FO::integer
+    FROM SUCURSALES s JOIN MARCAS m ON m.IDMARCA = s.IDMARCA WHERE s.FO = pFO;
+$$;
+
+CREATE FUNCTION SP_OBTENEREMPLEADOFILTRO(pTipoFiltro text, pValorFiltro text)
+RETURNS SETOF EMPLEADOS
+LANGUAGE sql AS $$
+    SELECT * FROM EMPLEADOS
+    WHERE (pTipoFiltro = 'DUI' AND replace(DUI, '-', '') = replace(pValorFiltro, '-', '')) OR (pTipoFiltro = 'BANDA' AND BANDA = pValorFiltro);
+$$;
+
+CREATE FUNCTION SP_OBTENEREMPLEADOS(pIdEmpleado integer, pBanda text)
+RETURNS SETOF EMPLEADOS
+LANGUAGE sql AS $$
+    SELECT * FROM EMPLEADOS
+    WHERE (pIdEmpleado = 0 OR IDEMPLEADO = pIdEmpleado) AND (coalesce(pBanda, '') = '' OR BANDA = pBanda);
+$$;
+
+-- Asocia el empleado a la minuta abierta; devuelve 1, o 0 si no hay minuta.
+CREATE FUNCTION SP_INSERTAREMPLEADOMINUTA(pSala integer, pMesa integer, pCodCliente integer, pIdEmpleado integer, pDUI text,
+    pPin text, pNombres text, pApellidos text, pToken text, pSaldoCredito numeric, pSaldoCupon numeric, pSaldoMensual integer,
+    pAplicaCuponCumpleanero boolean)
+RETURNS integer
+LANGUAGE plpgsql AS $$
+DECLARE
+    vMinuta MINUTASCAB;
+BEGIN
+    SELECT * INTO vMinuta FROM MINUTASCAB WHERE SALA = pSala AND MESA = pMesa AND CODCLIENTE = pCodCliente;
+    IF vMinuta.IDMINUTA IS NULL THEN
+        RETURN 0;
+    END IF;
+    DELETE FROM EMPLEADOSMINUTAS WHERE IDMINUTA = vMinuta.IDMINUTA AND NOT PROCESADO;
+    INSERT INTO EMPLEADOSMINUTAS (IDMINUTA, IDEMPLEADO, DOCUMENTO, PIN, SERIE, NUMERO, N, TOKEN, SALDOCREDITO, SALDOCUPON,
+                                  SALDOMENSUAL, MONTOCREDITO, MONTOCUPON, MONTOMENSUAL, APLICACUPONCUMPLEANERO)
+    VALUES (vMinuta.IDMINUTA, pIdEmpleado, pDUI, pPin, vMinuta.SERIE, vMinuta.NUMERO, vMinuta.N, pToken, pSaldoCredito,
+            pSaldoCupon, pSaldoMensual, 0, 0, 0, pAplicaCuponCumpleanero);
+    RETURN 1;
+END
+$$;
+
+CREATE FUNCTION SP_INSERTAREMPLEADOSTOKENS(pIdEmpleado integer, pCelular text, pCodigo text, pIdMinuta bigint,
+                                           pFechaIni timestamp, pCodVendedor integer)
+RETURNS integer
+LANGUAGE sql AS $$
+    INSERT INTO EMPLEADOSTOKENS (IDEMPLEADO, CELULAR, CODIGOVERIFICACION, IDMINUTA, FECHAINI, FO, CODVENDEDOR)
+    VALUES (pIdEmpleado, pCelular, pCodigo, pIdMinuta, pFechaIni, (SELECT VALOR::integer FROM REM_CONFIG WHERE IDCONFIG = 31), pCodVendedor)
+    RETURNING 1;
+$$;
+
+-- El codigo debe ser el ultimo enviado al empleado en la sucursal, de los ultimos 10 minutos.
+CREATE FUNCTION SP_VALIDAREMPLEADOTOKEN(pIdEmpleado integer, pFO integer, pCodigo text)
+RETURNS TABLE (Resultado boolean, Mensaje text, Codigo integer)
+LANGUAGE plpgsql AS $$
+DECLARE
+    vToken EMPLEADOSTOKENS;
+BEGIN
+    SELECT * INTO vToken FROM EMPLEADOSTOKENS t
+    WHERE t.IDEMPLEADO = pIdEmpleado AND t.FO = pFO AND NOT t.PROCESADO ORDER BY t.IDEMPLEADOTOKEN DESC LIMIT 1;
+    IF vToken.IDEMPLEADOTOKEN IS NULL OR vToken.CODIGOVERIFICACION <> pCodigo THEN
+        RETURN QUERY SELECT false, 'Código de verificación incorrecto'::text, 1;
+    ELSIF vToken.FECHACREACION < localtimestamp - interval '10 minutes' THEN
+        RETURN QUERY SELECT false, 'Código de verificación vencido'::text, 2;
+    ELSE
+        UPDATE EMPLEADOSTOKENS SET PROCESADO = true, FECHAPROCESADO = localtimestamp WHERE IDEMPLEADOTOKEN = vToken.IDEMPLEADOTOKEN;
+        RETURN QUERY SELECT true, '- CODIGO VALIDO'::text, 0;
+    END IF;
+END
+$$;
+
+-- El cupon cumpleanero se usa una vez al ano.
+CREATE FUNCTION SP_VALIDARCUPONCUMPLEANERO(pIdEmpleado integer, pFO integer)
+RETURNS TABLE (Resultado boolean, Mensaje text, Codigo integer)
+LANGUAGE sql AS $$
+    SELECT NOT EXISTS (SELECT 1 FROM EMPLEADOSMINUTAS e WHERE e.IDEMPLEADO = pIdEmpleado AND e.APLICACUPONCUMPLEANERO
+                       AND e.PROCESADO AND NOT e.ANULADO AND extract(year FROM e.FECHA) = extract(year FROM localtimestamp)),
+           CASE WHEN EXISTS (SELECT 1 FROM EMPLEADOSMINUTAS e WHERE e.IDEMPLEADO = pIdEmpleado AND e.APLICACUPONCUMPLEANERO
+                             AND e.PROCESADO AND NOT e.ANULADO AND extract(year FROM e.FECHA) = extract(year FROM localtimestamp))
+                THEN 'El empleado ya utilizó su cupón cumpleañero este año' ELSE '- CUPON DISPONIBLE' END,
+           0;
+$$;
+
+INSERT INTO MARCAS VALUES (2, 'ZALLE VEL', 12);
+INSERT INTO MINUTASCAB (IDMINUTA, SALA, MESA, CODCLIENTE, SERIE, NUMERO, N, TOTALNETO, PORCCARGO) VALUES
+    (9001, 1, 5, 0, 'F001', 1010, 'B', 42.50, 0),
+    (9002, 2, 1, 0, 'F001', 1011, 'B', 30.00, 10);
+INSERT INTO EMPLEADOS (IDEMPLEADO, PIN, IDTARJETA, BANDA, NOMBRES, APELLIDOS, DUI, CELULAR, EMAIL, LIMITECREDITO, MONTOCREDITO,
+                       LIMITECUPON, MONTOCUPON) VALUES
+    (4402, 'E4402', 0, 'b4402^castro mario^000000000000000000000000', 'MARIO', 'CASTRO', '045678901', '7123-4567',
+     'mario@empresa.example', 150, 30, 25, 5);

@@ -107,6 +107,24 @@ rutas.Add(new Ruta("PUT", "clienteestrella/api/membresia", p =>
     return membresia.DeepClone();
 }));
 
+// API de empleados: un empleado por banda (B) o DUI (D).
+rutas.Add(new Ruta("GET", "empleados/api/Empleado/Get/{tipo}/{valor}", p =>
+    estado["empleados"].AsArray().FirstOrDefault(x => x[p.Ruta["tipo"] == "B" ? "Banda" : "DUI"]?.GetValue<string>() == p.Ruta["valor"])?.DeepClone()
+    ?? throw new KeyNotFoundException("Empleado no encontrado")));
+
+// Pasarela de SMS: guarda cada mensaje aceptado como archivo en la carpeta de mensajes.
+var mensajes = args.Length > 2 ? args[2] : Path.Combine(Path.GetTempPath(), "zallevel-sms");
+Directory.CreateDirectory(mensajes);
+rutas.Add(new Ruta("GET", "sms/send", p =>
+{
+    if (p.Query("api_key") != estado["sms"]["apiKey"].GetValue<string>())
+    {
+        throw new UnauthorizedAccessException("api_key no valida");
+    }
+    File.WriteAllText(Path.Combine(mensajes, p.Query("id") + "-" + Guid.NewGuid().ToString("N") + ".txt"), p.Query("msisdn") + "\n" + p.Query("message"));
+    return new JsonObject { ["estado"] = "enviado" };
+}));
+
 _ = Task.Run(() => Smtp.Escuchar(58025, correos));
 
 var listener = new HttpListener();
@@ -147,6 +165,14 @@ void Atender(HttpListenerContext pContexto)
         var bytes = Encoding.UTF8.GetBytes(resultado?.ToJsonString(new JsonSerializerOptions { Encoder = JavaScriptEncoder.UnsafeRelaxedJsonEscaping }) ?? "");
         respuesta.ContentType = "application/json";
         respuesta.OutputStream.Write(bytes);
+    }
+    catch (KeyNotFoundException)
+    {
+        respuesta.StatusCode = 404;
+    }
+    catch (UnauthorizedAccessException)
+    {
+        respuesta.StatusCode = 401;
     }
     catch (ArgumentException ex)
     {
