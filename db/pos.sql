@@ -107,6 +107,7 @@ CREATE TABLE TIQUETSCAB (
     FECHAREAL          timestamp,
     IDSUCURSALVALTANEX integer,
     PROCESADO          boolean NOT NULL DEFAULT false,
+    ANULADO            boolean NOT NULL DEFAULT false,
     PRIMARY KEY (FO, SERIE, NUMERO, N)
 );
 
@@ -820,3 +821,298 @@ INSERT INTO EMPLEADOS (IDEMPLEADO, PIN, IDTARJETA, BANDA, NOMBRES, APELLIDOS, DU
                        LIMITECUPON, MONTOCUPON) VALUES
     (4402, 'E4402', 0, 'b4402^castro mario^000000000000000000000000', 'MARIO', 'CASTRO', '045678901', '7123-4567',
      'mario@empresa.example', 150, 30, 25, 5);
+
+-- Tarjeta (cliente estrella o empleado) asignada a la minuta.
+CREATE TABLE TARJETAMINUTAS (
+    SALA integer NOT NULL, MESA integer NOT NULL, CODCLIENTE integer NOT NULL, IDTARJETA integer, ALIASTARJETA varchar(30),
+    IDTIPOTARJETA integer, CUPONCUMPLEANERO integer, FECHA timestamp NOT NULL DEFAULT localtimestamp,
+    PRIMARY KEY (SALA, MESA, CODCLIENTE)
+);
+
+CREATE FUNCTION SP_INSERTARTARJETAMINUTA(pSala integer, pMesa integer, pCodCliente integer, pAlias text, pIdTipoTarjeta integer,
+                                         pCuponCumpleanero integer)
+RETURNS integer
+LANGUAGE sql AS $$
+    INSERT INTO TARJETAMINUTAS (SALA, MESA, CODCLIENTE, ALIASTARJETA, IDTIPOTARJETA, CUPONCUMPLEANERO)
+    VALUES (pSala, pMesa, pCodCliente, pAlias, pIdTipoTarjeta, pCuponCumpleanero)
+    ON CONFLICT (SALA, MESA, CODCLIENTE) DO UPDATE SET ALIASTARJETA = pAlias, IDTIPOTARJETA = pIdTipoTarjeta,
+        CUPONCUMPLEANERO = pCuponCumpleanero, FECHA = localtimestamp
+    RETURNING 1;
+$$;
+
+-- Quita la tarjeta de la minuta; devuelve 0 solo si la minuta no existe.
+CREATE FUNCTION SP_BORRARTARJETAMINUTA(pSala integer, pMesa integer, pCodCliente integer)
+RETURNS integer
+LANGUAGE sql AS $$
+    DELETE FROM TARJETAMINUTAS WHERE SALA = pSala AND MESA = pMesa AND CODCLIENTE = pCodCliente;
+    SELECT count(*)::integer FROM MINUTASCAB WHERE SALA = pSala AND MESA = pMesa AND CODCLIENTE = pCodCliente;
+$$;
+
+-- Transacciones de documentos anulados en el POS que aun no se han anulado.
+CREATE FUNCTION SP_ANULAREMPLEADOSTRANSACCIONES()
+RETURNS integer
+LANGUAGE plpgsql AS $$
+DECLARE
+    vFilas integer;
+BEGIN
+    UPDATE EMPLEADOSTRANSACCIONES t SET ANULADO = true
+    FROM TIQUETSCAB c WHERE c.FO = t.FO AND c.SERIE = t.SERIE AND c.NUMERO = t.NUMERO AND c.N = t.N AND c.ANULADO AND NOT t.ANULADO;
+    GET DIAGNOSTICS vFilas = ROW_COUNT;
+    RETURN vFilas;
+END
+$$;
+
+CREATE FUNCTION SP_ANULARMEMBRESIASTRANSACCIONES()
+RETURNS integer
+LANGUAGE plpgsql AS $$
+DECLARE
+    vFilas integer;
+BEGIN
+    UPDATE MEMBRESIASTRANSACCIONES t SET ANULADO = true
+    FROM TIQUETSCAB c WHERE c.FO = t.FO AND c.SERIE = t.SERIE AND c.NUMERO = t.NUMERO AND c.N = t.N AND c.ANULADO AND NOT t.ANULADO;
+    GET DIAGNOSTICS vFilas = ROW_COUNT;
+    RETURN vFilas;
+END
+$$;
+
+-- Certificados cobrados en documentos anulados, con el movimiento contrario para devolverlos.
+CREATE FUNCTION SP_OBTENERCERTIFICADOSREGALOANULACIONES()
+RETURNS TABLE (IdMinuta bigint, IdCertificadoRegalo integer, FO integer, Serie varchar, Numero integer, N varchar,
+               IdTipoTransaccion integer, Monto numeric)
+LANGUAGE sql AS $$
+    SELECT m.IDMINUTA, m.IDCERTIFICADOREGALO, m.FO, m.SERIE, m.NUMERO, m.N,
+           CASE WHEN m.IDTIPOTRANSACCION = 1 THEN 2 ELSE 1 END, m.MONTO
+    FROM CERTIFICADOSREGALOMINUTAS m
+    JOIN TIQUETSCAB c ON c.FO = m.FO AND c.SERIE = m.SERIE AND c.NUMERO = m.NUMERO AND c.N = m.N
+    WHERE c.ANULADO AND m.PROCESADO AND NOT m.ANULADO;
+$$;
+
+CREATE FUNCTION SP_ANULARCERTIFICADOREGALOMINUTA(pFO integer, pSerie text, pNumero integer, pN text, pIdCertificadoRegalo integer)
+RETURNS integer
+LANGUAGE plpgsql AS $$
+DECLARE
+    vFilas integer;
+BEGIN
+    UPDATE CERTIFICADOSREGALOMINUTAS SET ANULADO = true, FECHAANULADO = localtimestamp
+    WHERE FO = pFO AND SERIE = pSerie AND NUMERO = pNumero AND N = pN AND IDCERTIFICADOREGALO = pIdCertificadoRegalo AND NOT ANULADO;
+    GET DIAGNOSTICS vFilas = ROW_COUNT;
+    RETURN vFilas;
+END
+$$;
+
+-- Cupones OKY de la minuta.
+CREATE TABLE CUPONESOKYMINUTAS (
+    IDMINUTA bigint, IDCUPONOKY integer NOT NULL, FO smallint, SERIE varchar(10), NUMERO integer, N varchar(1),
+    CODIGO varchar(50), NOMBRE varchar(100), SALDO numeric(12,2), SKU varchar(50), IDTIPOTRANSACCION integer,
+    MONTO numeric(12,2), IDCANJE varchar(50), CODIGOCONFIRMACIONCANJE varchar(50), IDANULACION varchar(50),
+    FECHA timestamp NOT NULL DEFAULT localtimestamp, PROCESADO boolean NOT NULL DEFAULT false, ANULADO boolean NOT NULL DEFAULT false
+);
+
+CREATE FUNCTION SP_INSERTARCUPONOKYMINUTA(pSala integer, pMesa integer, pCodCliente integer, pIdCuponOKY integer, pCodigo text,
+    pNombre text, pSaldo numeric, pSKU text, pIdTipoTransaccion integer, pMonto numeric)
+RETURNS integer
+LANGUAGE sql AS $$
+    INSERT INTO CUPONESOKYMINUTAS (IDMINUTA, IDCUPONOKY, SERIE, NUMERO, N, CODIGO, NOMBRE, SALDO, SKU, IDTIPOTRANSACCION, MONTO)
+    SELECT m.IDMINUTA, pIdCuponOKY, m.SERIE, m.NUMERO, m.N, pCodigo, pNombre, pSaldo, pSKU, pIdTipoTransaccion, pMonto
+    FROM MINUTASCAB m WHERE m.SALA = pSala AND m.MESA = pMesa AND m.CODCLIENTE = pCodCliente
+    RETURNING 1;
+$$;
+
+CREATE FUNCTION SP_OBTENERCUPONESOKYANULACIONES()
+RETURNS SETOF CUPONESOKYMINUTAS
+LANGUAGE sql AS $$
+    SELECT o.* FROM CUPONESOKYMINUTAS o
+    JOIN TIQUETSCAB c ON c.FO = o.FO AND c.SERIE = o.SERIE AND c.NUMERO = o.NUMERO AND c.N = o.N
+    WHERE c.ANULADO AND o.PROCESADO AND NOT o.ANULADO AND o.IDCANJE IS NOT NULL;
+$$;
+
+CREATE FUNCTION SP_ANULARCUPONOKYMINUTA(pFO smallint, pSerie text, pNumero integer, pN text, pIdCuponOKY integer, pIdAnulacion text)
+RETURNS integer
+LANGUAGE plpgsql AS $$
+DECLARE
+    vFilas integer;
+BEGIN
+    UPDATE CUPONESOKYMINUTAS SET ANULADO = true, IDANULACION = pIdAnulacion
+    WHERE FO = pFO AND SERIE = pSerie AND NUMERO = pNumero AND N = pN AND IDCUPONOKY = pIdCuponOKY;
+    GET DIAGNOSTICS vFilas = ROW_COUNT;
+    RETURN vFilas;
+END
+$$;
+
+-- Fajas de efectivo de la caja pendientes de procesar.
+CREATE TABLE FAJAS (IDFAJA serial PRIMARY KEY, CAJA integer, MONTO numeric(12,2), FECHA timestamp NOT NULL DEFAULT localtimestamp,
+                    PROCESADA boolean NOT NULL DEFAULT false);
+
+CREATE FUNCTION SP_VERIFICARFAJAS(pCaja integer)
+RETURNS TABLE (Cantidad integer, MontoFaja numeric)
+LANGUAGE sql AS $$
+    SELECT count(*)::integer, coalesce(sum(MONTO), 0) FROM FAJAS WHERE CAJA = pCaja AND NOT PROCESADA;
+$$;
+
+-- Datos fiscales del cliente del POS que factura la minuta.
+CREATE TABLE CLIENTESFACTURACION (CODCLIENTE integer PRIMARY KEY, NOMBRE varchar(100), NIT varchar(20), NRC varchar(20), GIRO varchar(100));
+
+CREATE FUNCTION SP_VERIFICARREQUISITOSFACTURACION(pSala integer, pMesa integer, pCodCliente integer)
+RETURNS TABLE (Mensaje text)
+LANGUAGE sql AS $$
+    SELECT string_agg(x.FALTA, '') FROM (
+        SELECT '- El cliente ' || f.NOMBRE || ' no tiene ' || v.CAMPO || E'.\n' AS FALTA
+        FROM MINUTASCAB m JOIN CLIENTESFACTURACION f ON f.CODCLIENTE = m.CODCLIENTE
+        CROSS JOIN LATERAL (VALUES ('NIT', f.NIT), ('NRC', f.NRC), ('giro', f.GIRO)) v(CAMPO, VALOR)
+        WHERE m.SALA = pSala AND m.MESA = pMesa AND m.CODCLIENTE = pCodCliente AND coalesce(v.VALOR, '') = '') x
+    HAVING count(*) > 0;
+$$;
+
+-- Motivos de descuento y lineas de la minuta que permiten descuento.
+CREATE TABLE MOTIVOSDESCUENTO (IDMOTIVO integer PRIMARY KEY, DESCRIPCION varchar(100), DTO double precision, DTOMODIFICABLE boolean DEFAULT false,
+                               APLICABLE integer DEFAULT 1, TIPO integer DEFAULT 1, ACCIONARTICULONODTO integer DEFAULT 0);
+
+CREATE TABLE MINUTASLIN (SALA integer, MESA integer, CODCLIENTE integer, NUMLINEA integer, CODARTICULO integer, DESCRIPCION varchar(100),
+                         PRECIO double precision, PERMITEDESCUENTO boolean NOT NULL DEFAULT true);
+
+CREATE FUNCTION SP_OBTENERMOTIVOSDESCUENTO()
+RETURNS SETOF MOTIVOSDESCUENTO
+LANGUAGE sql AS $$ SELECT * FROM MOTIVOSDESCUENTO WHERE APLICABLE = 1 ORDER BY IDMOTIVO $$;
+
+CREATE FUNCTION SP_OBTENERAPLICADESCUENTO(pSala integer, pMesa integer, pCodCliente integer)
+RETURNS TABLE (Sala integer, Mesa integer, CodCliente integer, NumLinea integer, CodArticulo integer, Descripcion varchar)
+LANGUAGE sql AS $$
+    SELECT l.SALA, l.MESA, l.CODCLIENTE, l.NUMLINEA, l.CODARTICULO, l.DESCRIPCION FROM MINUTASLIN l
+    WHERE l.SALA = pSala AND l.MESA = pMesa AND l.CODCLIENTE = pCodCliente AND l.PERMITEDESCUENTO ORDER BY l.NUMLINEA;
+$$;
+
+CREATE FUNCTION SP_APLICARDESCUENTOMINUTASCAB(pSala integer, pMesa integer, pCodCliente integer, pIdMotivoDto integer)
+RETURNS integer
+LANGUAGE plpgsql AS $$
+DECLARE
+    vFilas integer;
+BEGIN
+    UPDATE MINUTASCAB m SET IDMOTIVODTO = d.IDMOTIVO, PORCCARGO = d.DTO
+    FROM MOTIVOSDESCUENTO d WHERE d.IDMOTIVO = pIdMotivoDto AND m.SALA = pSala AND m.MESA = pMesa AND m.CODCLIENTE = pCodCliente;
+    GET DIAGNOSTICS vFilas = ROW_COUNT;
+    RETURN vFilas;
+END
+$$;
+
+-- Clientes que reciben avisos por SMS de su pedido.
+CREATE TABLE CLIENTES (IDCLIENTE serial PRIMARY KEY, NOMBRE varchar(100), MOVIL varchar(20) UNIQUE,
+                       FECHACREACION timestamp NOT NULL DEFAULT localtimestamp, FECHAMODIFICACION timestamp);
+CREATE TABLE NOTIFICACIONESCLIENTECAB (IDCLIENTE integer, IDMINUTA bigint, FINALIZADO boolean NOT NULL DEFAULT false,
+                                       FECHACREACION timestamp NOT NULL DEFAULT localtimestamp, PRIMARY KEY (IDCLIENTE, IDMINUTA));
+CREATE TABLE NOTIFICACIONESCLIENTELIN (IDCLIENTE integer, IDMINUTA bigint, NUMLIN serial, MENSAJE varchar(300),
+                                       FECHA timestamp NOT NULL DEFAULT localtimestamp);
+
+CREATE FUNCTION SP_OBTENERCLIENTES(pMovil text)
+RETURNS TABLE (IdCliente integer, Nombre varchar, Movil varchar, FechaCreacion timestamp, FechaModificacion timestamp)
+LANGUAGE sql AS $$ SELECT c.IDCLIENTE, c.NOMBRE, c.MOVIL, c.FECHACREACION, c.FECHAMODIFICACION FROM CLIENTES c WHERE c.MOVIL = pMovil $$;
+
+CREATE FUNCTION SP_INSERTARCLIENTES(pNombre text, pMovil text)
+RETURNS integer
+LANGUAGE sql AS $$ INSERT INTO CLIENTES (NOMBRE, MOVIL) VALUES (pNombre, pMovil) RETURNING 1 $$;
+
+CREATE FUNCTION SP_ACTUALIZARCLIENTES(pIdCliente integer, pNombre text, pMovil text)
+RETURNS integer
+LANGUAGE sql AS $$
+    UPDATE CLIENTES SET NOMBRE = pNombre, MOVIL = pMovil, FECHAMODIFICACION = localtimestamp WHERE IDCLIENTE = pIdCliente RETURNING 1;
+$$;
+
+CREATE FUNCTION SP_INSERTARNOTIFICACIONESCLIENTECAB(pIdCliente integer, pIdMinuta bigint)
+RETURNS integer
+LANGUAGE sql AS $$
+    INSERT INTO NOTIFICACIONESCLIENTECAB (IDCLIENTE, IDMINUTA) VALUES (pIdCliente, pIdMinuta) ON CONFLICT DO NOTHING RETURNING 1;
+$$;
+
+CREATE FUNCTION SP_INSERTARNOTIFICACIONESCLIENTELIN(pIdCliente integer, pIdMinuta bigint, pMensaje text)
+RETURNS integer
+LANGUAGE sql AS $$
+    INSERT INTO NOTIFICACIONESCLIENTELIN (IDCLIENTE, IDMINUTA, MENSAJE) VALUES (pIdCliente, pIdMinuta, pMensaje) RETURNING 1;
+$$;
+
+-- Cupones de descuento de promocion: cabecera con la regla y un codigo por cupon.
+CREATE TABLE CUPONDESCUENTOCAB (IDCUPONDESCUENTOCAB integer PRIMARY KEY, NOMBRE varchar(100), DESCRIPCION varchar(200),
+    IDEMPRESAMARCA integer, TIPO smallint, VALOR numeric(12,2), FECHAINICIO timestamp, FECHAFINAL timestamp,
+    MONTOMINIMO numeric(12,2), ACTIVO boolean NOT NULL DEFAULT true);
+CREATE TABLE CUPONDESCUENTOLIN (IDCUPONDESCUENTOLIN serial PRIMARY KEY, IDCUPONDESCUENTOCAB integer REFERENCES CUPONDESCUENTOCAB,
+    CODIGO varchar(30) UNIQUE, USADO boolean NOT NULL DEFAULT false, FOUSO integer, SERIEUSO varchar(10), NUMEROUSO integer,
+    NUSO varchar(1), FECHAUSO timestamp, FOCREACION integer, SERIECREACION varchar(10), NUMEROCREACION integer,
+    NCREACION varchar(1), FECHACREACION timestamp NOT NULL DEFAULT localtimestamp, IDMINUTAUSO bigint);
+
+CREATE FUNCTION SP_OBTENERCUPONDESCUENTO(pCodigo text, pFO integer, pFecha timestamp)
+RETURNS TABLE (IdCuponDescuentoCab integer, Nombre varchar, Descripcion varchar, IdEmpresaMarca integer, Tipo smallint, Valor numeric,
+               FechaInicio timestamp, FechaFinal timestamp, MontoMinimo numeric, Activo boolean, IdCuponDescuentoLin integer,
+               Codigo varchar, Usado boolean)
+LANGUAGE sql AS $$
+    SELECT c.IDCUPONDESCUENTOCAB, c.NOMBRE, c.DESCRIPCION, c.IDEMPRESAMARCA, c.TIPO, c.VALOR, c.FECHAINICIO, c.FECHAFINAL,
+           c.MONTOMINIMO, c.ACTIVO, l.IDCUPONDESCUENTOLIN, l.CODIGO, l.USADO
+    FROM CUPONDESCUENTOLIN l JOIN CUPONDESCUENTOCAB c USING (IDCUPONDESCUENTOCAB)
+    WHERE upper(l.CODIGO) = upper(pCodigo) AND c.ACTIVO AND pFecha BETWEEN c.FECHAINICIO AND c.FECHAFINAL;
+$$;
+
+-- Aplica un cupon a la minuta: debe existir, estar vigente, sin usar y la minuta alcanzar el minimo.
+CREATE FUNCTION SP_INSERTARMINUTACUPON(pSala integer, pMesa integer, pCodCliente integer, pCupon text)
+RETURNS TABLE (Resultado boolean, Mensaje text, Codigo integer)
+LANGUAGE plpgsql AS $$
+DECLARE
+    vMinuta MINUTASCAB;
+    vCupon record;
+BEGIN
+    SELECT * INTO vMinuta FROM MINUTASCAB WHERE SALA = pSala AND MESA = pMesa AND CODCLIENTE = pCodCliente;
+    SELECT l.IDCUPONDESCUENTOLIN, l.USADO, c.VALOR, c.MONTOMINIMO, c.FECHAINICIO, c.FECHAFINAL, c.ACTIVO INTO vCupon
+    FROM CUPONDESCUENTOLIN l JOIN CUPONDESCUENTOCAB c USING (IDCUPONDESCUENTOCAB) WHERE upper(l.CODIGO) = upper(pCupon);
+    IF vCupon.IDCUPONDESCUENTOLIN IS NULL OR NOT vCupon.ACTIVO OR localtimestamp NOT BETWEEN vCupon.FECHAINICIO AND vCupon.FECHAFINAL THEN
+        RETURN QUERY SELECT false, '- CUPON NO VALIDO O VENCIDO'::text, 1;
+    ELSIF vCupon.USADO THEN
+        RETURN QUERY SELECT false, '- EL CUPON YA FUE UTILIZADO'::text, 2;
+    ELSIF vMinuta.IDMINUTA IS NULL OR vMinuta.TOTALNETO < vCupon.MONTOMINIMO THEN
+        RETURN QUERY SELECT false, ('- LA CUENTA NO ALCANZA EL MONTO MINIMO DE $' || to_char(vCupon.MONTOMINIMO, 'FM999990.00'))::text, 3;
+    ELSE
+        UPDATE CUPONDESCUENTOLIN SET USADO = true, FECHAUSO = localtimestamp, IDMINUTAUSO = vMinuta.IDMINUTA
+        WHERE IDCUPONDESCUENTOLIN = vCupon.IDCUPONDESCUENTOLIN;
+        RETURN QUERY SELECT true, '- CUPON APLICADO'::text, 0;
+    END IF;
+END
+$$;
+
+CREATE FUNCTION SP_INSERTARMEMBRESIAMINUTA(pSala integer, pMesa integer, pCodCliente integer, pIdCliente integer, pDocumento text,
+    pMembresia text, pTokenCanje text, pSaldoPuntos numeric, pSaldoDinero numeric)
+RETURNS integer
+LANGUAGE sql AS $$
+    DELETE FROM MEMBRESIASMINUTAS WHERE IDMINUTA = (SELECT IDMINUTA FROM MINUTASCAB WHERE SALA = pSala AND MESA = pMesa AND CODCLIENTE = pCodCliente)
+      AND NOT PROCESADO;
+    INSERT INTO MEMBRESIASMINUTAS (IDMINUTA, IDCLIENTE, DOCUMENTO, MEMBRESIA, SERIE, NUMERO, N, TOKENCANJE, SALDOPUNTOS, SALDODINERO,
+                                   MONTOPUNTOS, MONTODINERO)
+    SELECT m.IDMINUTA, pIdCliente, pDocumento, pMembresia, m.SERIE, m.NUMERO, m.N, pTokenCanje, pSaldoPuntos, pSaldoDinero, m.TOTALNETO, 0
+    FROM MINUTASCAB m WHERE m.SALA = pSala AND m.MESA = pMesa AND m.CODCLIENTE = pCodCliente;
+    SELECT count(*)::integer FROM MINUTASCAB WHERE SALA = pSala AND MESA = pMesa AND CODCLIENTE = pCodCliente;
+$$;
+
+CREATE FUNCTION SP_INSERTARCERTIFICADOREGALOMINUTA(pSala integer, pMesa integer, pCodCliente integer, pIdCertificadoRegalo integer,
+    pIdTipoTransaccion integer, pMonto numeric, pSaldo numeric)
+RETURNS integer
+LANGUAGE sql AS $$
+    INSERT INTO CERTIFICADOSREGALOMINUTAS (IDMINUTA, IDCERTIFICADOREGALO, SERIE, NUMERO, N, IDTIPOTRANSACCION, MONTO, SALDO)
+    SELECT m.IDMINUTA, pIdCertificadoRegalo, m.SERIE, m.NUMERO, m.N, pIdTipoTransaccion, pMonto, pSaldo
+    FROM MINUTASCAB m WHERE m.SALA = pSala AND m.MESA = pMesa AND m.CODCLIENTE = pCodCliente
+    RETURNING 1;
+$$;
+
+INSERT INTO MOTIVOSDESCUENTO VALUES (1, 'DESCUENTO TERCERA EDAD', 25, false, 1, 1, 0), (2, 'DESCUENTO CORPORATIVO', 10, false, 1, 1, 0);
+INSERT INTO MINUTASLIN VALUES (1, 5, 0, 1, 3001, 'PLATO DEL DIA', 10.00, true), (1, 5, 0, 2, 3100, 'BEBIDA', 2.50, true),
+                              (3, 2, 0, 1, 9001, 'CERTIFICADO DE REGALO', 25.00, false);
+INSERT INTO MINUTASCAB (IDMINUTA, SALA, MESA, CODCLIENTE, SERIE, NUMERO, N, TOTALNETO, PORCCARGO) VALUES
+    (9003, 3, 2, 0, 'F001', 1012, 'B', 25.00, 0), (9004, 4, 1, 15, 'F001', 1013, 'B', 18.00, 0);
+INSERT INTO CLIENTESFACTURACION VALUES (15, 'COMERCIAL LOS ANDES', '0614-250690-102-3', NULL, NULL);
+INSERT INTO FAJAS (CAJA, MONTO) VALUES (1, 100.00), (1, 100.00);
+INSERT INTO CUPONDESCUENTOCAB VALUES (1, 'DESCUENTO DICIEMBRE', '$5 en consumos de $20 o mas', 2, 1, 5.00, '2026-12-01', '2027-12-31', 20.00, true);
+INSERT INTO CUPONDESCUENTOLIN (IDCUPONDESCUENTOCAB, CODIGO) VALUES (1, 'DIC-0001'), (1, 'DIC-0002'), (1, 'DIC-0003');
+-- Factura anulada en el POS con certificado, empleado, membresia y cupon OKY ya procesados.
+INSERT INTO TIQUETSCAB (FO, SERIE, NUMERO, N, TIPODOCUMENTO, NUMFACTURA, CAJA, TOTALNETO, PROCESADO, ANULADO) VALUES
+    (7, 'F001', 990, 'B', 'FACTURA', 990, 1, 30.00, true, true);
+INSERT INTO CERTIFICADOSREGALOMINUTAS (IDMINUTA, IDCERTIFICADOREGALO, FO, SERIE, NUMERO, N, IDTIPOTRANSACCION, MONTO, PROCESADO) VALUES
+    (990, 5002, 7, 'F001', 990, 'B', 2, 10.00, true);
+INSERT INTO EMPLEADOSTRANSACCIONES (IDEMPLEADO, FO, SERIE, NUMERO, N, MONTOCREDITO, MONTOCUPON, TOTAL) VALUES (4402, 7, 'F001', 990, 'B', 10, 0, 30);
+INSERT INTO MEMBRESIASTRANSACCIONES (IDCLIENTE, MEMBRESIA, FO, SERIE, NUMERO, N, MONTO, TOTAL) VALUES (801, 'CE-000801', 7, 'F001', 990, 'B', 30, 30);
+INSERT INTO CUPONESOKYMINUTAS (IDMINUTA, IDCUPONOKY, FO, SERIE, NUMERO, N, CODIGO, NOMBRE, SALDO, SKU, IDTIPOTRANSACCION, MONTO, IDCANJE, CODIGOCONFIRMACIONCANJE, PROCESADO) VALUES
+    (990, 7701, 7, 'F001', 990, 'B', 'OKY-7701', 'CAFE GRATIS', 3.50, 'SKU-CAFE', 2, 3.50, 'TX-7701', 'CONF-7701', true);
+INSERT INTO MINUTASCAB (IDMINUTA, SALA, MESA, CODCLIENTE, SERIE, NUMERO, N, TOTALNETO, PORCCARGO) VALUES (9005, 5, 1, 0, 'F001', 1014, 'B', 36.00, 0);
+INSERT INTO MINUTASLIN VALUES (5, 1, 0, 1, 3001, 'PLATO DEL DIA', 10.00, true);

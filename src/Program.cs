@@ -56,6 +56,8 @@ namespace ZalleVel
 
             switch (operacion)
             {
+                case SObjectTypes.oTotalizar:
+                    return new FrmMenuTotalizar();
                 case SObjectTypes.oGuardarDocumentoVenta:
                 case SObjectTypes.oProcesar:
                     return new FrmProcesarDocumentoVenta();

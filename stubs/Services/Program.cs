@@ -98,6 +98,12 @@ rutas.Add(new Ruta("PUT", "clienteestrella/api/membresia", p =>
         membresia["celular"] = datos["celular"];
         membresia["email"] = datos["email"];
     }
+    if (datos["documento"] != null)
+    {
+        membresia["token"] = Random.Shared.Next(100000, 1000000).ToString();
+        return new JsonObject { ["puede_generar"] = 1, ["token"] = membresia["token"].GetValue<string>(), ["segundos_restantes"] = 300,
+                                ["mensaje"] = "Token generado" };
+    }
     if (datos["puntos_iniciales"] != null)
     {
         membresia["activo_cajero"] = 1;
@@ -123,6 +129,33 @@ rutas.Add(new Ruta("GET", "sms/send", p =>
     }
     File.WriteAllText(Path.Combine(mensajes, p.Query("id") + "-" + Guid.NewGuid().ToString("N") + ".txt"), p.Query("msisdn") + "\n" + p.Query("message"));
     return new JsonObject { ["estado"] = "enviado" };
+}));
+
+// OKY: estado de un cupon por su codigo y reverso de un canje.
+var oky = estado["oky"];
+Action<Peticion> tokenOky = p =>
+{
+    if (p.Request.Headers["token"] != oky["token"].GetValue<string>()) throw new UnauthorizedAccessException("token no valido");
+};
+rutas.Add(new Ruta("POST", "oky/open-service/v2/giftcards/exchangestatus", p =>
+{
+    tokenOky(p);
+    var codigo = p.Json["exchangeCode"].GetValue<string>();
+    return oky["cupones"].AsArray().FirstOrDefault(x => x["exchangeCode"].GetValue<string>() == codigo)?.DeepClone()
+           ?? throw new KeyNotFoundException("Cupon no encontrado");
+}));
+rutas.Add(new Ruta("POST", "oky/open-service/v1/giftcards/reverse", p =>
+{
+    tokenOky(p);
+    var transaccion = p.Json["transactionId"].GetValue<string>();
+    var canje = oky["canjes"].AsArray().FirstOrDefault(x => x["transactionId"].GetValue<string>() == transaccion && !x["revertido"].GetValue<bool>());
+    if (canje == null)
+    {
+        return new JsonObject { ["resultCode"] = "404", ["message"] = "Canje no encontrado o ya revertido" };
+    }
+    canje["revertido"] = true;
+    canje["usuarioReverso"] = p.Json["username"]?.GetValue<string>();
+    return new JsonObject { ["resultCode"] = "000", ["message"] = "OK", ["reverseId"] = "RV-" + transaccion, ["transactionId"] = transaccion };
 }));
 
 _ = Task.Run(() => Smtp.Escuchar(58025, correos));
