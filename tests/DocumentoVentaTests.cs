@@ -3,6 +3,7 @@ using System.IO;
 using System.Linq;
 using System.Windows.Forms;
 using Xunit;
+using ZalleVel.Controllers;
 using ZalleVel.Forms;
 
 namespace ZalleVel.Tests
@@ -88,6 +89,8 @@ namespace ZalleVel.Tests
             Assert.Equal(1, Valor("icgfrontrest", "SELECT IDPROMOCION FROM MEMBRESIASMINUTAS WHERE NUMERO = 1001"));
             Assert.Equal(15.00m, Valor("icgfrontrest", "SELECT MONTOCREDITO FROM EMPLEADOSTRANSACCIONES WHERE NUMERO = 1001"));
             Assert.Equal(true, Valor("icgfrontrest", "SELECT PROCESADO FROM TIQUETSCAB WHERE SERIE = 'F001' AND NUMERO = 1001"));
+            Assert.StartsWith("TX-7704-", (string)Valor("icgfrontrest", "SELECT IDCANJE FROM CUPONESOKYMINUTAS WHERE NUMERO = 1001 AND PROCESADO AND CODIGOCONFIRMACIONCANJE IS NOT NULL"));
+            Assert.Equal("EXCHANGED", new CtrlOKYAPI().ObtenerAsync("OKY-7704").Result.Status);
             Assert.Equal(2L, Valor("icgfrontrest", "SELECT count(*) FROM INVITACIONES WHERE NUMERO = 1001 AND IDMOTIVO = 25"));
             Assert.Equal("CONSUMO RESTAURANTE #F001-1001 Sucursal Centro|7|9001|101|1|7",
                          Valor("db_obvirix", "SELECT CONCEPTO || '|' || CARGO || '|' || HUESPED_ID || '|' || HABITACION_ID || '|' || CAJA || '|' || FO FROM CARGO_HABITACION WHERE NUMERO = 1001"));
@@ -105,6 +108,23 @@ namespace ZalleVel.Tests
             Assert.Contains("<accionsiincorrecta>1</accionsiincorrecta>", xml);
             Assert.Equal(xml, File.ReadAllText(Path.Combine(Entorno.Carpeta, "glplugins", "temp", "guardardocumento.xml")));
             Assert.Equal(false, Valor("icgfrontrest", "SELECT PROCESADO FROM TIQUETSCAB WHERE SERIE = 'F001' AND NUMERO = 1002"));
+        }
+
+        [Fact]
+        public void CuponOKYRechazadoFallaEnElXML()
+        {
+            Entorno.Consultar("icgfrontrest", "INSERT INTO TIQUETSCAB (FO, SERIE, NUMERO, N, TIPODOCUMENTO, CAJA, TOTALNETO) VALUES (7, 'F001', 1005, 'B', 'FACTURA', 1, 2);" +
+                                              "INSERT INTO TIQUETSPAG VALUES (7, 'F001', 1005, 'B', 1, 2);" +
+                                              "INSERT INTO CUPONESOKYMINUTAS (IDCUPONOKY, FO, SERIE, NUMERO, N, CODIGO, SALDO, IDTIPOTRANSACCION, MONTO) " +
+                                              "VALUES (7703, 7, 'F001', 1005, 'B', 'OKY-7703', 2, 2, 2)");
+
+            Procesar("F001/1005");
+
+            var xml = Entorno.LeerXML("guardardocumento.xml");
+            Assert.Contains("<msg>OKY rechazó el canje: Cupon no disponible para canje</msg>", xml);
+            Assert.Contains("<correcta>0</correcta>", xml);
+            Assert.Equal(false, Valor("icgfrontrest", "SELECT PROCESADO FROM CUPONESOKYMINUTAS WHERE NUMERO = 1005"));
+            Assert.Equal(false, Valor("icgfrontrest", "SELECT PROCESADO FROM TIQUETSCAB WHERE SERIE = 'F001' AND NUMERO = 1005"));
         }
 
         [Fact]

@@ -15,6 +15,8 @@ namespace ZalleVel.Forms
         private CtrlDocumentoVenta ctrlDocumentoVenta = new CtrlDocumentoVenta();
         private CtrlTiquetsLin ctrlTiquetsLin = new CtrlTiquetsLin();
         private CtrlCertificadosRegaloMinutas ctrlCertificadoRegaloMinutas = new CtrlCertificadosRegaloMinutas();
+        private CtrlCuponesOKYMinutas ctrlCuponesOKYMinutas = new CtrlCuponesOKYMinutas();
+        private CtrlOKYAPI ctrlOKYAPI = new CtrlOKYAPI();
         private CtrlMembresiasMinutas ctrlMembresiasMinutas = new CtrlMembresiasMinutas();
         private CtrlMembresiasPromociones ctrlMembresiasPromociones = new CtrlMembresiasPromociones();
         private CtrlEmpleadosMinutas ctrlEmpleadosMinutas = new CtrlEmpleadosMinutas();
@@ -75,6 +77,17 @@ namespace ZalleVel.Forms
                     if (await this.ctrlCertificados.ActualizarValtanexAsync(this.certificadoRegaloMinuta.IdCertificadoRegalo, this.certificadoRegaloMinuta.Monto, this.certificadoRegaloMinuta.IdTipoTransaccion))
                     {
                         await this.ctrlCertificadoRegaloMinutas.ProcesarAsync(this.certificadoRegaloMinuta, this.DocumentoVenta);
+                    }
+                }
+
+                if (ParametrosGenerales.AplicaCuponesOKY)
+                {
+                    foreach (CuponesOKYMinutas cuponOKYMinuta in await this.ctrlCuponesOKYMinutas.ObtenerTiquetAsync(this.DocumentoVenta))
+                    {
+                        string[] canje = await this.ctrlOKYAPI.CanjearAsync(cuponOKYMinuta, this.DocumentoVenta);
+                        cuponOKYMinuta.IdCanje = canje[0];
+                        cuponOKYMinuta.CodigoConfirmacionCanje = canje[1];
+                        await this.ctrlCuponesOKYMinutas.ProcesarAsync(cuponOKYMinuta, this.DocumentoVenta);
                     }
                 }
 

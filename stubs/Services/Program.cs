@@ -131,7 +131,7 @@ rutas.Add(new Ruta("GET", "sms/send", p =>
     return new JsonObject { ["estado"] = "enviado" };
 }));
 
-// OKY: estado de un cupon por su codigo y reverso de un canje.
+// OKY: estado de un cupon por su codigo, su canje y el reverso de un canje.
 var oky = estado["oky"];
 Action<Peticion> tokenOky = p =>
 {
@@ -144,6 +144,24 @@ rutas.Add(new Ruta("POST", "oky/open-service/v2/giftcards/exchangestatus", p =>
     return oky["cupones"].AsArray().FirstOrDefault(x => x["exchangeCode"].GetValue<string>() == codigo)?.DeepClone()
            ?? throw new KeyNotFoundException("Cupon no encontrado");
 }));
+rutas.Add(new Ruta("POST", "oky/open-service/v2/giftcards/exchange", p =>
+{
+    tokenOky(p);
+    var codigo = p.Json["exchangeCode"].GetValue<string>();
+    var cupon = oky["cupones"].AsArray().FirstOrDefault(x => x["exchangeCode"].GetValue<string>() == codigo);
+    if (cupon == null || cupon["status"].GetValue<string>() != "ACTIVE")
+    {
+        return new JsonObject { ["statusCode"] = "0", ["message"] = cupon == null ? "Cupon no encontrado" : "Cupon no disponible para canje" };
+    }
+    var canjes = oky["canjes"].AsArray();
+    var transaccion = "TX-" + cupon["id"].GetValue<string>() + "-" + (canjes.Count + 1);
+    var confirmacion = "CONF-" + Random.Shared.Next(100000, 1000000);
+    cupon["status"] = "EXCHANGED";
+    canjes.Add(new JsonObject { ["transactionId"] = transaccion, ["exchangeCode"] = codigo, ["confirmationCode"] = confirmacion,
+                                ["exchangeReference"] = p.Json["exchangeReference"]?.GetValue<string>(),
+                                ["exchangeAmount"] = p.Json["exchangeAmount"]?.GetValue<string>(), ["revertido"] = false });
+    return new JsonObject { ["statusCode"] = "1", ["message"] = "OK", ["id"] = transaccion, ["confirmationCode"] = confirmacion };
+}));
 rutas.Add(new Ruta("POST", "oky/open-service/v1/giftcards/reverse", p =>
 {
     tokenOky(p);
@@ -154,6 +172,8 @@ rutas.Add(new Ruta("POST", "oky/open-service/v1/giftcards/reverse", p =>
         return new JsonObject { ["resultCode"] = "404", ["message"] = "Canje no encontrado o ya revertido" };
     }
     canje["revertido"] = true;
+    var cuponCanjeado = oky["cupones"].AsArray().FirstOrDefault(x => x["exchangeCode"].GetValue<string>() == canje["exchangeCode"].GetValue<string>());
+    if (cuponCanjeado != null) cuponCanjeado["status"] = "ACTIVE";
     canje["usuarioReverso"] = p.Json["username"]?.GetValue<string>();
     return new JsonObject { ["resultCode"] = "000", ["message"] = "OK", ["reverseId"] = "RV-" + transaccion, ["transactionId"] = transaccion };
 }));
