@@ -77,33 +77,17 @@ namespace ZalleVel.Tests
         {
             Ejecutar("oCorte", "<tipoarqueo>Z</tipoarqueo><caja>1</caja><z>15</z><fo>7</fo><codvendedor>3</codvendedor>");
 
-            using (var dialogos = new Dialogos())
-            {
-                var frm = Program.CrearFormulario("oCorteImpresion");
-                frm.Show();
-                Entorno.Esperar(() => dialogos.Mensajes.Count > 0);
-                frm.Close();
-
-                var vista = dialogos.Mensajes.Single();
-                Assert.Contains("Tipo: Z", vista);
-                Assert.Contains("Z: 15", vista);
-                Assert.Contains("tkgravado: 31.3", vista);
-                Assert.Contains("ccfgravado: 113", vista);
-            }
+            var vista = Ejecutar("oCorteImpresion", "<tipoarqueo>Z</tipoarqueo><caja>1</caja><z>15</z><fo>7</fo><codvendedor>3</codvendedor>").Mensajes.Single();
+            Assert.Contains("Tipo: Z", vista);
+            Assert.Contains("Z: 15", vista);
+            Assert.Contains("tkgravado: 31.3", vista);
+            Assert.Contains("ccfgravado: 113", vista);
         }
 
         [Fact]
         public void ArqueoIlegibleDevuelveErrorAlPOS()
         {
-            Entorno.EscribirXML("arqueo.xml", "<tipoarqueo>Z</tipoarqueo><caja>uno</caja>");
-            using (var dialogos = new Dialogos())
-            {
-                // Tras el error el corte sigue sin datos de arqueo y el formulario queda abierto.
-                var frm = Program.CrearFormulario("oCorte");
-                frm.Show();
-                Entorno.Esperar(() => dialogos.Mensajes.Contains("Ocurrió un error al cargar los datos de arqueo"));
-                frm.Close();
-            }
+            Assert.Empty(Ejecutar("oCorte", "<tipoarqueo>Z</tipoarqueo><caja>uno</caja>").Mensajes);
 
             var xml = Entorno.LeerXML("arqueo.xml");
             Assert.Contains("<correcta>0</correcta>", xml);

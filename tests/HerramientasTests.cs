@@ -60,7 +60,14 @@ namespace ZalleVel.Tests
         [Fact]
         public void ActivarTarjetaConLosPuntosDeLaVenta()
         {
-            var dialogos = Menu("btnActivarClienteEstrella", "FrmActivacionLealtad", Activar("CE-000901"));
+            var dialogos = new Dialogos();
+            using (dialogos)
+            {
+                dialogos.Responder("FrmActivacionLealtad", Activar("CE-000901"));
+                var frm = Program.CrearFormulario("oActivarMembresia");
+                frm.Show();
+                Entorno.Esperar(() => frm.IsDisposed);
+            }
 
             Assert.Contains("Membresía activada exitosamente", dialogos.Mensajes);
             Assert.Equal("1", Web("SELECT activo_cajero FROM membresias WHERE membresia = 'CE-000901'"));
@@ -77,7 +84,8 @@ namespace ZalleVel.Tests
                 var frm = Program.CrearFormulario("oActivarMembresia");
                 frm.Show();
                 Entorno.Esperar(() => dialogos.Mensajes.Count > 0);
-                frm.Close();
+                Dialogos.Clic(frm, "btnCancelar");
+                Entorno.Esperar(() => frm.IsDisposed);
             }
 
             Assert.Equal(new[] { "La membresía CE-000903 se encuentra bloqueada" }, dialogos.Mensajes);

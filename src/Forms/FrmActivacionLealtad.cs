@@ -58,11 +58,13 @@ namespace ZalleVel.Forms
 
             MetodosGenerales.MensajeInformacion("Membresía activada exitosamente", false, this);
             DialogResult = DialogResult.OK;
+            Close();
         }
 
         private void btnCancelar_Click(object sender, EventArgs e)
         {
             DialogResult = DialogResult.Cancel;
+            Close();
         }
     }
 }

@@ -73,6 +73,7 @@ namespace ZalleVel.Forms
 
                 var msg = MetodosGenerales.EntityToXML<DocumentoVenta>(this.DocumentoVenta);
                 MetodosGenerales.SaveFile(this.RutaXML, msg, true);
+                Application.Exit();
             }
         }
 
@@ -342,6 +343,7 @@ namespace ZalleVel.Forms
 
                 var printTool = new ReportPrintTool(rptCorte);
                 printTool.ShowPreviewDialog();
+                Application.Exit();
             }
         }
 
