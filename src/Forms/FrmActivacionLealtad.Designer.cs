@@ -88,6 +88,7 @@ namespace ZalleVel.Forms
             this.dgvVentas.Columns.Add(new System.Windows.Forms.DataGridViewTextBoxColumn { DataPropertyName = "NumeroDocumento", HeaderText = "Documento", Name = "NumeroDocumento" });
             this.dgvVentas.Columns.Add(new System.Windows.Forms.DataGridViewTextBoxColumn { DataPropertyName = "FechaVenta", HeaderText = "Fecha", Name = "FechaVenta" });
             this.dgvVentas.Columns.Add(new System.Windows.Forms.DataGridViewTextBoxColumn { DataPropertyName = "Total", HeaderText = "Total", Name = "Total" });
+            this.bsVentas.DataSource = typeof(Models.Ventas);
             this.dgvVentas.DataSource = this.bsVentas;
             this.dgvVentas.Location = new System.Drawing.Point(12, 120);
             this.dgvVentas.MultiSelect = false;

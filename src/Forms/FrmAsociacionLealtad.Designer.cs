@@ -77,6 +77,7 @@ namespace ZalleVel.Forms
             this.dgvDatos.Columns.Add(new System.Windows.Forms.DataGridViewTextBoxColumn { DataPropertyName = "Apellidos", HeaderText = "Apellidos", Name = "Apellidos" });
             this.dgvDatos.Columns.Add(new System.Windows.Forms.DataGridViewTextBoxColumn { DataPropertyName = "SaldoPuntos", HeaderText = "Puntos", Name = "SaldoPuntos" });
             this.dgvDatos.Columns.Add(new System.Windows.Forms.DataGridViewTextBoxColumn { DataPropertyName = "SaldoDinero", HeaderText = "Dinero", Name = "SaldoDinero" });
+            this.bsDatos.DataSource = typeof(Models.MembresiasAPI);
             this.dgvDatos.DataSource = this.bsDatos;
             this.dgvDatos.Location = new System.Drawing.Point(12, 92);
             this.dgvDatos.MultiSelect = false;

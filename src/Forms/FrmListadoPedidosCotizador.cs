@@ -516,6 +516,7 @@ namespace ZalleVel.Forms
             // 
             // bsDatos
             // 
+            this.bsDatos.DataSource = typeof(Models.Despacho);
             this.bsDatos.CurrentChanged += new EventHandler(this.bsDatos_CurrentChanged);
             // 
             // btnCancelar
@@ -647,6 +648,7 @@ namespace ZalleVel.Forms
             // 
             // bsDetalle
             // 
+            this.bsDetalle.DataSource = typeof(Models.DespachoDetalle);
             this.bsDetalle.CurrentChanged += new EventHandler(this.bsDetalle_CurrentChanged);
             // 
             // lblLineas

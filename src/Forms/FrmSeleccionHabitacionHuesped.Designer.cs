@@ -46,6 +46,7 @@ namespace ZalleVel.Forms
             this.dgvHabitaciones.AllowUserToAddRows = false;
             this.dgvHabitaciones.AllowUserToDeleteRows = false;
             this.dgvHabitaciones.AutoSizeColumnsMode = System.Windows.Forms.DataGridViewAutoSizeColumnsMode.Fill;
+            this.bsHabitaciones.DataSource = typeof(Models.HabitacionReserva);
             this.dgvHabitaciones.DataSource = this.bsHabitaciones;
             this.dgvHabitaciones.Location = new System.Drawing.Point(12, 48);
             this.dgvHabitaciones.MultiSelect = false;
@@ -64,6 +65,7 @@ namespace ZalleVel.Forms
             this.dgvHuespedes.AllowUserToAddRows = false;
             this.dgvHuespedes.AllowUserToDeleteRows = false;
             this.dgvHuespedes.AutoSizeColumnsMode = System.Windows.Forms.DataGridViewAutoSizeColumnsMode.Fill;
+            this.bsHuespedes.DataSource = typeof(Models.HuespedReserva);
             this.dgvHuespedes.DataSource = this.bsHuespedes;
             this.dgvHuespedes.Location = new System.Drawing.Point(12, 206);
             this.dgvHuespedes.MultiSelect = false;

@@ -277,6 +277,7 @@ namespace ZalleVel.Forms
             // 
             // bsDatos
             // 
+            this.bsDatos.DataSource = typeof(Models.TiquetsLinGratis);
             this.bsDatos.CurrentChanged += new EventHandler(this.bsDatos_CurrentChanged);
             // 
             // label1
