@@ -137,18 +137,19 @@ Action<Peticion> tokenOky = p =>
 {
     if (p.Request.Headers["token"] != oky["token"].GetValue<string>()) throw new UnauthorizedAccessException("token no valido");
 };
+Func<string, JsonNode> cuponOky = pCodigo => oky["cupones"].AsArray().FirstOrDefault(x => x["exchangeCode"].GetValue<string>() == pCodigo);
 rutas.Add(new Ruta("POST", "oky/open-service/v2/giftcards/exchangestatus", p =>
 {
     tokenOky(p);
     var codigo = p.Json["exchangeCode"].GetValue<string>();
-    return oky["cupones"].AsArray().FirstOrDefault(x => x["exchangeCode"].GetValue<string>() == codigo)?.DeepClone()
+    return cuponOky(codigo)?.DeepClone()
            ?? throw new KeyNotFoundException("Cupon no encontrado");
 }));
 rutas.Add(new Ruta("POST", "oky/open-service/v2/giftcards/exchange", p =>
 {
     tokenOky(p);
     var codigo = p.Json["exchangeCode"].GetValue<string>();
-    var cupon = oky["cupones"].AsArray().FirstOrDefault(x => x["exchangeCode"].GetValue<string>() == codigo);
+    var cupon = cuponOky(codigo);
     if (cupon == null || cupon["status"].GetValue<string>() != "ACTIVE")
     {
         return new JsonObject { ["statusCode"] = "0", ["message"] = cupon == null ? "Cupon no encontrado" : "Cupon no disponible para canje" };
@@ -172,7 +173,7 @@ rutas.Add(new Ruta("POST", "oky/open-service/v1/giftcards/reverse", p =>
         return new JsonObject { ["resultCode"] = "404", ["message"] = "Canje no encontrado o ya revertido" };
     }
     canje["revertido"] = true;
-    var cuponCanjeado = oky["cupones"].AsArray().FirstOrDefault(x => x["exchangeCode"].GetValue<string>() == canje["exchangeCode"].GetValue<string>());
+    var cuponCanjeado = cuponOky(canje["exchangeCode"].GetValue<string>());
     if (cuponCanjeado != null) cuponCanjeado["status"] = "ACTIVE";
     canje["usuarioReverso"] = p.Json["username"]?.GetValue<string>();
     return new JsonObject { ["resultCode"] = "000", ["message"] = "OK", ["reverseId"] = "RV-" + transaccion, ["transactionId"] = transaccion };
