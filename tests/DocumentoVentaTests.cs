@@ -98,6 +98,21 @@ namespace ZalleVel.Tests
         }
 
         [Fact]
+        public void LoAsociadoEnElTotalizarSeCobraAlGuardarLaFactura()
+        {
+            Entorno.Consultar("valtanex", "INSERT INTO certificado VALUES (5010, 1, '1010', 'gc5010j', 50.00, 2, 1, '2026-06-01')");
+            var minuta = new Models.DocumentoVenta { Sala = 1, Mesa = 5, CodCliente = 0 };
+            new CtrlCertificadosRegaloMinutas().InsertarMinuta(new Models.CertificadosRegaloMinutas { IdCertificadoRegalo = 5010, IdTipoTransaccion = 2, Monto = 10, Saldo = 40 }, minuta);
+            System.Threading.Tasks.Task.Run(() => new CtrlMembresiasMinutas().InsertarAsync(new Models.MembresiasAPI { IdCliente = 801, Dui = "01234567-8", Membresia = "CE-000801" }, minuta, "TK801")).Wait();
+
+            Procesar("F001/1010");
+
+            Assert.Equal(40.00m, Valor("valtanex", "SELECT valor FROM certificado WHERE certificado_id = 5010"));
+            Assert.Equal(true, Valor("icgfrontrest", "SELECT PROCESADO FROM MEMBRESIASMINUTAS WHERE NUMERO = 1010"));
+            Assert.DoesNotContain("<msg>", Entorno.LeerXML("guardardocumento.xml"));
+        }
+
+        [Fact]
         public void FacturaQueNoCuadraSeRechazaEnElXML()
         {
             Procesar("F001/1002");

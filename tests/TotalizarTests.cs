@@ -138,7 +138,7 @@ namespace ZalleVel.Tests
                 return true;
             }), true);
 
-            Assert.Matches("^CE-000801\\|[0-9]{6}$", (string)Valor("icgfrontrest", "SELECT MEMBRESIA || '|' || TOKENCANJE FROM MEMBRESIASMINUTAS WHERE IDMINUTA = 9001"));
+            Assert.Matches("^CE-000801\\|[0-9]{6}$", (string)Valor("icgfrontrest", "SELECT MEMBRESIA || '|' || TOKENCANJE FROM MEMBRESIASMINUTAS WHERE IDMINUTA = 9001 AND NOT PROCESADO"));
             Assert.Equal("CE-000801", Valor("icgfrontrest", "SELECT ALIASTARJETA FROM TARJETAMINUTAS WHERE SALA = 1 AND MESA = 5"));
         }
 
