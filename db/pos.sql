@@ -188,7 +188,7 @@ RETURNS TABLE (Arqueo text, Caja integer, Numero double precision, FO integer, C
                CodVendedor integer, NombreVendedor varchar, Fecha timestamp, Hora text)
 LANGUAGE sql AS $$
     SELECT pTipoArqueo, pCaja, pZ::double precision,
-           (SELECT VALOR::integer FROM REM_CONFIG WHERE IDCONFIG = 31),
+           SP_OBTENERIDFRONT(),
            (SELECT coalesce(max(a.CORREUNICO), 0) + 1 FROM ARQUEOS a)::integer,
            pCodVendedor,
            (SELECT v.NOMBRE FROM VENDEDORES v WHERE v.CODVENDEDOR = pCodVendedor),
@@ -766,7 +766,7 @@ BEGIN
     DELETE FROM EMPLEADOSMINUTAS WHERE IDMINUTA = vMinuta.IDMINUTA AND NOT PROCESADO;
     INSERT INTO EMPLEADOSMINUTAS (IDMINUTA, IDEMPLEADO, DOCUMENTO, PIN, FO, SERIE, NUMERO, N, TOKEN, SALDOCREDITO, SALDOCUPON,
                                   SALDOMENSUAL, MONTOCREDITO, MONTOCUPON, MONTOMENSUAL, APLICACUPONCUMPLEANERO)
-    VALUES (vMinuta.IDMINUTA, pIdEmpleado, pDUI, pPin, (SELECT VALOR::integer FROM REM_CONFIG WHERE IDCONFIG = 31), vMinuta.SERIE, vMinuta.NUMERO, vMinuta.N, pToken, pSaldoCredito,
+    VALUES (vMinuta.IDMINUTA, pIdEmpleado, pDUI, pPin, SP_OBTENERIDFRONT(), vMinuta.SERIE, vMinuta.NUMERO, vMinuta.N, pToken, pSaldoCredito,
             pSaldoCupon, pSaldoMensual, 0, 0, 0, pAplicaCuponCumpleanero);
     RETURN 1;
 END
@@ -777,7 +777,7 @@ CREATE FUNCTION SP_INSERTAREMPLEADOSTOKENS(pIdEmpleado integer, pCelular text, p
 RETURNS integer
 LANGUAGE sql AS $$
     INSERT INTO EMPLEADOSTOKENS (IDEMPLEADO, CELULAR, CODIGOVERIFICACION, IDMINUTA, FECHAINI, FO, CODVENDEDOR)
-    VALUES (pIdEmpleado, pCelular, pCodigo, pIdMinuta, pFechaIni, (SELECT VALOR::integer FROM REM_CONFIG WHERE IDCONFIG = 31), pCodVendedor)
+    VALUES (pIdEmpleado, pCelular, pCodigo, pIdMinuta, pFechaIni, SP_OBTENERIDFRONT(), pCodVendedor)
     RETURNING 1;
 $$;
 
@@ -918,7 +918,7 @@ CREATE FUNCTION SP_INSERTARCUPONOKYMINUTA(pSala integer, pMesa integer, pCodClie
 RETURNS integer
 LANGUAGE sql AS $$
     INSERT INTO CUPONESOKYMINUTAS (IDMINUTA, IDCUPONOKY, FO, SERIE, NUMERO, N, CODIGO, NOMBRE, SALDO, SKU, IDTIPOTRANSACCION, MONTO)
-    SELECT m.IDMINUTA, pIdCuponOKY, (SELECT VALOR::smallint FROM REM_CONFIG WHERE IDCONFIG = 31), m.SERIE, m.NUMERO, m.N, pCodigo,
+    SELECT m.IDMINUTA, pIdCuponOKY, SP_OBTENERIDFRONT(), m.SERIE, m.NUMERO, m.N, pCodigo,
            pNombre, pSaldo, pSKU, pIdTipoTransaccion, pMonto
     FROM MINUTASCAB m WHERE m.SALA = pSala AND m.MESA = pMesa AND m.CODCLIENTE = pCodCliente
     RETURNING 1;
@@ -1110,7 +1110,7 @@ LANGUAGE sql AS $$
       AND NOT PROCESADO;
     INSERT INTO MEMBRESIASMINUTAS (IDMINUTA, IDCLIENTE, DOCUMENTO, MEMBRESIA, FO, SERIE, NUMERO, N, TOKENCANJE, SALDOPUNTOS, SALDODINERO,
                                    MONTOPUNTOS, MONTODINERO)
-    SELECT m.IDMINUTA, pIdCliente, pDocumento, pMembresia, (SELECT VALOR::integer FROM REM_CONFIG WHERE IDCONFIG = 31), m.SERIE, m.NUMERO, m.N, pTokenCanje, pSaldoPuntos, pSaldoDinero, m.TOTALNETO, 0
+    SELECT m.IDMINUTA, pIdCliente, pDocumento, pMembresia, SP_OBTENERIDFRONT(), m.SERIE, m.NUMERO, m.N, pTokenCanje, pSaldoPuntos, pSaldoDinero, m.TOTALNETO, 0
     FROM MINUTASCAB m WHERE m.SALA = pSala AND m.MESA = pMesa AND m.CODCLIENTE = pCodCliente;
     SELECT count(*)::integer FROM MINUTASCAB WHERE SALA = pSala AND MESA = pMesa AND CODCLIENTE = pCodCliente;
 $$;
@@ -1120,7 +1120,7 @@ CREATE FUNCTION SP_INSERTARCERTIFICADOREGALOMINUTA(pSala integer, pMesa integer,
 RETURNS integer
 LANGUAGE sql AS $$
     INSERT INTO CERTIFICADOSREGALOMINUTAS (IDMINUTA, IDCERTIFICADOREGALO, FO, SERIE, NUMERO, N, IDTIPOTRANSACCION, MONTO, SALDO)
-    SELECT m.IDMINUTA, pIdCertificadoRegalo, (SELECT VALOR::integer FROM REM_CONFIG WHERE IDCONFIG = 31), m.SERIE, m.NUMERO, m.N, pIdTipoTransaccion, pMonto, pSaldo
+    SELECT m.IDMINUTA, pIdCertificadoRegalo, SP_OBTENERIDFRONT(), m.SERIE, m.NUMERO, m.N, pIdTipoTransaccion, pMonto, pSaldo
     FROM MINUTASCAB m WHERE m.SALA = pSala AND m.MESA = pMesa AND m.CODCLIENTE = pCodCliente
     RETURNING 1;
 $$;
