@@ -101,6 +101,7 @@ namespace ZalleVel.Tests
         public void LoAsociadoEnElTotalizarSeCobraAlGuardarLaFactura()
         {
             Entorno.Consultar("valtanex", "INSERT INTO certificado VALUES (5010, 1, '1010', 'gc5010j', 50.00, 2, 1, '2026-06-01')");
+            Entorno.Consultar("icgfrontrest", "DELETE FROM CERTIFICADOSREGALOMINUTAS WHERE IDMINUTA = 9001"); // el guardado cobra un solo certificado por tiquet
             var minuta = new Models.DocumentoVenta { Sala = 1, Mesa = 5, CodCliente = 0 };
             new CtrlCertificadosRegaloMinutas().InsertarMinuta(new Models.CertificadosRegaloMinutas { IdCertificadoRegalo = 5010, IdTipoTransaccion = 2, Monto = 10, Saldo = 40 }, minuta);
             System.Threading.Tasks.Task.Run(() => new CtrlMembresiasMinutas().InsertarAsync(new Models.MembresiasAPI { IdCliente = 801, Dui = "01234567-8", Membresia = "CE-000801" }, minuta, "TK801")).Wait();
