@@ -79,7 +79,10 @@ INSERT INTO PARAMETROS (NOMBRE, CLAVE, TIPO, VALOR) VALUES
     ('Llave API cotizador', 'COT_API_KEY', 'TEXTO', 'clave-cotizador-local'),
     ('URL API empleados', 'EMP_API_URL', 'TEXTO', 'http://127.0.0.1:58080/empleados/api/'),
     ('Servidor SMTP', 'SMTP_SERVIDOR', 'TEXTO', '127.0.0.1'),
-    ('Puerto SMTP', 'SMTP_PUERTO', 'NUMERO', '58025');
+    ('Puerto SMTP', 'SMTP_PUERTO', 'NUMERO', '58025'),
+    ('Clave SMTP', 'SMTP_CLAVE', 'TEXTO', '<SMTP_PASSWORD>'),
+    ('SMTP con SSL', 'SMTP_SSL', 'BOOL', 'False'),
+    ('Llave API web', 'API_LLAVE', 'TEXTO', '<api-key>');
 
 -- Documentos emitidos por el POS (tiquets, facturas y creditos fiscales), sus totales por tipo de
 -- tasa y sus pagos. Z = 0 mientras el documento no ha entrado en un corte Z.

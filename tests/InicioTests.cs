@@ -1,5 +1,7 @@
 using System.Collections.Generic;
+using System.Data;
 using System.IO;
+using System.Linq;
 using Xunit;
 using ZalleVel.Controllers;
 using ZalleVel.Models;
@@ -26,6 +28,80 @@ namespace ZalleVel.Tests
             Assert.Equal("http://127.0.0.1:58080/cotizador/api", ParametrosGenerales.UriCotizador);
             Assert.Equal(58025, MailProvider.SMTPPort);
             Assert.EndsWith("glplugins/plugin14.xml", ParametrosGenerales.RutaXMLPlugin14);
+        }
+
+        [Fact]
+        public void ClaveDeLaBaseSeTomaDeLaConfiguracion()
+        {
+            var clave = Config.Password;
+            try
+            {
+                Config.Password = "clave-de-prueba";
+                MetodosGenerales.InicializarParametros();
+
+                Assert.EndsWith("Password=clave-de-prueba", ParametrosGenerales.StrCnxDRADEVO);
+                Assert.Equal("<api-key>", ParametrosGenerales.LlaveApi);
+            }
+            finally
+            {
+                Config.Password = clave;
+                MetodosGenerales.InicializarParametros();
+            }
+        }
+
+        [Fact]
+        public void ParametroAusenteQuedaVacio()
+        {
+            var valor = Entorno.Consultar("icgfrontrest", "DELETE FROM PARAMETROS WHERE CLAVE = 'MSJ_PED_BNV' RETURNING VALOR").Single();
+            try
+            {
+                MetodosGenerales.InicializarParametros();
+
+                Assert.Null(ParametrosGenerales.MsjPedidoBienvenida);
+                Assert.Equal("Su pedido esta listo, puede pasar a recogerlo.", ParametrosGenerales.MsjPedidoListo);
+            }
+            finally
+            {
+                Entorno.Consultar("icgfrontrest", "INSERT INTO PARAMETROS (NOMBRE, CLAVE, TIPO, VALOR) VALUES ('Mensaje pedido bienvenida', 'MSJ_PED_BNV', 'TEXTO', '" + valor + "') RETURNING CLAVE");
+            }
+        }
+
+        [Fact]
+        public void ConexionesSeReabrenTrasCerrarYEjecutanSentencias()
+        {
+            MetodosGenerales.InicializarParametros();
+            var odbc = new ConexionODBC();
+            Assert.True(odbc.Abrir(ParametrosGenerales.DSNWeb));
+            Assert.True(odbc.Cerrar());
+            Assert.True(odbc.Abrir(ParametrosGenerales.DSNWeb), odbc.MensajeError);
+            Assert.True(odbc.Ejecutar("UPDATE membresias SET bloqueado = bloqueado WHERE membresia = 'CE-000801'"), odbc.MensajeError);
+
+            var pgsql = new ConexionPgSQL();
+            Assert.True(pgsql.Abrir(ParametrosGenerales.StrCnxValtanexCentral));
+            Assert.True(pgsql.Cerrar());
+            Assert.True(pgsql.Abrir(ParametrosGenerales.StrCnxValtanexCentral), pgsql.MensajeError);
+        }
+
+        private class Anulables
+        {
+            public int? Numero { get; set; }
+            public decimal? Monto { get; set; }
+        }
+
+        [Fact]
+        public void TablaALaListaLlenaPropiedadesAnulables()
+        {
+            var tabla = new DataTable();
+            tabla.Columns.Add("NUMERO", typeof(int));
+            tabla.Columns.Add("MONTO", typeof(decimal));
+            tabla.Rows.Add(5, 1.50m);
+            tabla.Rows.Add(System.DBNull.Value, System.DBNull.Value);
+
+            var lista = MetodosGenerales.DataTableToList<Anulables>(tabla);
+
+            Assert.Equal(5, lista[0].Numero);
+            Assert.Equal(1.50m, lista[0].Monto);
+            Assert.Null(lista[1].Numero);
         }
 
         [Fact]

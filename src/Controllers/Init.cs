@@ -49,6 +49,7 @@ namespace ZalleVel.Controllers
                         Config.DataSource = obj["DataSource"];
                         Config.DataBase = obj["DataBase"];
                         Config.UserName = obj["UserName"];
+                        Config.Password = obj["Password"];
                         Config.PathTotalizar = obj["PathTotalizar"];
                         Config.PathGuardarDocumento = obj["PathGuardarDocumento"];
                         Config.PathEmpaques = obj["PathEmpaques"];
@@ -73,7 +74,7 @@ namespace ZalleVel.Controllers
 
 
             Utils.ParametrosGenerales.StrCnxDRADEVO = string.Format("Data Source={0}; Database={1};User Id={2};Password={3}",
-                                                                                        Config.DataSource, Config.DataBase, Config.UserName, "<db-password>");
+                                                                                        Config.DataSource, Config.DataBase, Config.UserName, Config.Password);
             Utils.ParametrosGenerales.RutaXMLTotalizar = Directory.GetCurrentDirectory() + "/" + Config.PathTotalizar;
             Utils.ParametrosGenerales.RutaXMLGuardarDocumento = Directory.GetCurrentDirectory() + "/" + Config.PathGuardarDocumento;
             Utils.ParametrosGenerales.RutaXMLEmpaques = Directory.GetCurrentDirectory() + "/" + Config.PathEmpaques;
@@ -104,6 +105,7 @@ namespace ZalleVel.Controllers
                         ConfigTEF.DataSource = obj["DataSource"];
                         ConfigTEF.DataBase = obj["DataBase"];
                         ConfigTEF.UserName = obj["UserName"];
+                        ConfigTEF.Password = obj["Password"];
                         ConfigTEF.PathTEF = obj["PathTEF"];
                         ConfigTEF.FileName = obj["FileName"];
                         ConfigTEF.PathPlugin = obj["PathPlugin"];
@@ -126,7 +128,7 @@ namespace ZalleVel.Controllers
             Utils.ParametrosGenerales.StrCnxDRADEVO = mantenerStrCnxDRADEVO?
                                                   Utils.ParametrosGenerales.StrCnxDRADEVO :
                                                   string.Format("Data Source={0}; Database={1};User Id={2};Password={3}",
-                                                                                        ConfigTEF.DataSource, ConfigTEF.DataBase, ConfigTEF.UserName, "<db-password>");
+                                                                                        ConfigTEF.DataSource, ConfigTEF.DataBase, ConfigTEF.UserName, ConfigTEF.Password);
             Utils.ParametrosGenerales.RutaSalidaTEF = ConfigTEF.PathTEF;
             Utils.ParametrosGenerales.ArchivoSalidaTEF = ConfigTEF.FileName;
             Utils.ParametrosGenerales.IpPromerica = ConfigTEF.IpPromerica;

@@ -226,7 +226,7 @@ namespace ZalleVel.Utils
                     return false;
                 }
                 //Verifica la cadena de consulta.
-                if (string.IsNullOrEmpty(pConsulta) || pConsulta.ToUpper().IndexOf("EXEC") <= 0)
+                if (string.IsNullOrEmpty(pConsulta) || (pConsulta.ToUpper().IndexOf("EXEC") < 0 && pConsulta.ToUpper().IndexOf("INSERT") < 0 && pConsulta.ToUpper().IndexOf("UPDATE") < 0 && pConsulta.ToUpper().IndexOf("DELETE") < 0))
                 {
                     this.mensajeError = "Error Personalizado: Cadena de consulta no es válida.";
                     this.numeroError = 512;
@@ -302,7 +302,8 @@ namespace ZalleVel.Utils
                 }
                 this.command = null;
                 this.dataAdapter = null;
-                this.connection = null;
+                //Deja una conexión nueva, cerrada, para que la instancia pueda abrirse otra vez.
+                this.connection = new OdbcConnection();
             }
             catch (OdbcException OEX)
             {

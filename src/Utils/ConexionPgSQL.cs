@@ -144,14 +144,11 @@ namespace ZalleVel.Utils
           return false;
         }
         //Verifica la cadena de consulta.
-        if (string.IsNullOrEmpty(pConsulta)) 
+        if (string.IsNullOrEmpty(pConsulta) || (pConsulta.ToUpper().IndexOf("SELECT") < 0 && pConsulta.ToUpper().IndexOf("EXEC") < 0)) 
         {
-          if (pConsulta.ToUpper().IndexOf("SELECT") <= 0 || pConsulta.ToUpper().IndexOf("EXEC") <= 0) 
-          {
-            this.MensajeError = "Error Personalizado: Cadena de consulta no es válida.";
-            this.NumeroError = 512;
-            return false;
-          }
+          this.MensajeError = "Error Personalizado: Cadena de consulta no es válida.";
+          this.NumeroError = 512;
+          return false;
         }
         //Prepara el objeto NpgsqlCommand para Ejecutar la consulta
         this._command = new NpgsqlCommand(pConsulta, this._connection);
@@ -195,14 +192,11 @@ namespace ZalleVel.Utils
           return false;
         }
         //Verifica la cadena de consulta.
-        if (string.IsNullOrEmpty(pConsulta)) 
+        if (string.IsNullOrEmpty(pConsulta) || (pConsulta.ToUpper().IndexOf("EXEC") < 0 && pConsulta.ToUpper().IndexOf("INSERT") < 0 && pConsulta.ToUpper().IndexOf("UPDATE") < 0 && pConsulta.ToUpper().IndexOf("DELETE") < 0)) 
         {
-          if (pConsulta.ToUpper().IndexOf("EXEC") <= 0 || pConsulta.ToUpper().IndexOf("INSERT") <= 0 ||pConsulta.ToUpper().IndexOf("UPDATE") <= 0 ||pConsulta.ToUpper().IndexOf("DELETE") <= 0  ) 
-          {
-            this.MensajeError = "Error Personalizado: Cadena de consulta no es válida.";
-            this.NumeroError = 512;
-            return false;
-          }
+          this.MensajeError = "Error Personalizado: Cadena de consulta no es válida.";
+          this.NumeroError = 512;
+          return false;
         }
         //Prepara el objeto NpgsqlCommand para ejecutar la consulta
         this._command = new NpgsqlCommand(pConsulta, this._connection);
@@ -277,7 +271,8 @@ namespace ZalleVel.Utils
             }
             this._command = null;
             this._dataAdapter = null;
-            this._connection = null;
+            //Deja una conexión nueva, cerrada, para que la instancia pueda abrirse otra vez.
+            this._connection = new NpgsqlConnection();
         } catch (NpgsqlException nException) {
             //Establece mensaje ed error y numero de error.
             this.MensajeError = nException.Message;

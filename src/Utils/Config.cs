@@ -10,6 +10,7 @@ namespace ZalleVel.Utils
         public static String DataSource { get; set; }
         public static String DataBase { get; set; }
         public static String UserName { get; set; }
+        public static String Password { get; set; }
         public static String PathTotalizar { get; set; }
         public static String PathGuardarDocumento { get; set; }
         public static String PathEmpaques { get; set; }

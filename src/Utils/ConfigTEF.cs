@@ -16,6 +16,10 @@ namespace ZalleVel.Utils
         {
             get; set;
         }
+        public static String Password
+        {
+            get; set;
+        }
         public static String PathTEF
         {
             get; set;

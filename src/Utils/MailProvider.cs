@@ -18,10 +18,10 @@ namespace ZalleVel.Utils
 
         public static string Server { get; set; } = "mail.notificaciones.example";
         public static string User { get; set; } = "notificacion@notificaciones.example";
-        public static string Password { get; set; } = "<SMTP_PASSWORD>";
+        public static string Password { get; set; }
         public static bool IsBodyHTML { get; set; } = true;
         public static int SMTPPort { get; set; } = 587;
-        public static bool UseSSL { get; set; } = false;
+        public static bool UseSSL { get; set; } = true;
         public static List<LinkedResource> LstLinkedResources = new List<LinkedResource>();
 
 
@@ -60,9 +60,9 @@ namespace ZalleVel.Utils
 
                 using (MailMessage mail = new MailMessage())
                 {
-                    foreach (var item in pRecipients.Split(';'))
+                    foreach (var item in pRecipients.Split(new[] { ';' }, StringSplitOptions.RemoveEmptyEntries))
                     {
-                        mail.To.Add(new MailAddress(item));
+                        mail.To.Add(new MailAddress(item.Trim()));
                     }
 
                     if (pAttachment.Trim() != string.Empty)
@@ -85,11 +85,22 @@ namespace ZalleVel.Utils
 
                     mail.AlternateViews.Add(alternateView);
 
-                    var smtp = new SmtpClient(Server);
-                    smtp.Credentials = new NetworkCredential(User, Password);
-                    smtp.Port = SMTPPort;
-                    smtp.EnableSsl = UseSSL;
-                    smtp.Send(mail);
+                    using (var smtp = new SmtpClient(Server))
+                    {
+                        smtp.Credentials = new NetworkCredential(User, Password);
+                        smtp.Port = SMTPPort;
+                        smtp.EnableSsl = UseSSL;
+                        try
+                        {
+                            smtp.Send(mail);
+                        }
+                        finally
+                        {
+                            // Los recursos son compartidos entre envíos: se quitan de la vista para
+                            // que no se liberen junto con el mensaje.
+                            alternateView.LinkedResources.Clear();
+                        }
+                    }
                 }
                 return true;
             }

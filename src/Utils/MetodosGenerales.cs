@@ -40,12 +40,11 @@ namespace ZalleVel.Utils
             ParametrosGenerales.DSNWeb = "web_server_gl";
             ParametrosGenerales.TiempoBusqueda = 2000;
             ParametrosGenerales.UsuarioApi = "demo";
-            ParametrosGenerales.LlaveApi = "<api-key>";
             
             ParametrosGenerales.StrCnxDRADEVO = mantenerStrCnxDRADEVO ? ParametrosGenerales.StrCnxDRADEVO : $@"Data Source={ Config.DataSource };
                                             Initial Catalog={ Config.DataBase };
                                             User ID={ Config.UserName };
-                                            Password=<password>";
+                                            Password={ Config.Password }";
             ParametrosGenerales.Version = "Ver. " + Application.ProductVersion;
             sqlDatabase = new SqlDatabase(ParametrosGenerales.StrCnxDRADEVO);
 
@@ -56,17 +55,17 @@ namespace ZalleVel.Utils
                 MensajeError("No se pudieron cargar los parametros generales.");
             }
 
-            ParametrosGenerales.FormaPagoLealtad = Parametros.Where(x => x.Clave == "FDP_LEALTAD").FirstOrDefault().Valor;
-            ParametrosGenerales.AplicaCreditoEmpleado = Convert.ToBoolean(Parametros.Where(x => x.Clave == "APL_CRED_EMPL").FirstOrDefault().Valor);
-            ParametrosGenerales.AplicaDescuentoEmpleado = Convert.ToBoolean(Parametros.Where(x => x.Clave == "APL_DESC_EMPL").FirstOrDefault().Valor);
-            ParametrosGenerales.AplicaAcumulacionClienteEstrella = Convert.ToBoolean(Parametros.Where(x => x.Clave == "APL_ACUM_LEALTAD").FirstOrDefault().Valor);
-            ParametrosGenerales.AplicaCanjeClienteEstrella = Convert.ToBoolean(Parametros.Where(x => x.Clave == "APL_CANJE_LEALTAD").FirstOrDefault().Valor);
-            ParametrosGenerales.AplicaNotificacionesCliente = Convert.ToBoolean(Parametros.Where(x => x.Clave == "APL_NOTIF_CLIEN").FirstOrDefault().Valor);
-            ParametrosGenerales.MsjPedidoBienvenida = Parametros.Where(x => x.Clave == "MSJ_PED_BNV").FirstOrDefault().Valor;
-            ParametrosGenerales.MsjPedidoListo = Parametros.Where(x => x.Clave == "MSJ_PED_LST").FirstOrDefault().Valor;
-            ParametrosGenerales.SmsApiUrl = Parametros.Where(x => x.Clave == "SMS_API_URL").FirstOrDefault().Valor;
-            ParametrosGenerales.SmsApiKey = Parametros.Where(x => x.Clave == "SMS_API_KEY").FirstOrDefault().Valor;
-            ParametrosGenerales.AplicaCertificadoRegalo = Convert.ToBoolean(Parametros.Where(x => x.Clave == "APL_CERT_REG").FirstOrDefault().Valor);
+            ParametrosGenerales.FormaPagoLealtad = Parametros.Where(x => x.Clave == "FDP_LEALTAD").FirstOrDefault()?.Valor;
+            ParametrosGenerales.AplicaCreditoEmpleado = Convert.ToBoolean(Parametros.Where(x => x.Clave == "APL_CRED_EMPL").FirstOrDefault()?.Valor);
+            ParametrosGenerales.AplicaDescuentoEmpleado = Convert.ToBoolean(Parametros.Where(x => x.Clave == "APL_DESC_EMPL").FirstOrDefault()?.Valor);
+            ParametrosGenerales.AplicaAcumulacionClienteEstrella = Convert.ToBoolean(Parametros.Where(x => x.Clave == "APL_ACUM_LEALTAD").FirstOrDefault()?.Valor);
+            ParametrosGenerales.AplicaCanjeClienteEstrella = Convert.ToBoolean(Parametros.Where(x => x.Clave == "APL_CANJE_LEALTAD").FirstOrDefault()?.Valor);
+            ParametrosGenerales.AplicaNotificacionesCliente = Convert.ToBoolean(Parametros.Where(x => x.Clave == "APL_NOTIF_CLIEN").FirstOrDefault()?.Valor);
+            ParametrosGenerales.MsjPedidoBienvenida = Parametros.Where(x => x.Clave == "MSJ_PED_BNV").FirstOrDefault()?.Valor;
+            ParametrosGenerales.MsjPedidoListo = Parametros.Where(x => x.Clave == "MSJ_PED_LST").FirstOrDefault()?.Valor;
+            ParametrosGenerales.SmsApiUrl = Parametros.Where(x => x.Clave == "SMS_API_URL").FirstOrDefault()?.Valor;
+            ParametrosGenerales.SmsApiKey = Parametros.Where(x => x.Clave == "SMS_API_KEY").FirstOrDefault()?.Valor;
+            ParametrosGenerales.AplicaCertificadoRegalo = Convert.ToBoolean(Parametros.Where(x => x.Clave == "APL_CERT_REG").FirstOrDefault()?.Valor);
             ParametrosGenerales.AplicaTokenEmpleado = Convert.ToBoolean(Parametros.Where(x => x.Clave == "APL_TOK_EMPL").FirstOrDefault()?.Valor);
             ParametrosGenerales.AplicaCuponesPromocion = Convert.ToBoolean(Parametros.Where(x => x.Clave == "APL_CUP_PROM").FirstOrDefault()?.Valor);
             ParametrosGenerales.CorreoPedidosPendientes = Parametros.Where(x => x.Clave == "COR_PED_PEND").FirstOrDefault()?.Valor;
@@ -78,11 +77,15 @@ namespace ZalleVel.Utils
             ParametrosGenerales.AplicaCuponesOKY = Convert.ToBoolean(Parametros.Where(x => x.Clave == "APL_CUP_OKY").FirstOrDefault()?.Valor);
             ParametrosGenerales.StrCnxValtanexCentral = Parametros.Where(x => x.Clave == "CNX_CENTRAL").FirstOrDefault()?.Valor ?? ParametrosGenerales.StrCnxValtanexCentral;
             ParametrosGenerales.StrCnxPrimavera = Parametros.Where(x => x.Clave == "CNX_PRIMAVERA").FirstOrDefault()?.Valor ?? ParametrosGenerales.StrCnxPrimavera;
+            ParametrosGenerales.StrCnxSpring = Parametros.Where(x => x.Clave == "CNX_SPRING").FirstOrDefault()?.Valor ?? ParametrosGenerales.StrCnxSpring;
+            ParametrosGenerales.LlaveApi = Parametros.Where(x => x.Clave == "API_LLAVE").FirstOrDefault()?.Valor;
             ParametrosGenerales.UriCotizador = Parametros.Where(x => x.Clave == "COT_API_URL").FirstOrDefault()?.Valor ?? ParametrosGenerales.UriCotizador;
             ParametrosGenerales.ApiKeyCotizador = Parametros.Where(x => x.Clave == "COT_API_KEY").FirstOrDefault()?.Valor ?? ParametrosGenerales.ApiKeyCotizador;
             ParametrosGenerales.UriAPIEmpleados = Parametros.Where(x => x.Clave == "EMP_API_URL").FirstOrDefault()?.Valor ?? ParametrosGenerales.UriAPIEmpleados;
             MailProvider.Server = Parametros.Where(x => x.Clave == "SMTP_SERVIDOR").FirstOrDefault()?.Valor ?? MailProvider.Server;
             MailProvider.SMTPPort = Convert.ToInt32(Parametros.Where(x => x.Clave == "SMTP_PUERTO").FirstOrDefault()?.Valor ?? MailProvider.SMTPPort.ToString());
+            MailProvider.Password = Parametros.Where(x => x.Clave == "SMTP_CLAVE").FirstOrDefault()?.Valor;
+            MailProvider.UseSSL = Convert.ToBoolean(Parametros.Where(x => x.Clave == "SMTP_SSL").FirstOrDefault()?.Valor ?? MailProvider.UseSSL.ToString());
         }
 
         /// <summary>
@@ -182,7 +185,7 @@ namespace ZalleVel.Utils
                         }
                         else
                         {
-                            pro.SetValue(objeto, row[pro.Name] == DBNull.Value ? null : Convert.ChangeType(row[pro.Name], propertyInfo.PropertyType));
+                            pro.SetValue(objeto, row[pro.Name] == DBNull.Value ? null : Convert.ChangeType(row[pro.Name], Nullable.GetUnderlyingType(propertyInfo.PropertyType) ?? propertyInfo.PropertyType));
                         }
                     }
                 }

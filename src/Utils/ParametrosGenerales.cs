@@ -29,16 +29,16 @@ namespace ZalleVel.Utils
         private static string dsnWeb = "web_server_gl";
         private static int tiempoBusqueda = 2000;
         private static string usuarioApi = @"demo";
-        private static string llaveApi = @"<api-key>";
+        private static string llaveApi = null;
         /// <summary>
         /// The verbatim literal spans several lines, so the stored string keeps the line breaks and
-        /// indentation between the keys; only the Config values are spliced in, and the password
-        /// part stays fixed text.
+        /// indentation between the keys; only the Config values, the password among them, are
+        /// spliced in.
         /// </summary>
         private static string strCnxDRADEVO = @"Data Source=" + Config.DataSource + @";
                                             Initial Catalog=" + Config.DataBase + @";
                                             User ID=" + Config.UserName + @";
-                                            Password=<password>";
+                                            Password=" + Config.Password;
         /// <summary>
         /// Same layout as the string above, but it points at Config.HostManager, the same value
         /// that seeds ipCentral, and uses a fixed catalog name.
@@ -46,24 +46,21 @@ namespace ZalleVel.Utils
         private static string strCnxDRADEVOCentral = @"Data Source=" + Config.HostManager + @";
                                                     Initial Catalog=TALVATOR;
                                                     User ID=" + Config.UserName + @";
-                                                    Password=<password>;";
+                                                    Password=" + Config.Password + ";";
         /// <summary>
-        /// Unlike the two strings above, this one and the next take nothing from Config, so
-        /// changing them needs the setter.
+        /// Unlike the two strings above, this one and the next take nothing from Config and hold
+        /// no user or password: the whole string, credentials included, comes from the Parametros
+        /// table (CNX_SPRING, CNX_PRIMAVERA) or through the setter.
         /// </summary>
         private static string strCnxSpring = @"Data Source=192.168.1.3;
-                                                    Initial Catalog=GLPLUGINS;
-                                                    User ID=DRADEVOAdmin;
-                                                    Password=<password>;";
+                                                    Initial Catalog=GLPLUGINS;";
         private static string strCnxPrimavera = @"Data Source=172.26.16.4;
-                                                    Initial Catalog=db_obvirix;
-                                                    User ID=ralvibex;
-                                                    Password=<password>;";
+                                                    Initial Catalog=db_obvirix;";
         /// <summary>
-        /// Written in the key style Npgsql reads (Host, Username, Database, Search Path) and on a
-        /// single line, so it has no embedded line breaks.
+        /// Written in the key style Npgsql reads (Host, Database, Search Path) and on a single
+        /// line, so it has no embedded line breaks. Its user and password come with CNX_CENTRAL.
         /// </summary>
-        private static string strCnxValtanexCentral = @"Host=192.168.1.11;Username=pgdba;Password=<password>;Database=valtanex;Search Path=valtanex";
+        private static string strCnxValtanexCentral = @"Host=192.168.1.11;Database=valtanex;Search Path=valtanex";
         /// <summary>
         /// Each path is the working directory at initialization, then '/', then a Config value,
         /// joined by plain concatenation rather than Path.Combine. With a working directory of
@@ -121,10 +118,10 @@ namespace ZalleVel.Utils
 
         private static string correoPedidosPendientes = null;
 
-        private static string apiKeyCotizador = "<api-key>";
+        private static string apiKeyCotizador = null;
         private static string uriCotizador = "http://203.0.113.10:9696/api";
 
-        private static string uriAPILealtad = "http://localhost:8080/clienteestrella/<api-token>/";
+        private static string uriAPILealtad = "http://localhost:8080/clienteestrella/";
 
         private static string uriAPIEmpleados = "http://203.0.113.18:9091/api/";
 
@@ -433,8 +430,8 @@ namespace ZalleVel.Utils
         }
 
         /// <summary>
-        /// Unlike the SMS settings, the Cotizador key and address have non-null defaults, so
-        /// callers get a value even without setup.
+        /// Unlike the SMS settings, the Cotizador address has a non-null default, so callers get a
+        /// value even without setup; its key, like the SMS key, stays null until it is set.
         /// </summary>
         public static string ApiKeyCotizador
         {
