@@ -1,10 +1,14 @@
 using System;
+using System.Globalization;
 using System.IO;
 using System.Linq;
+using System.Threading;
+using System.Threading.Tasks;
 using System.Windows.Forms;
 using Xunit;
 using ZalleVel.Controllers;
 using ZalleVel.Forms;
+using ZalleVel.Utils;
 
 namespace ZalleVel.Tests
 {
@@ -26,6 +30,28 @@ namespace ZalleVel.Tests
                 Application.Run(Program.CrearFormulario("oGuardarDocumentoVenta"));
             }
             return dialogos;
+        }
+
+        [Fact]
+        public void PromocionesRecibenElMontoSinSeparadoresDeLaCultura()
+        {
+            MetodosGenerales.InicializarParametros();
+            var consulta = Task.Run(() =>
+            {
+                var cultura = Thread.CurrentThread.CurrentCulture;
+                try
+                {
+                    // Con coma decimal, 5.00 no debe llegar como 500 y alcanzar el minimo de $10 de la promocion 1.
+                    Thread.CurrentThread.CurrentCulture = new CultureInfo("es-ES");
+                    return new CtrlMembresiasPromociones().Obtener(7, new DateTime(2026, 12, 18, 12, 0, 0), 5.00m);
+                }
+                finally
+                {
+                    Thread.CurrentThread.CurrentCulture = cultura;
+                }
+            });
+
+            Assert.DoesNotContain(consulta.Result, x => x.IdPromocion == 1);
         }
 
         private static object Valor(string pBase, string pSql)

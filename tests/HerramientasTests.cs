@@ -1,9 +1,11 @@
 using System;
+using System.Collections.Generic;
 using System.Data.Odbc;
 using System.Linq;
 using System.Net.Http;
 using System.Windows.Forms;
 using Xunit;
+using ZalleVel.Controllers;
 using ZalleVel.Forms;
 using ZalleVel.Models;
 using ZalleVel.Utils;
@@ -72,6 +74,21 @@ namespace ZalleVel.Tests
             Assert.Contains("Membresía activada exitosamente", dialogos.Mensajes);
             Assert.Equal("1", Web("SELECT activo_cajero FROM membresias WHERE membresia = 'CE-000901'"));
             Assert.Equal(48.00m, Web("SELECT entrada FROM puntos WHERE id_cliente = 901 AND concepto = 'PUNTOS INICIALES'"));
+        }
+
+        [Fact]
+        public void ConsultaWebTrasLaRemotaVaALaBaseWeb()
+        {
+            MetodosGenerales.InicializarParametros();
+            var ctrl = new CtrlMembresias();
+            var remotas = new List<Membresias>();
+            var web = new List<MembresiasWeb>();
+            using (var dialogos = new Dialogos())
+            {
+                Assert.True(ctrl.ObtenerRemoto("CE-000801", ref remotas));
+                Assert.True(ctrl.ObtenerWeb("CE-000801", ref web));
+                Assert.Empty(dialogos.Mensajes);
+            }
         }
 
         [Fact]

@@ -162,10 +162,11 @@ namespace ZalleVel.Controllers
                 }
                 return lista;
             }
-            catch (Exception)
+            catch (Exception e)
             {
-                // Errors are swallowed without any message, and the result is the same empty list
-                // an order with no certificates would give.
+                // The error is shown before the empty list is returned, so a failed lookup is not
+                // taken silently for an order with no certificates.
+                MetodosGenerales.MensajeError(e.Message, false, null);
                 return lista;
             }
             
@@ -179,8 +180,8 @@ namespace ZalleVel.Controllers
         public async Task<List<CertificadosRegaloMinutas>> ObtenerAsync(DocumentoVenta pDocumentoVenta)
         {
             List<CertificadosRegaloMinutas> lst = new List<CertificadosRegaloMinutas>();
-            // Same lookup as Obtener run inside Task.Run; the empty catch leaves lst as the empty
-            // list when the query fails.
+            // Same lookup as Obtener run inside Task.Run; when the query fails the error is shown
+            // and lst stays the empty list.
             await Task.Run(() => 
             {
                 try
@@ -194,8 +195,9 @@ namespace ZalleVel.Controllers
                         dr.Close();
                     }
                 }
-                catch (Exception)
+                catch (Exception e)
                 {
+                    MetodosGenerales.MensajeError(e.Message, false, null);
                 }
             });
 
@@ -225,9 +227,10 @@ namespace ZalleVel.Controllers
                 }
                 return lista;
             }
-            catch (Exception)
+            catch (Exception e)
             {
-                // As in Obtener, any failure is swallowed silently and yields the empty list.
+                // As in Obtener, any failure is shown and yields the empty list.
+                MetodosGenerales.MensajeError(e.Message, false, null);
                 return lista;
             }
         }
@@ -240,7 +243,7 @@ namespace ZalleVel.Controllers
         public async Task<List<CertificadosRegaloMinutas>> ObtenerTiquetAsync(DocumentoVenta pDocumentoVenta)
         {
             List<CertificadosRegaloMinutas> lst = new List<CertificadosRegaloMinutas>();
-            // Async twin of ObtenerTiquet; errors leave lst empty and produce no message.
+            // Async twin of ObtenerTiquet; errors are shown and leave lst empty.
             await Task.Run(() =>
             {
                 try
@@ -255,8 +258,9 @@ namespace ZalleVel.Controllers
                         dr.Close();
                     }
                 }
-                catch (Exception)
+                catch (Exception e)
                 {
+                    MetodosGenerales.MensajeError(e.Message, false, null);
                 }
             });
 
@@ -316,7 +320,7 @@ namespace ZalleVel.Controllers
             {
                 try
                 {
-                    // The empty array calls the procedure with no parameter values. Unlike the
+                    // The empty array calls the procedure with no parameter values. As in the
                     // lookups above, a failure here is shown through MensajeError before the empty
                     // list is returned.
                     using (IDataReader dr = sqlDatabase.ExecuteReader("SP_OBTENERCERTIFICADOSREGALOANULACIONES", new object[] { }))

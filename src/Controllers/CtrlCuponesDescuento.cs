@@ -35,17 +35,17 @@ namespace ZalleVel.Controllers
             {
                 try
                 {
-                    // Values go to the procedure in the order code, FO, date. Any failure is
-                    // swallowed without a message and yields the empty list, the same result as an
-                    // unknown coupon.
+                    // Values go to the procedure in the order code, FO, date. Any failure is shown
+                    // and yields the empty list.
                     using (IDataReader dr = sqlDatabase.ExecuteReader("SP_OBTENERCUPONDESCUENTO", pCodigo, pFO, pFecha))
                     {
                         lst = MetodosGenerales.GetEntityList<CuponDescuento>(dr);
                         dr.Close();
                     }
                 }
-                catch (Exception)
+                catch (Exception e)
                 {
+                    MetodosGenerales.MensajeError(e.Message);
                 }
             });
             return lst;

@@ -109,7 +109,7 @@ namespace ZalleVel.Controllers
             }
             return empleado;
             }
-            catch (Exception ex) { return empleado; }
+            catch (Exception ex) { MetodosGenerales.MensajeError(ex.Message); return empleado; }
         }
 
         /// <summary>

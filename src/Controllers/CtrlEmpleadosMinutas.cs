@@ -58,9 +58,9 @@ namespace ZalleVel.Controllers
                         reader.Close();
                     }
                 }
-                catch (Exception)
+                catch (Exception e)
                 {
-
+                    MetodosGenerales.MensajeError(e.Message);
                 }
             });
             return lst;

@@ -76,7 +76,7 @@ namespace ZalleVel.Controllers
         public bool ObtenerWeb(string pMembresia, ref List<MembresiasWeb> pMembresias)
         {
             pMembresias = new List<MembresiasWeb>();
-            if (!cnxPgSQL.Probar() && !cnxPgSQL.Abrir(ParametrosGenerales.DSNWeb))
+            if (!cnxWeb.Probar() && !cnxWeb.Abrir(ParametrosGenerales.DSNWeb))
             {
                 MetodosGenerales.MensajeError("Hubo un error al intentar establecer conexión con la BD.");
                 return false;
@@ -86,9 +86,9 @@ namespace ZalleVel.Controllers
             string sql = @"SELECT M.id_membresia, M.membresia, C.id_cliente, C.dui, C.nombres, C.apellidos, C.celular, C.email, C.fecha_nacimiento, C.id_tipo_cliente, TC.tipo_cliente, (SELECT COALESCE((SUM(entrada) - SUM(salida)), 0) FROM puntos WHERE id_cliente = C.id_cliente AND YEAR(fecha) >= 2021 ) AS saldo_puntos, (SELECT COALESCE((SUM(entrada) - SUM(salida)), 0) FROM dinero WHERE id_cliente = C.id_cliente AND YEAR(fecha) >= 2021 ) AS saldo_dinero, C.estado AS estado_cliente,  CASE WHEN(M.activo = '1' AND M.activo_cajero = '1' AND M.activo_cliente = '1') THEN '1' ELSE '0' END AS activo_membresia, M.activo, M.activo_cajero, M.activo_cliente, M.bloqueado FROM membresias AS M INNER JOIN clientes AS C ON C.id_membresia = M.id_membresia INNER JOIN tipo_cliente AS TC ON TC.id_tipo_cliente = C.id_tipo_cliente WHERE LENGTH('" + pMembresiaSql + "') > 3 AND (M.membresia = '" + pMembresiaSql + "'); ";
 
             DataTable dt = new DataTable();
-            if (!cnxPgSQL.Seleccionar(ref dt, sql))
+            if (!cnxWeb.Seleccionar(ref dt, sql))
             {
-                MetodosGenerales.MensajeError(cnxPgSQL.MensajeError);
+                MetodosGenerales.MensajeError(cnxWeb.MensajeError);
                 return false;
             }
 

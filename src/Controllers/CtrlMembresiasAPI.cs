@@ -29,7 +29,7 @@ namespace ZalleVel.Controllers
         #region Métodos Públicos
 
         /// <summary>
-        /// pTipo and pBusqueda are appended to the query string exactly as given. A failed status
+        /// pTipo and pBusqueda are escaped into the query string. A failed status
         /// or any exception returns null rather than an empty list, so callers must check for null
         /// before iterating.
         /// </summary>
@@ -40,7 +40,7 @@ namespace ZalleVel.Controllers
             try
             {
                 var client = new RestClient(ParametrosGenerales.UriAPILealtad);
-                var request = new RestRequest("api/membresia?tipo=" + pTipo + "&busqueda=" + pBusqueda, Method.GET);
+                var request = new RestRequest("api/membresia?tipo=" + Uri.EscapeDataString(pTipo) + "&busqueda=" + Uri.EscapeDataString(pBusqueda), Method.GET);
 
                 request.AddHeader("Content-Type", "application/json");
 

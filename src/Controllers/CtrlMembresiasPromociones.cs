@@ -9,6 +9,7 @@ using Newtonsoft.Json;
 using RestSharp;
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.Net.Http;
 using System.Threading.Tasks;
 
@@ -29,10 +30,9 @@ namespace ZalleVel.Controllers
             try
             {
                 var client = new RestClient(ParametrosGenerales.UriAPILealtad);
-                // The date goes out as year-month-day with 24-hour time. The amount uses N2, which
-                // rounds to two decimals and adds group separators for the current culture, so
-                // 1234.5 is sent as 1,234.50 under en-US.
-                var request = new RestRequest("api/promocion?fo=" + pFO + "&fecha_venta=" + pFechaVenta.ToString("yyyy-MM-dd HH:mm:ss") + "&monto_venta=" + pMontoVenta.ToString("N2"), Method.GET);
+                // The date goes out as year-month-day with 24-hour time. The amount uses F2 with the
+                // invariant culture, so 1234.5 is sent as 1234.50 whatever the machine's culture.
+                var request = new RestRequest("api/promocion?fo=" + pFO + "&fecha_venta=" + pFechaVenta.ToString("yyyy-MM-dd HH:mm:ss", CultureInfo.InvariantCulture) + "&monto_venta=" + pMontoVenta.ToString("F2", CultureInfo.InvariantCulture), Method.GET);
 
                 request.AddHeader("Content-Type", "application/json");
 

@@ -29,9 +29,9 @@ namespace ZalleVel.Controllers
         #region Métodos Públicos
 
         /// <summary>
-        /// Asks for the status of the exchange code, which is placed into the JSON text exactly as
-        /// given. A failed status, an exception or a body that deserializes to nothing all end in
-        /// null.
+        /// Asks for the status of the exchange code, which goes into the JSON body as a serialized
+        /// string value. A failed status, an exception or a body that deserializes to nothing all
+        /// end in null.
         /// </summary>
         public async Task<CuponesOKY> ObtenerAsync(string pCodigo)
         {
@@ -43,7 +43,7 @@ namespace ZalleVel.Controllers
 
                 var request = new RestRequest("/oky/open-service/v2/giftcards/exchangestatus", Method.POST);
 
-                string json = "{ \"exchangeCode\": \"" + pCodigo + "\" }";
+                string json = JsonConvert.SerializeObject(new { exchangeCode = pCodigo });
 
                 request.AddJsonBody(json);
                 request.AddHeader("Accept", "application/json");
@@ -86,16 +86,18 @@ namespace ZalleVel.Controllers
 
             // Amounts use F2 with the invariant culture, so the decimal point is always a dot
             // whatever the machine's culture; a Saldo of 12.5 is sent as 12.50. Saldo goes out as
-            // the exchange amount and Monto as the invoice amount, both as JSON strings.
-            var json = $@"{{
-                ""exchangeCode"": ""{pCuponOKYMinutas.Codigo}"",
-                ""latamUser"": ""{ParametrosGenerales.UsuarioOKY}"",
-                ""latamBranch"": ""{ParametrosGenerales.SucursalOKY}"",
-                ""exchangeAmount"": ""{pCuponOKYMinutas.Saldo.ToString("F2", CultureInfo.InvariantCulture)}"",
-                ""invoiceNumber"": ""{pDocumentoVenta.Numero}"",
-                ""invoiceAmount"": ""{pCuponOKYMinutas.Monto.ToString("F2", CultureInfo.InvariantCulture)}"",
-                ""exchangeReference"": ""{cadena}""
-            }}";
+            // the exchange amount and Monto as the invoice amount, both as JSON strings. Every
+            // value is serialized, so a quote in the coupon code stays inside its string.
+            var json = JsonConvert.SerializeObject(new
+            {
+                exchangeCode = pCuponOKYMinutas.Codigo,
+                latamUser = ParametrosGenerales.UsuarioOKY,
+                latamBranch = ParametrosGenerales.SucursalOKY,
+                exchangeAmount = pCuponOKYMinutas.Saldo.ToString("F2", CultureInfo.InvariantCulture),
+                invoiceNumber = pDocumentoVenta.Numero.ToString(),
+                invoiceAmount = pCuponOKYMinutas.Monto.ToString("F2", CultureInfo.InvariantCulture),
+                exchangeReference = cadena
+            });
 
             request.AddJsonBody(json);
             request.AddHeader("Accept", "application/json");

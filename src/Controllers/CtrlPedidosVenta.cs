@@ -39,6 +39,7 @@ namespace ZalleVel.Controllers
             }
             catch(Exception ex)
             {
+                MetodosGenerales.MensajeError(ex.Message);
                 return pedidosVentas;
             }
         }
