@@ -85,6 +85,15 @@ namespace ZalleVel.Tests
         }
 
         [Fact]
+        public void CorteDeCajaSinResolucionNoSeGuarda()
+        {
+            var dialogos = Ejecutar("oCorte", "<tipoarqueo>Z</tipoarqueo><caja>9</caja><z>99</z><fo>7</fo><codvendedor>3</codvendedor>");
+
+            Assert.Equal(new[] { "Ocurrio un error al cargar los datos de sucursal" }, dialogos.Mensajes);
+            Assert.Equal(0L, Entorno.Consultar("icgfrontrest", "SELECT count(*) FROM ARQUEOS WHERE CAJA = 9").Single());
+        }
+
+        [Fact]
         public void ArqueoIlegibleDevuelveErrorAlPOS()
         {
             Assert.Empty(Ejecutar("oCorte", "<tipoarqueo>Z</tipoarqueo><caja>uno</caja>").Mensajes);

@@ -54,6 +54,24 @@ namespace ZalleVel.Tests
             Assert.DoesNotContain(consulta.Result, x => x.IdPromocion == 1);
         }
 
+        [Fact]
+        public void DocumentoIlegibleDevuelveErrorAlPOS()
+        {
+            Entorno.EscribirXML("guardardocumento.xml", "<tipodoc>FACVENTA</tipodoc><fo>7");
+            using (new Dialogos())
+            using (var guardia = new System.Windows.Forms.Timer { Interval = 30000 })
+            {
+                var frm = Program.CrearFormulario("oGuardarDocumentoVenta");
+                guardia.Tick += (s, e) => frm.Close();
+                guardia.Start();
+                Application.Run(frm);
+            }
+
+            var xml = Entorno.LeerXML("guardardocumento.xml");
+            Assert.Contains("<correcta>0</correcta>", xml);
+            Assert.Contains("<accionsiincorrecta>1</accionsiincorrecta>", xml);
+        }
+
         private static object Valor(string pBase, string pSql)
         {
             return Entorno.Consultar(pBase, pSql).Single();

@@ -1,6 +1,8 @@
+using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Net.Http;
+using System.Text;
 using System.Windows.Forms;
 using Xunit;
 using ZalleVel.Controllers;
@@ -64,6 +66,67 @@ namespace ZalleVel.Tests
                 Assert.Contains("\"EstadoDespacho\":\"Recibido\"", despachos);
                 Assert.Contains("\"IdUsuarioRecibido\":3", despachos);
             }
+        }
+
+        [Fact]
+        public void AlbaranConDespachoYaContadoGuardaTodasLasLineas()
+        {
+            MetodosGenerales.InicializarParametros();
+            // Un conteo anterior dejo 8 de los 10 panes franceses; el albaran recibe los 10.
+            using (var cliente = new HttpClient())
+            {
+                cliente.DefaultRequestHeaders.Add("x-api-key", "clave-cotizador-local");
+                var conteo = new StringContent("{\"Recibido\":false,\"IdUsuarioRecibido\":0,\"EstadoDespacho\":\"Despachado\",\"Detalle\":[{\"Id\":1,\"CantidadRecibido\":8}]}", Encoding.UTF8, "application/json");
+                cliente.PostAsync(ParametrosGenerales.UriCotizador + "/PedidoService/DespachoRecepcionActualizar/1", conteo).Result.EnsureSuccessStatusCode();
+            }
+            Entorno.EscribirXML("plugin14.xml", "<tipodoc>ALBCOMPRA</tipodoc><fo>7</fo><serie>AC01</serie><numero>300</numero><n>B</n><codvendedor>3</codvendedor><codproveedor>9997</codproveedor>");
+
+            var lineas = 0;
+            using (var dialogos = new Dialogos(DialogResult.Yes))
+            {
+                var limite = DateTime.Now.AddSeconds(30);
+                dialogos.Responder("FrmListadoPedidosCotizador", f =>
+                {
+                    var filtro = Dialogos.Control<CheckBox>(f, "chkMostrarSoloDiferencias");
+                    var filas = Dialogos.Control<DataGridView>(f, "dataGridView1").Rows.Count;
+                    if (DateTime.Now > limite)
+                    {
+                        Dialogos.Clic(f, "btnCancelar");
+                        return true;
+                    }
+                    if (lineas == 0 && filtro.Checked && filas == 2)
+                    {
+                        // El usuario quita el filtro para ver todas las lineas y lo vuelve a poner.
+                        f.BeginInvoke((Action)(() => filtro.Checked = false));
+                    }
+                    else if (lineas == 0 && !filtro.Checked && filas == 3)
+                    {
+                        lineas = filas;
+                        f.BeginInvoke((Action)(() => filtro.Checked = true));
+                    }
+                    else if (lineas == 3 && filtro.Checked && filas == 2)
+                    {
+                        Dialogos.Clic(f, "btnAceptar");
+                        return true;
+                    }
+                    return false;
+                });
+                Application.Run(Program.CrearFormulario("oGuardarDocumento"));
+            }
+
+            Assert.Equal(3, lineas);
+            using (var cliente = new HttpClient())
+            {
+                cliente.DefaultRequestHeaders.Add("x-api-key", "clave-cotizador-local");
+                var detalle = Newtonsoft.Json.Linq.JArray.Parse(cliente.GetStringAsync(ParametrosGenerales.UriCotizador + "/PedidoService/DespachoRecepcionDetalle/1").Result);
+                Assert.Equal(10m, (decimal)detalle.Single(x => (string)x["ReferenciaArticulo"] == "PAN-FR")["CantidadRecibido"]);
+            }
+        }
+
+        [Fact]
+        public void DocumentoIlegibleMuestraElError()
+        {
+            Assert.StartsWith("Error al leer XML: ", Guardar("<tipodoc>ALBCOMPRA</tipodoc><fo>7", DialogResult.OK).Mensajes.Single());
         }
 
         [Fact]

@@ -206,6 +206,18 @@ namespace ZalleVel.Tests
         }
 
         [Fact]
+        public void ActualizacionDeContactoMuestraElAreaGuardada()
+        {
+            using (var frm = new FrmActualizacionLealtad { MembresiaAPI = new MembresiasAPI { IdCliente = 801, Celular = "+50270001111" } })
+            {
+                frm.Show();
+
+                Assert.Equal("502", Dialogos.Control<TextBox>(frm, "txtArea").Text);
+                Assert.Equal("70001111", Dialogos.Control<TextBox>(frm, "txtMovil").Text);
+            }
+        }
+
+        [Fact]
         public void ActualizacionDeContactoValidaAreaMovilYEmail()
         {
             using (var dialogos = new Dialogos())

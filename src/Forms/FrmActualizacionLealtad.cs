@@ -107,7 +107,11 @@ namespace ZalleVel.Forms
             string celular = MembresiaAPI.Celular ?? "";
             celular = celular.Replace("-", "");
             if (celular.Length > 8)
+            {
+                // Lo que precede a los 8 dígitos del móvil es el área guardada, sin el "+".
+                txtArea.Text = celular.Substring(0, celular.Length - 8).TrimStart('+');
                 celular = celular.Substring(celular.Length - 8, 8);
+            }
             string email = MembresiaAPI.Email;
             txtMovil.Text = celular;
             txtEmail.Text = email;

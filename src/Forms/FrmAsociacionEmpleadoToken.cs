@@ -394,9 +394,6 @@ namespace ZalleVel.Forms
 
         private async Task EnviarSMS()
         {
-            btnEnviarCodigo.Text = "Enviando...";
-            btnEnviarCodigo.Enabled = false;
-
             bool tokenMailEnviado = false;
             bool tokenEnviado = false;
             //Envía a número de celular
@@ -440,6 +437,9 @@ namespace ZalleVel.Forms
             }
             #endregion
 
+            btnEnviarCodigo.Text = "Enviando...";
+            btnEnviarCodigo.Enabled = false;
+
             try
             {
                 var empleadoToken = new EmpleadosTokens();
@@ -481,6 +481,7 @@ namespace ZalleVel.Forms
                 if (await ctrlEmpleadosTokens.InsertarAsync(empleadoToken) <= 0)
                 {
                     MetodosGenerales.MensajeAdvertencia("Ocurrió un error al guardar el código de verificación", false, this);
+                    tokenEnviado = false;
                     return;
                 }
                 Token = codigo;
@@ -496,6 +497,7 @@ namespace ZalleVel.Forms
             catch (Exception ex)
             {
                 MetodosGenerales.MensajeAdvertencia(ex.Message, false, this);
+                tokenEnviado = false;
             }
             finally
             {

@@ -56,13 +56,14 @@ namespace ZalleVel.Forms
             MetodosGenerales.InicializarParametros(false);
         }
 
-        private void LeerXML()
+        private bool LeerXML()
         {
             try
             {
                 var xml = string.Empty;
                 xml = System.IO.File.ReadAllText(this.RutaXML);
                 this.DocumentoVenta = MetodosGenerales.XMLToEntity<DocumentoVenta>(xml, "doc");
+                return true;
             }
             catch (Exception ex)
             {
@@ -73,11 +74,11 @@ namespace ZalleVel.Forms
 
                 var msg = MetodosGenerales.EntityToXML<DocumentoVenta>(this.DocumentoVenta);
                 MetodosGenerales.SaveFile(this.RutaXML, msg, true);
-                Application.Exit();
+                return false;
             }
         }
 
-        private void CargarArqueo()
+        private bool CargarArqueo()
         {
             lstArqueos = new List<Arqueos>();
             var exito = this.ctrlArqueos.Obtener(this.DocumentoVenta.TipoArqueo, this.DocumentoVenta.Caja, this.DocumentoVenta.Z, this.DocumentoVenta.CodVendedor, ref this.lstArqueos);
@@ -85,13 +86,14 @@ namespace ZalleVel.Forms
             if (!exito)
             {
                 MetodosGenerales.MensajeError("Ocurrió un error al cargar los datos de arqueo", false, this);
-                return;
+                return false;
             }
 
             arqueosBindingSource.DataSource = this.lstArqueos;
+            return true;
         }
 
-        private void CargarSucursal()
+        private bool CargarSucursal()
         {
             this.lstSucursalArqueo = new List<SucursalArqueo>();
             var exito = this.ctrlSucursalArqueo.Obtener(ref this.lstSucursalArqueo);
@@ -99,7 +101,7 @@ namespace ZalleVel.Forms
             if (!exito)
             {
                 MetodosGenerales.MensajeError("Ocurrio un error al cargar los datos de sucursal", false, this);
-                return;
+                return false;
             }
 
             sucursalBindingSource.DataSource = this.lstSucursalArqueo;
@@ -112,9 +114,10 @@ namespace ZalleVel.Forms
             this.lstArqueos[0].Direccion = this.lstSucursalArqueo[0].Direccion;
             this.lstArqueos[0].NombreSucursal = this.lstSucursalArqueo[0].NombreSucursal;
             this.lstArqueos[0].Giro = this.lstSucursalArqueo[0].Giro;
+            return true;
         }
 
-        private void CargarResolucionFiscal()
+        private bool CargarResolucionFiscal()
         {
             this.lstResolucionFiscal = new List<ResolucionFiscal>();
             var exito = this.ctrlResolucionFiscal.Obtener(this.DocumentoVenta.FO, this.DocumentoVenta.Caja, ref this.lstResolucionFiscal);
@@ -122,7 +125,7 @@ namespace ZalleVel.Forms
             if (!exito)
             {
                 MetodosGenerales.MensajeError("Ocurrio un error al cargar los datos de sucursal", false, this);
-                return;
+                return false;
             }
 
             resolucionFiscalBindingSource.DataSource = this.lstResolucionFiscal;
@@ -133,9 +136,10 @@ namespace ZalleVel.Forms
             this.lstArqueos[0].FechaResolucion = this.lstResolucionFiscal[0].FechaAutorizacion;
             this.lstArqueos[0].NumeroInicial = this.lstResolucionFiscal[0].NumeroInicial;
             this.lstArqueos[0].NumeroFinal = this.lstResolucionFiscal[0].NumeroFinal;
+            return true;
         }
 
-        private void CargarArqueoDetalle()
+        private bool CargarArqueoDetalle()
         {
             this.lstArqueosDetalle = new List<ArqueosDetalle>();
             var z = this.DocumentoVenta.TipoArqueo == "Z" ? this.DocumentoVenta.Z : 0;
@@ -144,7 +148,7 @@ namespace ZalleVel.Forms
             if (!exito)
             {
                 MetodosGenerales.MensajeError("Ocurrió un error al cargar los detalles de arqueo", false, this);
-                return;
+                return false;
             }
 
             arqueosDetalleBindingSource.DataSource = this.lstArqueosDetalle;
@@ -174,9 +178,10 @@ namespace ZalleVel.Forms
             this.lstArqueos[0].XFCTransacciones = this.lstArqueosDetalle.Where(a => a.NombreGrupo == "FACTURA" && a.OrdenDoc == 2).Sum(a => a.Transacciones);
             this.lstArqueos[0].CCFTransacciones = this.lstArqueosDetalle.Where(a => a.NombreGrupo == "CREDITO FISCAL" && a.OrdenDoc == 1).Sum(a => a.Transacciones);
             this.lstArqueos[0].XCCFTransacciones = this.lstArqueosDetalle.Where(a => a.NombreGrupo == "CREDITO FISCAL" && a.OrdenDoc == 2).Sum(a => a.Transacciones);
+            return true;
         }
 
-        private void CargarArqueoRango()
+        private bool CargarArqueoRango()
         {
             this.lstArqueosRango = new List<ArqueosRango>();
             var z = this.DocumentoVenta.TipoArqueo == "Z" ? this.DocumentoVenta.Z : 0;
@@ -185,7 +190,7 @@ namespace ZalleVel.Forms
             if (!exito)
             {
                 MetodosGenerales.MensajeError("Ocurrió un error al cargar los rangos de arqueo", false, this);
-                return;
+                return false;
             }
 
             arqueosRangoBindingSource.DataSource = this.lstArqueosRango;
@@ -196,6 +201,7 @@ namespace ZalleVel.Forms
             this.lstArqueos[0].FCFinal = this.lstArqueosRango.FirstOrDefault(a => a.Tipo == "FACTURA")?.Final ?? 0;
             this.lstArqueos[0].CCFInicial = this.lstArqueosRango.FirstOrDefault(a => a.Tipo == "CREDITO FISCAL")?.Inicial ?? 0;
             this.lstArqueos[0].CCFFinal = this.lstArqueosRango.FirstOrDefault(a => a.Tipo == "CREDITO FISCAL")?.Final ?? 0;
+            return true;
         }
 
         private void InsertarArqueo()
@@ -242,7 +248,12 @@ namespace ZalleVel.Forms
             var facturaElectronica = this.ctrlArqueos.VerificarFacturaElectronica();
             if (!this.Reimpresion)
             {
-                await Task.Run(() => this.LeerXML());
+                // Sin arqueo legible el error ya quedó en el XML y el corte no sigue.
+                if (!await Task.Run(() => this.LeerXML()))
+                {
+                    Application.Exit();
+                    return;
+                }
                 lblTitulo.Text = "GENERANDO CORTE " + this.DocumentoVenta.TipoArqueo;
 
                 await Task.Run(() => this.ctrlArqueos.NotificarDescuadre(this.DocumentoVenta.TipoArqueo, this.DocumentoVenta.Caja, this.DocumentoVenta.Z, this.DocumentoVenta.CodVendedor));
@@ -250,7 +261,7 @@ namespace ZalleVel.Forms
                 if (this.DocumentoVenta.TipoArqueo == "X")
                 {
                     var lstPedidosPendientes = await this.ctrlPedidosVenta.ObtenerPendientesEntregaApi(this.DocumentoVenta.FO, DateTime.Now);
-                    if (lstPedidosPendientes.Count > 0)
+                    if (lstPedidosPendientes?.Count > 0)
                         MetodosGenerales.MensajeAdvertencia($"Se han encontrado {lstPedidosPendientes.Count} pedidos pendientes de entrega, por favor "
                             + "verificar antes del cierre.", false, this);
                 }
@@ -258,7 +269,7 @@ namespace ZalleVel.Forms
                 {
                     // Notificación de pendientes de entrega en corte Z
                     var lstPedidosPendientes = await this.ctrlPedidosVenta.ObtenerPendientesEntregaApi(this.DocumentoVenta.FO, DateTime.Now);
-                    if (lstPedidosPendientes.Count > 0)
+                    if (lstPedidosPendientes?.Count > 0)
                     {
                         var x = "";
                         var PageTop = "<!DOCTYPE><html><head><meta http-equiv=\"Content-Type\" content=\"text/html; charset=UTF - 8\" />" +
@@ -315,13 +326,15 @@ namespace ZalleVel.Forms
                             MetodosGenerales.MensajeAdvertencia(x, false, this);
                     }
                 }
-                await Task.Run(() => this.CargarArqueo());
-                await Task.Run(() => this.CargarSucursal());
-                await Task.Run(() => this.CargarResolucionFiscal());
-                await Task.Run(() => this.CargarArqueoDetalle());
-                await Task.Run(() => this.CargarArqueoRango());
+                // Cada paso avisa su error; si uno falla el corte no se guarda con datos incompletos.
+                var cargado = await Task.Run(() => this.CargarArqueo())
+                    && await Task.Run(() => this.CargarSucursal())
+                    && await Task.Run(() => this.CargarResolucionFiscal())
+                    && await Task.Run(() => this.CargarArqueoDetalle())
+                    && await Task.Run(() => this.CargarArqueoRango());
 
-                await Task.Run(() => this.InsertarArqueo());
+                if (cargado)
+                    await Task.Run(() => this.InsertarArqueo());
                 Application.Exit();
             }
             else
@@ -367,7 +380,11 @@ namespace ZalleVel.Forms
             this.btnSalir.Enabled = false;
             this.picEspera.Visible = true;
 
-            await Task.Run(() => this.LeerXML());
+            if (!await Task.Run(() => this.LeerXML()))
+            {
+                Application.Exit();
+                return;
+            }
 
             var desde = int.Parse(txtDesde.Text);
             var hasta = int.Parse(txtHasta.Text);
@@ -377,11 +394,14 @@ namespace ZalleVel.Forms
                 this.DocumentoVenta.Z = i;
                 this.lblTitulo.Text = "GENERANDO CORTE " + this.DocumentoVenta.TipoArqueo;
 
-                await Task.Run(() => this.CargarArqueo());
-                await Task.Run(() => this.CargarSucursal());
-                await Task.Run(() => this.CargarResolucionFiscal());
-                await Task.Run(() => this.CargarArqueoDetalle());
-                await Task.Run(() => this.CargarArqueoRango());
+                var cargado = await Task.Run(() => this.CargarArqueo())
+                    && await Task.Run(() => this.CargarSucursal())
+                    && await Task.Run(() => this.CargarResolucionFiscal())
+                    && await Task.Run(() => this.CargarArqueoDetalle())
+                    && await Task.Run(() => this.CargarArqueoRango());
+
+                if (!cargado)
+                    continue;
 
                 await Task.Run(() => this.InsertarArqueo());
 

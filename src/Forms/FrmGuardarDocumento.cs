@@ -55,7 +55,7 @@ namespace ZalleVel.Forms
             }
             catch (Exception ex)
             {
-                lblError.Text = "Error al leer XML: " + ex.Message;
+                MetodosGenerales.MensajeError("Error al leer XML: " + ex.Message);
             }
         }
 
@@ -152,16 +152,17 @@ namespace ZalleVel.Forms
                     {
                         try
                         {
-                            var frm = new FrmValidarPedidoCotizador();
-
-                            frm.Documento = Documento;
-
-                            if (frm.ShowDialog(this) == DialogResult.OK)
+                            using (var frm = new FrmValidarPedidoCotizador())
                             {
-                                pedCompraCab = frm.pedCompraCab;
-                                pedidoDetalle = frm.pedidoDetalle;
+                                frm.Documento = Documento;
 
-                                await ProcesarPedidoApi();
+                                if (frm.ShowDialog(this) == DialogResult.OK)
+                                {
+                                    pedCompraCab = frm.pedCompraCab;
+                                    pedidoDetalle = frm.pedidoDetalle;
+
+                                    await ProcesarPedidoApi();
+                                }
                             }
                         }
                         catch (Exception ex)

@@ -117,7 +117,7 @@ namespace ZalleVel.Forms
             }
         }
 
-        private async Task DespachoRecepcionDetalleApi(int idDespacho)
+        private async Task DespachoRecepcionDetalleApi(int idDespacho, bool pIniciarFiltro = true)
         {
             try
             {
@@ -131,7 +131,14 @@ namespace ZalleVel.Forms
                 if (response.IsSuccessful)
                 {
                     lstDespachoDetalle = JsonConvert.DeserializeObject<List<DespachoDetalle>>(response.Content);
-                    this.chkMostrarSoloDiferencias.Checked = lstDespachoDetalle.Exists(x => x.CantidadRecibido > 0);
+                    // El filtro se inicia al cargar el despacho, sin volver a disparar su evento; cuando
+                    // la recarga viene del usuario, se respeta lo que marcó.
+                    if (pIniciarFiltro)
+                    {
+                        _isBinding = true;
+                        this.chkMostrarSoloDiferencias.Checked = lstDespachoDetalle.Exists(x => x.CantidadRecibido > 0);
+                        _isBinding = false;
+                    }
 
                     foreach (PedCompraLin item in lstPedCompraLin)
                     {
@@ -164,12 +171,10 @@ namespace ZalleVel.Forms
                         }
                     }
 
-                    if (this.chkMostrarSoloDiferencias.Checked)
-                    {
-                        lstDespachoDetalle = lstDespachoDetalle.Where(x => x.CantidadRecibido != x.CantidadEnviado).ToList();
-                    }
-
-                    bsDetalle.DataSource = lstDespachoDetalle;
+                    // El filtro solo cambia lo que se muestra: la recepción envía todas las líneas.
+                    bsDetalle.DataSource = this.chkMostrarSoloDiferencias.Checked
+                        ? lstDespachoDetalle.Where(x => x.CantidadRecibido != x.CantidadEnviado).ToList()
+                        : lstDespachoDetalle;
                     CalcInfo();
 
                     btnAceptar.Visible = lstDespachoDetalle.Count() > 0;
@@ -299,7 +304,7 @@ namespace ZalleVel.Forms
             catch (Exception ex)
             {
                 MetodosGenerales.MensajeAdvertencia(ex.Message, false, this);
-                DialogResult = DialogResult.OK;
+                DialogResult = DialogResult.Cancel;
             }
         }
 
@@ -372,9 +377,9 @@ namespace ZalleVel.Forms
 
         private async void chkMostrarSoloDiferencias_CheckedChanged(object sender, EventArgs e)
         {
-            if (IdDespacho > 0)
+            if (IdDespacho > 0 && !_isBinding)
             {
-                await DespachoRecepcionDetalleApi(this.IdDespacho);
+                await DespachoRecepcionDetalleApi(this.IdDespacho, false);
             }
         }
 

@@ -15,18 +15,22 @@ namespace ZalleVel.Forms
 
         private void btnActivarClienteEstrella_Click(object sender, EventArgs e)
         {
-            FrmActivacionLealtad ind = new FrmActivacionLealtad();
-            Hide();
-            ind.ShowDialog();
-            Show();
+            using (FrmActivacionLealtad ind = new FrmActivacionLealtad())
+            {
+                Hide();
+                ind.ShowDialog();
+                Show();
+            }
         }
 
         private void btnConsultarClienteEstrella_Click(object sender, EventArgs e)
         {
-            FrmConsultaLealtad ind = new FrmConsultaLealtad();
-            Hide();
-            ind.ShowDialog();
-            Show();
+            using (FrmConsultaLealtad ind = new FrmConsultaLealtad())
+            {
+                Hide();
+                ind.ShowDialog();
+                Show();
+            }
         }
 
         private void btnConsultarEmpleado_Click(object sender, EventArgs e)
@@ -35,10 +39,12 @@ namespace ZalleVel.Forms
 
         private void btnConsultarCertificado_Click(object sender, EventArgs e)
         {
-            FrmConsultaCertificadoRegalo ind = new FrmConsultaCertificadoRegalo();
-            Hide();
-            ind.ShowDialog();
-            Show();
+            using (FrmConsultaCertificadoRegalo ind = new FrmConsultaCertificadoRegalo())
+            {
+                Hide();
+                ind.ShowDialog();
+                Show();
+            }
         }
 
         private void btnOmitir_Click(object sender, EventArgs e)
@@ -48,10 +54,12 @@ namespace ZalleVel.Forms
 
         private void btnUnirCertificados_Click(object sender, EventArgs e)
         {
-            FrmUnirCertificadosRegalo ind = new FrmUnirCertificadosRegalo();
-            Hide();
-            ind.ShowDialog();
-            Show();
+            using (FrmUnirCertificadosRegalo ind = new FrmUnirCertificadosRegalo())
+            {
+                Hide();
+                ind.ShowDialog();
+                Show();
+            }
         }
 
         private void FrmMenuHerramientas_Load(object sender, EventArgs e)

@@ -144,6 +144,7 @@ namespace ZalleVel.Forms
                     {
                         MetodosGenerales.MensajeAdvertencia($"El certificado {i.ToString()} no pudo recargarse. Reportar a IT.");
                     }
+                    this.frmRecargaCertificadoRegalo.Dispose();
                     i++;
                 }
 
@@ -161,6 +162,8 @@ namespace ZalleVel.Forms
             }
             catch (Exception ex)
             {
+                // Si el XML no se pudo leer no hay documento: se crea uno para devolver el error al POS.
+                this.DocumentoVenta = this.DocumentoVenta ?? new DocumentoVenta();
                 this.DocumentoVenta.Msg = ex.Message;
 
                 this.DocumentoVenta.EjecucionExterna.Correcta = 0;

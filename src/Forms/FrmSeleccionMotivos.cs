@@ -179,6 +179,7 @@ namespace ZalleVel.Forms
                     lstTiquetsLinGratis[index].Motivo = frm.Motivo;
                 }
             }
+            frm.Dispose();
             this.Show();
         }
 
