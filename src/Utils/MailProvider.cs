@@ -28,12 +28,12 @@ namespace ZalleVel.Utils
 
         public static LinkedResource GenerateLinkedResources(string pPath, string pContentID, string pMIME)
         {
-            LinkedResource _imagePath = new LinkedResource(pPath, pMIME);
+            LinkedResource linkedResource = new LinkedResource(pPath, pMIME);
 
-            _imagePath.ContentId = pContentID;
-            _imagePath.TransferEncoding = TransferEncoding.Base64;
+            linkedResource.ContentId = pContentID;
+            linkedResource.TransferEncoding = TransferEncoding.Base64;
 
-            return _imagePath;
+            return linkedResource;
         }
 
         public static bool Send(ref string pResult, string pSender, string pRecipients, string pSubject = "", string pBody = "", string pDisplayName = "", string pAttachment = "")

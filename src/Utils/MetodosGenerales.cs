@@ -177,15 +177,13 @@ namespace ZalleVel.Utils
                 {
                     if (columnas.Contains(pro.Name.ToUpper()))
                     {
-                        PropertyInfo propertyInfo = objeto.GetType().GetProperty(pro.Name);
-
-                        if (propertyInfo.PropertyType == typeof(System.Boolean))
+                        if (pro.PropertyType == typeof(System.Boolean))
                         {
                             pro.SetValue(objeto, row[pro.Name].ToString() ==  "1" ? true : false);
                         }
                         else
                         {
-                            pro.SetValue(objeto, row[pro.Name] == DBNull.Value ? null : Convert.ChangeType(row[pro.Name], Nullable.GetUnderlyingType(propertyInfo.PropertyType) ?? propertyInfo.PropertyType));
+                            pro.SetValue(objeto, row[pro.Name] == DBNull.Value ? null : Convert.ChangeType(row[pro.Name], Nullable.GetUnderlyingType(pro.PropertyType) ?? pro.PropertyType));
                         }
                     }
                 }
@@ -220,9 +218,9 @@ namespace ZalleVel.Utils
 
                     for (var index = 0; index < pDr.FieldCount; index++)
                     {
-                        string value = pDr.GetName(index).ToUpper();
+                        string columnName = pDr.GetName(index).ToUpper();
                         PropertyInfo propertyInfo;
-                        info.TryGetValue(value, out propertyInfo);
+                        info.TryGetValue(columnName, out propertyInfo);
 
                         if (propertyInfo != null && propertyInfo.CanWrite)
                         {
@@ -231,8 +229,7 @@ namespace ZalleVel.Utils
                             {
                                 if (propertyInfo.PropertyType == typeof(System.Boolean))
                                 {
-                                    object pDrValue = pDr.GetValue(index);
-                                    propertyInfo.SetValue(newObject, pDrValue, null);
+                                    propertyInfo.SetValue(newObject, pDr.GetValue(index), null);
                                 }
                                 else
                                 {
@@ -650,7 +647,7 @@ namespace ZalleVel.Utils
         {
             bool result = false;
             var attempts = pAttempts;
-            var aux = 1000;
+            var timeoutStep = 1000;
             var timeout = 100000;
             var maxAttempts = 3;
 
@@ -658,8 +655,8 @@ namespace ZalleVel.Utils
             {
                 attempts += 1;
                 var ping = new System.Net.NetworkInformation.Ping();
-                var gg = attempts <= maxAttempts ? attempts * aux : timeout;
-                var reply = await ping.SendPingAsync(pDestination, 3000 + gg);
+                var extraTimeout = attempts <= maxAttempts ? attempts * timeoutStep : timeout;
+                var reply = await ping.SendPingAsync(pDestination, 3000 + extraTimeout);
                 result = reply.Status == System.Net.NetworkInformation.IPStatus.Success;
 
                 if (attempts <= maxAttempts && !result)
