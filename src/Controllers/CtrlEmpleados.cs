@@ -63,7 +63,7 @@ namespace ZalleVel.Controllers
         {
             try
             {
-                List<Empleados> pEmpleados = new List<Empleados>();
+                List<Empleados> lstEmpleados = new List<Empleados>();
                 pEmpleado = new Empleados();
                 using (var dr = sqlDatabase.ExecuteReader(
                     "SP_OBTENEREMPLEADOFILTRO",
@@ -71,13 +71,13 @@ namespace ZalleVel.Controllers
                     pValorFiltro
                     ))
                 {
-                    pEmpleados = MetodosGenerales.GetEntityList<Empleados>(dr);
+                    lstEmpleados = MetodosGenerales.GetEntityList<Empleados>(dr);
                     dr.Close();
                 }
-                if (pEmpleados.Count <= 0)
+                if (lstEmpleados.Count <= 0)
                     return false;
                 else
-                    pEmpleado = pEmpleados.First();
+                    pEmpleado = lstEmpleados.First();
                 return true;
             }
             catch (Exception ex)

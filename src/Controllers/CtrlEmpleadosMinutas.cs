@@ -20,7 +20,7 @@ namespace ZalleVel.Controllers
                                        , DocumentoVenta pDocumentoVenta, string pToken, bool pAplicaCuponCumpleanero)
         {
             int respuesta = 0;
-            decimal montoComoda = pEmpleadoBeneficios != null ? pEmpleadoBeneficios.LimiteCupon : 0;
+            decimal limiteCupon = pEmpleadoBeneficios != null ? pEmpleadoBeneficios.LimiteCupon : 0;
             await Task.Run(() =>
             {
                 respuesta = (int)sqlDatabase.ExecuteScalar("SP_INSERTAREMPLEADOMINUTA"
@@ -34,7 +34,7 @@ namespace ZalleVel.Controllers
                                                            , pEmpleado.Apellidos
                                                            , pToken
                                                            , (pEmpleado.LimiteCredito - pEmpleado.MontoCredito)
-                                                           , (montoComoda - pEmpleado.MontoCupon)
+                                                           , (limiteCupon - pEmpleado.MontoCupon)
                                                            , 0
                                                            , pAplicaCuponCumpleanero
                                                            );

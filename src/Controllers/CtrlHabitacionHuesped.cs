@@ -48,28 +48,28 @@ namespace ZalleVel.Controllers
 
         public List<ZalleVel.Models.HuespedReserva> ObtenerReservaHuesped(int pReservaId)
         {
-            List<ZalleVel.Models.HuespedReserva> habitacionReserva = new List<ZalleVel.Models.HuespedReserva>();
+            List<ZalleVel.Models.HuespedReserva> huespedesReserva = new List<ZalleVel.Models.HuespedReserva>();
 
             try
             {
                 using (var reader = sqlDatabase.ExecuteReader("SP_CAJA_OBTENER_RESERVA_HUESPED", pReservaId))
                 {
-                    habitacionReserva = ZalleVel.Utils.MetodosGenerales.GetEntityList<ZalleVel.Models.HuespedReserva>(reader);
+                    huespedesReserva = ZalleVel.Utils.MetodosGenerales.GetEntityList<ZalleVel.Models.HuespedReserva>(reader);
                     reader.Close();
                 }
-                return habitacionReserva;
+                return huespedesReserva;
             }
             catch (Exception)
             {
 
-                return habitacionReserva;
+                return huespedesReserva;
             }
 
         }
 
         public List<ZalleVel.Models.HuespedReserva> ObtenerHuespedAutorizado()
         {
-            List<ZalleVel.Models.HuespedReserva> habitacionReserva = new List<ZalleVel.Models.HuespedReserva>();
+            List<ZalleVel.Models.HuespedReserva> huespedesReserva = new List<ZalleVel.Models.HuespedReserva>();
 
             try
             {
@@ -78,17 +78,17 @@ namespace ZalleVel.Controllers
                 {
                     using (var reader = sqlDatabase.ExecuteReader(objSqlStringCommand))
                     {
-                        habitacionReserva = ZalleVel.Utils.MetodosGenerales.GetEntityList<ZalleVel.Models.HuespedReserva>(reader);
+                        huespedesReserva = ZalleVel.Utils.MetodosGenerales.GetEntityList<ZalleVel.Models.HuespedReserva>(reader);
                         reader.Close();
                     }
                 }
 
-                return habitacionReserva;
+                return huespedesReserva;
 
             }
             catch (Exception)
             {
-                return habitacionReserva;
+                return huespedesReserva;
             }
         }
 

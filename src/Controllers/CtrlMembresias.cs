@@ -39,7 +39,7 @@ namespace ZalleVel.Controllers
             }
             catch (Exception ex)
             {
-                MetodosGenerales.MensajeError(Convert.ToString(ex.Message));
+                MetodosGenerales.MensajeError(ex.Message);
                 return false;
             }
         }
@@ -53,8 +53,8 @@ namespace ZalleVel.Controllers
                 return false;
             }
 
-            string pMembresiaSql = EscaparTexto(pMembresia);
-            string sql = @"SELECT id_membresia AS IdMembresia, membresia, id_cliente AS IdCliente, dui, nombres, apellidos, pasaporte, celular, email, saldo_puntos AS SaldoPuntos, saldo_dinero AS SaldoDinero, activo, activo_cajero AS ActivoCajero, activo_cliente AS ActivoCliente, bloqueado FROM valtanex.membresias WHERE ('"+ pMembresiaSql + "' = '' OR membresia = '"+ pMembresiaSql +"');";
+            string membresiaSql = EscaparTexto(pMembresia);
+            string sql = @"SELECT id_membresia AS IdMembresia, membresia, id_cliente AS IdCliente, dui, nombres, apellidos, pasaporte, celular, email, saldo_puntos AS SaldoPuntos, saldo_dinero AS SaldoDinero, activo, activo_cajero AS ActivoCajero, activo_cliente AS ActivoCliente, bloqueado FROM valtanex.membresias WHERE ('"+ membresiaSql + "' = '' OR membresia = '"+ membresiaSql +"');";
 
             DataTable dt = new DataTable();
             if (!cnxPgSQL.Seleccionar(ref dt, sql))
@@ -82,8 +82,8 @@ namespace ZalleVel.Controllers
                 return false;
             }
 
-            string pMembresiaSql = EscaparTextoWeb(pMembresia);
-            string sql = @"SELECT M.id_membresia, M.membresia, C.id_cliente, C.dui, C.nombres, C.apellidos, C.celular, C.email, C.fecha_nacimiento, C.id_tipo_cliente, TC.tipo_cliente, (SELECT COALESCE((SUM(entrada) - SUM(salida)), 0) FROM puntos WHERE id_cliente = C.id_cliente AND YEAR(fecha) >= 2021 ) AS saldo_puntos, (SELECT COALESCE((SUM(entrada) - SUM(salida)), 0) FROM dinero WHERE id_cliente = C.id_cliente AND YEAR(fecha) >= 2021 ) AS saldo_dinero, C.estado AS estado_cliente,  CASE WHEN(M.activo = '1' AND M.activo_cajero = '1' AND M.activo_cliente = '1') THEN '1' ELSE '0' END AS activo_membresia, M.activo, M.activo_cajero, M.activo_cliente, M.bloqueado FROM membresias AS M INNER JOIN clientes AS C ON C.id_membresia = M.id_membresia INNER JOIN tipo_cliente AS TC ON TC.id_tipo_cliente = C.id_tipo_cliente WHERE LENGTH('" + pMembresiaSql + "') > 3 AND (M.membresia = '" + pMembresiaSql + "'); ";
+            string membresiaSql = EscaparTextoWeb(pMembresia);
+            string sql = @"SELECT M.id_membresia, M.membresia, C.id_cliente, C.dui, C.nombres, C.apellidos, C.celular, C.email, C.fecha_nacimiento, C.id_tipo_cliente, TC.tipo_cliente, (SELECT COALESCE((SUM(entrada) - SUM(salida)), 0) FROM puntos WHERE id_cliente = C.id_cliente AND YEAR(fecha) >= 2021 ) AS saldo_puntos, (SELECT COALESCE((SUM(entrada) - SUM(salida)), 0) FROM dinero WHERE id_cliente = C.id_cliente AND YEAR(fecha) >= 2021 ) AS saldo_dinero, C.estado AS estado_cliente,  CASE WHEN(M.activo = '1' AND M.activo_cajero = '1' AND M.activo_cliente = '1') THEN '1' ELSE '0' END AS activo_membresia, M.activo, M.activo_cajero, M.activo_cliente, M.bloqueado FROM membresias AS M INNER JOIN clientes AS C ON C.id_membresia = M.id_membresia INNER JOIN tipo_cliente AS TC ON TC.id_tipo_cliente = C.id_tipo_cliente WHERE LENGTH('" + membresiaSql + "') > 3 AND (M.membresia = '" + membresiaSql + "'); ";
 
             DataTable dt = new DataTable();
             if (!cnxWeb.Seleccionar(ref dt, sql))

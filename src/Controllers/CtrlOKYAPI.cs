@@ -78,7 +78,7 @@ namespace ZalleVel.Controllers
 
             // Joins the document key with pipes to form the exchange reference, so FO 3, Serie A,
             // Numero 120 and N B give 3|A|120|B.
-            var cadena = string.Format("{0}|{1}|{2}|{3}",
+            var referencia = string.Format("{0}|{1}|{2}|{3}",
                                  pDocumentoVenta.FO,
                                  pDocumentoVenta.Serie,
                                  pDocumentoVenta.Numero,
@@ -96,7 +96,7 @@ namespace ZalleVel.Controllers
                 exchangeAmount = pCuponOKYMinutas.Saldo.ToString("F2", CultureInfo.InvariantCulture),
                 invoiceNumber = pDocumentoVenta.Numero.ToString(),
                 invoiceAmount = pCuponOKYMinutas.Monto.ToString("F2", CultureInfo.InvariantCulture),
-                exchangeReference = cadena
+                exchangeReference = referencia
             });
 
             request.AddJsonBody(json);

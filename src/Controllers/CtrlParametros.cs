@@ -22,10 +22,10 @@ namespace ZalleVel.Controllers
             {
                 pParametros = new List<Parametros>();
 
-                using (IDataReader comisionesReader = sqlDatabase.ExecuteReader("SP_OBTENERPARAMETROS", pAbreviado))
+                using (IDataReader parametrosReader = sqlDatabase.ExecuteReader("SP_OBTENERPARAMETROS", pAbreviado))
                 {
-                    pParametros = MetodosGenerales.GetEntityList<Parametros>(comisionesReader);
-                    comisionesReader.Close();
+                    pParametros = MetodosGenerales.GetEntityList<Parametros>(parametrosReader);
+                    parametrosReader.Close();
                 }
 
                 if (pParametros.Count <= 0)

@@ -313,7 +313,6 @@ namespace ZalleVel.Controllers
 
         public Boolean PedCompraSuPedidoUpdate(string numSerie, Int32 numPedido, string n, Int32 numeroPedido)
         {
-            PedCompraCab pedCompraCab = new PedCompraCab();
             Int32 resultado = 0;
             try
             {

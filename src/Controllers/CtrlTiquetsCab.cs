@@ -18,21 +18,21 @@ namespace ZalleVel.Controllers
 
         public List<TiquetsCab> ObtenerPuntosIniciales(DateTime pFechaInicial, DateTime pFechaFinal)
         {
-            List<TiquetsCab> pPuntosIniciales = new List<TiquetsCab>();
+            List<TiquetsCab> lstPuntosIniciales = new List<TiquetsCab>();
             try
             {
                 using (IDataReader drd = sqlDatabase.ExecuteReader("SP_OBTENERVENTAPUNTOSINICIALES", pFechaInicial, pFechaFinal))
                 {
-                    pPuntosIniciales = MetodosGenerales.GetEntityList<TiquetsCab>(drd);
+                    lstPuntosIniciales = MetodosGenerales.GetEntityList<TiquetsCab>(drd);
                     drd.Close();
                 }
 
-                return pPuntosIniciales;
+                return lstPuntosIniciales;
             }
             catch (Exception ex)
             {
                 MetodosGenerales.MensajeError(ex.Message);
-                return pPuntosIniciales;
+                return lstPuntosIniciales;
             }
         }
 

@@ -20,21 +20,21 @@ namespace ZalleVel.Controllers
 
         public List<TiquetsLinGratis> ObtenerGratis(int pFO, string pSerie, int pNumero, string pN)
         {
-            List<TiquetsLinGratis> pListGratis = new List<TiquetsLinGratis>();
+            List<TiquetsLinGratis> lstGratis = new List<TiquetsLinGratis>();
             try
             {
                 using (IDataReader drd = sqlDatabase.ExecuteReader("SP_OBTENERTIQUETSLINGRATIS", pFO, pSerie, pNumero, pN))
                 {
-                    pListGratis = MetodosGenerales.GetEntityList<TiquetsLinGratis>(drd);
+                    lstGratis = MetodosGenerales.GetEntityList<TiquetsLinGratis>(drd);
                     drd.Close();
                 }
 
-                return pListGratis;
+                return lstGratis;
             }
             catch (Exception ex)
             {
                 MetodosGenerales.MensajeError(ex.Message);
-                return pListGratis;
+                return lstGratis;
             }
         }
 

@@ -20,13 +20,13 @@ namespace ZalleVel.Controllers
                 return false;
             }
 
-            DateTime pFechaIni = DateTime.Now.AddDays(-31);
-            DateTime pFechaFin = DateTime.Now.AddDays(31);
+            DateTime fechaIni = DateTime.Now.AddDays(-31);
+            DateTime fechaFin = DateTime.Now.AddDays(31);
 
-            string pQuery = @"SELECT IdComanda, IdEmpresa, IdSucursal, TipoDocumento, NumeroDocumento, Fecha, FechaVenta, Total FROM (SELECT CM.comanda_id AS IdComanda, CM.empresa_id AS IdEmpresa, 0 AS IdSucursal, 'TICKET' AS TipoDocumento, TK.documento AS NumeroDocumento, TK.fecha AS Fecha, TK.fecha_caja AS FechaVenta, (CM.EFECTIVO + CM.CHEQUE + CM.REMESA + CM.CREDITO + CM.TARJETA + CM.PROPINA) AS Total FROM valtanex.ticket AS TK INNER JOIN valtanex.comanda AS CM ON CM.comanda_id = TK.comanda_id UNION ALL SELECT CM.comanda_id AS IdComanda, CM.empresa_id AS IdEmpresa, 0 AS IdSucursal, 'FACTURA' AS TipoDocumento, FC.documento AS NumeroDocumento, CM.fecha AS Fecha, FC.fecha AS FechaVenta, (CM.EFECTIVO + CM.CHEQUE + CM.REMESA + CM.CREDITO + CM.TARJETA + CM.PROPINA) AS Total FROM valtanex.factura AS FC INNER JOIN valtanex.comanda AS CM ON CM.comanda_id = FC.comanda_id) AS TMP WHERE Fecha >= '" + pFechaIni.ToString("yyyy-MM-dd") + "' AND Fecha < '" + pFechaFin.ToString("yyyy-MM-dd") + "' ORDER BY TipoDocumento, Fecha, NumeroDocumento;";
+            string query = @"SELECT IdComanda, IdEmpresa, IdSucursal, TipoDocumento, NumeroDocumento, Fecha, FechaVenta, Total FROM (SELECT CM.comanda_id AS IdComanda, CM.empresa_id AS IdEmpresa, 0 AS IdSucursal, 'TICKET' AS TipoDocumento, TK.documento AS NumeroDocumento, TK.fecha AS Fecha, TK.fecha_caja AS FechaVenta, (CM.EFECTIVO + CM.CHEQUE + CM.REMESA + CM.CREDITO + CM.TARJETA + CM.PROPINA) AS Total FROM valtanex.ticket AS TK INNER JOIN valtanex.comanda AS CM ON CM.comanda_id = TK.comanda_id UNION ALL SELECT CM.comanda_id AS IdComanda, CM.empresa_id AS IdEmpresa, 0 AS IdSucursal, 'FACTURA' AS TipoDocumento, FC.documento AS NumeroDocumento, CM.fecha AS Fecha, FC.fecha AS FechaVenta, (CM.EFECTIVO + CM.CHEQUE + CM.REMESA + CM.CREDITO + CM.TARJETA + CM.PROPINA) AS Total FROM valtanex.factura AS FC INNER JOIN valtanex.comanda AS CM ON CM.comanda_id = FC.comanda_id) AS TMP WHERE Fecha >= '" + fechaIni.ToString("yyyy-MM-dd") + "' AND Fecha < '" + fechaFin.ToString("yyyy-MM-dd") + "' ORDER BY TipoDocumento, Fecha, NumeroDocumento;";
 
             DataTable dt = new DataTable();
-            if (!cnxPgSQL.Seleccionar(ref dt, pQuery))
+            if (!cnxPgSQL.Seleccionar(ref dt, query))
             {
                 MetodosGenerales.MensajeError(cnxPgSQL.MensajeError);
                 return false;

@@ -10,17 +10,17 @@ namespace ZalleVel.Controllers
 {
     public class Init
     {
-        private static Init systemMethod;
+        private static Init instance;
 
         protected Init() { }
 
         public static Init Instance()
         {
-            if (systemMethod == null)
+            if (instance == null)
             {
-                systemMethod = new Init();
+                instance = new Init();
             }
-            return systemMethod;
+            return instance;
         }
 
 

@@ -65,11 +65,11 @@ namespace ZalleVel.DTOs
         public string PartialTransactionAmount { get; set; }
 
         /// <summary>
-        /// The attribute sets the JSON key, not the lowercase property name, so renaming this
-        /// property leaves the wire format unchanged.
+        /// The attribute sets the JSON key, not the property name, so renaming this property
+        /// leaves the wire format unchanged.
         /// </summary>
         [JsonProperty(PropertyName = "baseProductAmount")]
-        public string baseProductAmount { get; set; }
+        public string BaseProductAmount { get; set; }
 
         [JsonProperty(PropertyName = "sku")]
         public string SKU { get; set; }
