@@ -443,7 +443,7 @@ namespace ZalleVel.Forms
             try
             {
                 var empleadoToken = new EmpleadosTokens();
-                var codigo = MetodosGenerales.GetRandomPin(4);
+                var codigo = MetodosGenerales.GetRandomPin(_largoCodigoVerificacion);
                 empleadoToken.IdEmpleado = Empleado.IdEmpleado;
                 empleadoToken.Celular = Empleado.Celular;
                 empleadoToken.CodigoVerificacion = codigo;
@@ -454,12 +454,10 @@ namespace ZalleVel.Forms
                 if (sendEmail)
                 {
                     string msg = "";
-                    string emailEmpleado = correo;
                     string body = "Hola " + Empleado.Nombres + ", tu código de verificación es " + codigo + ".";
                     MailProvider.IsBodyHTML = false;
                     var msgFrom = "GL ";
-                    bool result = MailProvider.Send(ref msg, "", emailEmpleado, msgFrom + "Código de verificación", body, "", "");
-                    tokenMailEnviado = result;
+                    tokenMailEnviado = MailProvider.Send(ref msg, "", correo, msgFrom + "Código de verificación", body, "", "");
                 }
                 if (phoneValido)
                 {
@@ -517,9 +515,8 @@ namespace ZalleVel.Forms
                 {
                     Token = _tokenCanje;
                 }
-                var ctrlSuc = new CtrlSucursalValtanex();
-                var fo = FO;
-                var sucursales = await ctrlSuc.ObtenerAsync(fo);
+                var ctrlSucursalValtanex = new CtrlSucursalValtanex();
+                var sucursales = await ctrlSucursalValtanex.ObtenerAsync(FO);
                 var sucursal = sucursales.First();
 
                 EmpleadosBeneficios empleadosBeneficios = new EmpleadosBeneficios();

@@ -208,10 +208,7 @@ namespace ZalleVel.Forms
         {
             try
             {
-                var a = new Arqueos();
-                a = this.lstArqueos[0];
-
-                var exito = this.ctrlArqueos.Insertar(a, this.DocumentoVenta.FO);
+                var exito = this.ctrlArqueos.Insertar(this.lstArqueos[0], this.DocumentoVenta.FO);
 
                 if (exito == 0)
                 {
@@ -271,7 +268,7 @@ namespace ZalleVel.Forms
                     var lstPedidosPendientes = await this.ctrlPedidosVenta.ObtenerPendientesEntregaApi(this.DocumentoVenta.FO, DateTime.Now);
                     if (lstPedidosPendientes?.Count > 0)
                     {
-                        var x = "";
+                        var resultado = "";
                         var PageTop = "<!DOCTYPE><html><head><meta http-equiv=\"Content-Type\" content=\"text/html; charset=UTF - 8\" />" +
                                         "<title>Notificación  - Sample Systems</title>" +
                                         "<meta name=\"viewport\" content=\"width = device-width, initial-scale = 1.0\"/>" +
@@ -322,8 +319,8 @@ namespace ZalleVel.Forms
                                             "</td></tr></table></body></html >";
 
                         var text = PageTop + TableHead + TableDetail + PageBottom;
-                        if (!MailProvider.Send(ref x, "", ParametrosGenerales.CorreoPedidosPendientes, "DH-DRADEVO Pedidos Pendientes de Entrega", text))
-                            MetodosGenerales.MensajeAdvertencia(x, false, this);
+                        if (!MailProvider.Send(ref resultado, "", ParametrosGenerales.CorreoPedidosPendientes, "DH-DRADEVO Pedidos Pendientes de Entrega", text))
+                            MetodosGenerales.MensajeAdvertencia(resultado, false, this);
                     }
                 }
                 // Cada paso avisa su error; si uno falla el corte no se guarda con datos incompletos.

@@ -24,7 +24,7 @@ namespace ZalleVel.Forms
         private Label label1;
         private Label lblVersion;
 
-        private int[] proveedoresInternos = new int[] { 9995, 9996, 9997, 9998 };
+        private int[] proveedoresInternos = new int[] { (int)Planta.ALMACEN, (int)Planta.PASTELES, (int)Planta.PAN, (int)Planta.ALIMENTOS };
         private PedCompraCab pedCompraCab = new PedCompraCab();
         private List<PedCompraLin> pedCompraLin = new List<PedCompraLin>();
         private List<PedidoDetalle> pedidoDetalle = new List<PedidoDetalle>();

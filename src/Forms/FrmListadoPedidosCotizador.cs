@@ -325,8 +325,8 @@ namespace ZalleVel.Forms
         {
             if (_isBinding) return;
 
-            Despacho bs = bsDatos.Current as Despacho;
-            if (bs != null && bs.Id > 0)
+            Despacho despacho = bsDatos.Current as Despacho;
+            if (despacho != null && despacho.Id > 0)
             {
                 await DespachoRecepcionDetalleApi(this.IdDespacho);
             }
@@ -334,15 +334,15 @@ namespace ZalleVel.Forms
 
         private void dataGridView1_DataBindingComplete(object sender, DataGridViewBindingCompleteEventArgs e)
         {
-            if (Documento.CodProveedor == 9996)
+            if (Documento.CodProveedor == (int)Planta.PASTELES)
             {
                 foreach (DataGridViewRow row in dataGridView1.Rows)
                 {
                     decimal CantidadEnviado = Convert.ToDecimal(row.Cells["CantidadEnviado"].Value ?? 0);
                     decimal CantidadRecibido = Convert.ToDecimal(row.Cells["CantidadRecibido"].Value ?? 0);
-                    string refencia = Convert.ToString(row.Cells["ReferenciaArticulo"].Value ?? "");
+                    string referencia = Convert.ToString(row.Cells["ReferenciaArticulo"].Value ?? "");
 
-                    var IsInAlbaran = lstPedCompraLin.Exists(x => x.Referencia == refencia);
+                    var IsInAlbaran = lstPedCompraLin.Exists(x => x.Referencia == referencia);
 
                     row.Cells["CantidadRecibido"].ReadOnly = !IsInAlbaran;
 

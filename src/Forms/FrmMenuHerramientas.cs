@@ -15,20 +15,20 @@ namespace ZalleVel.Forms
 
         private void btnActivarClienteEstrella_Click(object sender, EventArgs e)
         {
-            using (FrmActivacionLealtad ind = new FrmActivacionLealtad())
+            using (FrmActivacionLealtad frm = new FrmActivacionLealtad())
             {
                 Hide();
-                ind.ShowDialog();
+                frm.ShowDialog();
                 Show();
             }
         }
 
         private void btnConsultarClienteEstrella_Click(object sender, EventArgs e)
         {
-            using (FrmConsultaLealtad ind = new FrmConsultaLealtad())
+            using (FrmConsultaLealtad frm = new FrmConsultaLealtad())
             {
                 Hide();
-                ind.ShowDialog();
+                frm.ShowDialog();
                 Show();
             }
         }
@@ -39,10 +39,10 @@ namespace ZalleVel.Forms
 
         private void btnConsultarCertificado_Click(object sender, EventArgs e)
         {
-            using (FrmConsultaCertificadoRegalo ind = new FrmConsultaCertificadoRegalo())
+            using (FrmConsultaCertificadoRegalo frm = new FrmConsultaCertificadoRegalo())
             {
                 Hide();
-                ind.ShowDialog();
+                frm.ShowDialog();
                 Show();
             }
         }
@@ -54,10 +54,10 @@ namespace ZalleVel.Forms
 
         private void btnUnirCertificados_Click(object sender, EventArgs e)
         {
-            using (FrmUnirCertificadosRegalo ind = new FrmUnirCertificadosRegalo())
+            using (FrmUnirCertificadosRegalo frm = new FrmUnirCertificadosRegalo())
             {
                 Hide();
-                ind.ShowDialog();
+                frm.ShowDialog();
                 Show();
             }
         }

@@ -143,8 +143,7 @@ namespace ZalleVel.Forms
                     {
                         if (ctrlCertificados.ActualizarValtanex(oAnulacion.IdCertificadoRegalo, oAnulacion.Monto, oAnulacion.IdTipoTransaccion))
                         {
-                            // Passes a null FO through unchanged, and a set FO as its value.
-                            await ctrlCertificadosRegaloMinutas.AnularAsync(oAnulacion.FO != null ? (int?)oAnulacion.FO : null, oAnulacion.Serie, oAnulacion.Numero, oAnulacion.N, oAnulacion.IdCertificadoRegalo);
+                            await ctrlCertificadosRegaloMinutas.AnularAsync(oAnulacion.FO, oAnulacion.Serie, oAnulacion.Numero, oAnulacion.N, oAnulacion.IdCertificadoRegalo);
                         }
                     }
                 }

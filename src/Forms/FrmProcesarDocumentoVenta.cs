@@ -168,8 +168,8 @@ namespace ZalleVel.Forms
 
                 this.DocumentoVenta.EjecucionExterna.Correcta = 0;
                 this.DocumentoVenta.EjecucionExterna.AccionSiIncorrecta = 1;
-                string xm = MetodosGenerales.EntityToXML<DocumentoVenta>(this.DocumentoVenta);
-                await MetodosGenerales.SaveFileAsync(this.RutaXML, xm, true);
+                string xml = MetodosGenerales.EntityToXML<DocumentoVenta>(this.DocumentoVenta);
+                await MetodosGenerales.SaveFileAsync(this.RutaXML, xml, true);
 
                 string rutaTemp = this.RutaXML.Replace("/guardardocumento.xml", "/temp/guardardocumento.xml");
                 File.Copy(this.RutaXML, rutaTemp, true);

@@ -14,7 +14,7 @@ namespace ZalleVel.Forms
         public double MontoConsumo { get; set; }
         public int RESERVA_ID { get; private set; }
         public int HABITACION_ID { get; private set; }
-        public int EMPRESA_CLEINTE_ID { get; private set; }
+        public int EMPRESA_CLIENTE_ID { get; private set; }
         public int HUESPED_ID { get; private set; }
 
         public FrmSeleccionHabitacionHuesped()
@@ -53,7 +53,7 @@ namespace ZalleVel.Forms
             MontoConsumo = monto;
             RESERVA_ID = habitacion.RESERVA_ID;
             HABITACION_ID = habitacion.HABITACION_ID;
-            EMPRESA_CLEINTE_ID = habitacion.EMPRESA_CLIENTE_ID;
+            EMPRESA_CLIENTE_ID = habitacion.EMPRESA_CLIENTE_ID;
             HUESPED_ID = huesped.HUESPED_ID;
             DialogResult = DialogResult.OK;
         }

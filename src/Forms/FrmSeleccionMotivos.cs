@@ -102,25 +102,25 @@ namespace ZalleVel.Forms
                 {
                     using (FrmSeleccionHabitacionHuesped frm = new FrmSeleccionHabitacionHuesped())
                     {
-                        TiquetsLinGratis tqgHuesped = lstHuesped.FirstOrDefault();
+                        TiquetsLinGratis tiquetHuesped = lstHuesped.FirstOrDefault();
                         double total = lstHuesped.Sum(x => x.PrecioDefecto * x.Unidades);
                         frm.MontoConsumo = total;
                         string detalle = JsonConvert.SerializeObject(lstHuesped, Formatting.Indented);
                         if (frm.ShowDialog() == DialogResult.OK)
                         {
                             int caja = 0;
-                            int.TryParse(tqgHuesped.Serie.Substring(1, 3), out caja);
-                            string suc = ctrlHabitacionHuesped.SucursalObtener(tqgHuesped.FO);
+                            int.TryParse(tiquetHuesped.Serie.Substring(1, 3), out caja);
+                            string sucursal = ctrlHabitacionHuesped.SucursalObtener(tiquetHuesped.FO);
                             ctrlHabitacionHuesped.CargoHabitacionInsertar(
                                 DateTime.Now,
-                                tqgHuesped.Numero,
-                                $"CONSUMO RESTAURANTE{(frm.MontoConsumo > total ? " [CP]" : "")} #{tqgHuesped.Serie}-{tqgHuesped.Numero} {suc}",
+                                tiquetHuesped.Numero,
+                                $"CONSUMO RESTAURANTE{(frm.MontoConsumo > total ? " [CP]" : "")} #{tiquetHuesped.Serie}-{tiquetHuesped.Numero} {sucursal}",
                                 frm.MontoConsumo,
                                 frm.RESERVA_ID,
                                 frm.HABITACION_ID,
-                                frm.EMPRESA_CLEINTE_ID,
+                                frm.EMPRESA_CLIENTE_ID,
                                 frm.HUESPED_ID,
-                                tqgHuesped.FO,
+                                tiquetHuesped.FO,
                                 caja,
                                 detalle);
                         }
@@ -166,10 +166,10 @@ namespace ZalleVel.Forms
             {
                 if (frm.AplicarTodos)
                 {
-                    foreach (TiquetsLinGratis item1 in lstTiquetsLinGratis)
+                    foreach (TiquetsLinGratis lineaGratis in lstTiquetsLinGratis)
                     {
-                        item1.IdMotivo = frm.IdMotivo;
-                        item1.Motivo = frm.Motivo;
+                        lineaGratis.IdMotivo = frm.IdMotivo;
+                        lineaGratis.Motivo = frm.Motivo;
                     }
 
                 }
