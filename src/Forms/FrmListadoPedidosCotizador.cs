@@ -244,7 +244,7 @@ namespace ZalleVel.Forms
             }
         }
 
-        private void FrmListadoDescuentos_Load(object sender, EventArgs e)
+        private void FrmListadoPedidosCotizador_Load(object sender, EventArgs e)
         {
             CargarDatos();
         }
@@ -814,7 +814,7 @@ namespace ZalleVel.Forms
             this.StartPosition = FormStartPosition.CenterScreen;
             this.Text = "FrmListadoDescuentos";
             this.TopMost = true;
-            this.Load += new EventHandler(this.FrmListadoDescuentos_Load);
+            this.Load += new EventHandler(this.FrmListadoPedidosCotizador_Load);
             ((ISupportInitialize)(this.dgvDatos)).EndInit();
             ((ISupportInitialize)(this.bsDatos)).EndInit();
             ((ISupportInitialize)(this.dataGridView1)).EndInit();
