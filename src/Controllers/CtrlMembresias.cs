@@ -12,7 +12,7 @@ namespace ZalleVel.Controllers
     {
         public static SqlDatabase sqlDatabase;
 
-        ConexionODBC cnxPgSQL = new ConexionODBC();
+        ConexionODBC cnxValtanex = new ConexionODBC();
         ConexionODBC cnxWeb = new ConexionODBC();
 
         public CtrlMembresias()
@@ -47,7 +47,7 @@ namespace ZalleVel.Controllers
         public bool ObtenerRemoto(string pMembresia, ref List<Membresias> pMembresias)
         {
             pMembresias = new List<Membresias>();
-            if (!cnxPgSQL.Probar() && !cnxPgSQL.Abrir(ParametrosGenerales.DSNValtanex))
+            if (!cnxValtanex.Probar() && !cnxValtanex.Abrir(ParametrosGenerales.DSNValtanex))
             {
                 MetodosGenerales.MensajeError("Hubo un error al intentar establecer conexión con la BD.");
                 return false;
@@ -57,9 +57,9 @@ namespace ZalleVel.Controllers
             string sql = @"SELECT id_membresia AS IdMembresia, membresia, id_cliente AS IdCliente, dui, nombres, apellidos, pasaporte, celular, email, saldo_puntos AS SaldoPuntos, saldo_dinero AS SaldoDinero, activo, activo_cajero AS ActivoCajero, activo_cliente AS ActivoCliente, bloqueado FROM valtanex.membresias WHERE ('"+ membresiaSql + "' = '' OR membresia = '"+ membresiaSql +"');";
 
             DataTable dt = new DataTable();
-            if (!cnxPgSQL.Seleccionar(ref dt, sql))
+            if (!cnxValtanex.Seleccionar(ref dt, sql))
             {
-                MetodosGenerales.MensajeError(cnxPgSQL.MensajeError);
+                MetodosGenerales.MensajeError(cnxValtanex.MensajeError);
                 return false;
             }
 

@@ -8,13 +8,13 @@ namespace ZalleVel.Controllers
 {
     public class CtrlVentas
     {
-        ConexionODBC cnxPgSQL = new ConexionODBC();
+        ConexionODBC cnxValtanex = new ConexionODBC();
 
         public bool Obtener(int pIdSucursal, ref List<Ventas> pVentas)
         {
             pVentas = new List<Ventas>();
 
-            if (!cnxPgSQL.Probar() && !cnxPgSQL.Abrir(ParametrosGenerales.DSNValtanex))
+            if (!cnxValtanex.Probar() && !cnxValtanex.Abrir(ParametrosGenerales.DSNValtanex))
             {
                 MetodosGenerales.MensajeError("Hubo un error al intentar establecer conexión con la BD.");
                 return false;
@@ -26,9 +26,9 @@ namespace ZalleVel.Controllers
             string query = @"SELECT IdComanda, IdEmpresa, IdSucursal, TipoDocumento, NumeroDocumento, Fecha, FechaVenta, Total FROM (SELECT CM.comanda_id AS IdComanda, CM.empresa_id AS IdEmpresa, 0 AS IdSucursal, 'TICKET' AS TipoDocumento, TK.documento AS NumeroDocumento, TK.fecha AS Fecha, TK.fecha_caja AS FechaVenta, (CM.EFECTIVO + CM.CHEQUE + CM.REMESA + CM.CREDITO + CM.TARJETA + CM.PROPINA) AS Total FROM valtanex.ticket AS TK INNER JOIN valtanex.comanda AS CM ON CM.comanda_id = TK.comanda_id UNION ALL SELECT CM.comanda_id AS IdComanda, CM.empresa_id AS IdEmpresa, 0 AS IdSucursal, 'FACTURA' AS TipoDocumento, FC.documento AS NumeroDocumento, CM.fecha AS Fecha, FC.fecha AS FechaVenta, (CM.EFECTIVO + CM.CHEQUE + CM.REMESA + CM.CREDITO + CM.TARJETA + CM.PROPINA) AS Total FROM valtanex.factura AS FC INNER JOIN valtanex.comanda AS CM ON CM.comanda_id = FC.comanda_id) AS TMP WHERE Fecha >= '" + fechaIni.ToString("yyyy-MM-dd") + "' AND Fecha < '" + fechaFin.ToString("yyyy-MM-dd") + "' ORDER BY TipoDocumento, Fecha, NumeroDocumento;";
 
             DataTable dt = new DataTable();
-            if (!cnxPgSQL.Seleccionar(ref dt, query))
+            if (!cnxValtanex.Seleccionar(ref dt, query))
             {
-                MetodosGenerales.MensajeError(cnxPgSQL.MensajeError);
+                MetodosGenerales.MensajeError(cnxValtanex.MensajeError);
                 return false;
             }
 
